@@ -1,0 +1,420 @@
+// --- File: ./EntraIdAuthorizationClient.cs ---
+using System.IO;
+using System.Runtime.InteropServices;
+using Microsoft.Identity.Client;
+using Microsoft.Identity.Client.Extensions.Msal;
+using Evvano.IotPlatform.Cli.App.Accounts.Models;
+using Evvano.IotPlatform.Cli.App.Exceptions;
+using Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
+
+namespace Evvano.IotPlatform.Cli.App.Accounts;
+
+/// <summary>
+/// This class builds a new MSAL client for each call and attaches a file cache in the given
+/// directory, so tokens are shared between calls only through that cache.
+/// </summary>
+public class EntraIdAuthorizationClient(DirectoryInfo cacheDirectory)
+{
+    private readonly DirectoryInfo _cacheDirectory = cacheDirectory;
+
+    public const string DefaultCacheNamePrexix = "token-cache";
+
+    private const string _redirectUri = "http://localhost";
+
+    private static readonly SystemWebViewOptions _systemWebViewOptions = new()
+    {
+        HtmlMessageSuccess = "You have been successfully logged in.",
+        BrowserRedirectSuccess = new Uri("https://docs.iot-platform.example/cli/reference/tool")
+    };
+
+    public async Task<AzureUserInfo> LoginAsUserAsync(EntraIdMetadata azureAd, CancellationToken cancellationToken)
+    {
+        var client = await CreatePublicClientAsync(azureAd);
+
+        try
+        {
+            var result = await client
+                .AcquireTokenInteractive([azureAd.GetApiScopeForUser()])
+                .WithSystemWebViewOptions(_systemWebViewOptions)
+                .ExecuteAsync(cancellationToken);
+
+            return ToUserMetadata(azureAd, result.Account);
+        }
+        catch (MsalUiRequiredException e)
+        {
+            // The error code is matched against the message text, so a message that contains the
+            // code anywhere is treated as an expired session.
+            if (e.Message.Contains(Errors.RefreshTokenExpired))
+            {
+                throw new SessionExpiredEvvanoAuthException();
+            }
+
+            // Each check throws, so the first match wins and the order decides which exception the
+            // caller sees.
+            if (e.Classification == UiRequiredExceptionClassification.AccountUnusable)
+            {
+                throw new AccountNotFoundEvvanoAuthException();
+            }
+
+            throw new UnexpectedEvvanoAuthException(e.Message);
+        }
+    }
+
+    public async Task<AzureServicePrincipalnfo> LoginAsServicePrincipalAsync(EntraIdMetadata azureAd, string clientId, string clientSecret, CancellationToken cancellationToken)
+    {
+        var client = await CreateConfidentialClientAsync(azureAd, clientId, clientSecret);
+
+        var result = await client
+            .AcquireTokenForClient([azureAd.GetApiScopeForService()])
+            .ExecuteAsync(cancellationToken);
+
+        // The secret is wrapped before it goes into the returned record, so what is kept is the
+        // wrapped form.
+        var clientSecretObfuscated = ClientSecret.FromDecryptedValue(clientSecret);
+
+        // Guid.Parse throws if the result's unique id is not a GUID.
+        var accountId = Guid.Parse(result.UniqueId);
+
+        return new AzureServicePrincipalnfo(clientId, accountId, clientSecretObfuscated);
+    }
+
+    public async Task<CliAccessToken> GetAccessTokenAsync(
+        string[] scopes,
+        EntraIdMetadata idp,
+        SubjectInfo account,
+        CancellationToken cancellationToken)
+    {
+        IClientApplicationBase client;
+
+        if (account is AzureUserInfo)
+        {
+            client = await CreatePublicClientAsync(idp);
+        }
+        else if (account is AzureServicePrincipalnfo acc)
+        {
+            // The stored secret is decrypted only to build the confidential client, and a new
+            // client is built for every token request.
+            string clientSecret = acc.ClientSecret.GetDecryptedValue();
+            string clientId = acc.ClientId;
+
+            client = await CreateConfidentialClientAsync(idp, clientId, clientSecret);
+        }
+        else
+        {
+            throw new UnexpectedEvvanoAuthException($"Unsupported account type: {account.GetType()}");
+        }
+
+        // A null result is passed on to AcquireTokenSilent when no cached account has the same
+        // subject id.
+        var cachedAccount = await FindAccountAsync(client, idp, account);
+
+        var tokenSilentBuilder = client.AcquireTokenSilent(
+            scopes,
+            cachedAccount);
+
+        var tokenResult = await tokenSilentBuilder.ExecuteAsync(cancellationToken);
+
+        var accessTokenValue = tokenResult.AccessToken;
+        // A blank token is treated as failure, and the correlation id is kept in the message so
+        // the request can be traced.
+        if (string.IsNullOrWhiteSpace(accessTokenValue))
+        {
+            throw new UnexpectedEvvanoAuthException($"No access token could be resolved (request correlation id: {tokenResult.CorrelationId}).");
+        }
+
+        return new CliAccessToken(accessTokenValue);
+    }
+
+    private async Task<IPublicClientApplication> CreatePublicClientAsync(EntraIdMetadata idp)
+    {
+        var options = new PublicClientApplicationOptions
+        {
+            ClientId = idp.CliClientId,
+        };
+
+        var client = PublicClientApplicationBuilder
+            .CreateWithApplicationOptions(options)
+            .WithRedirectUri(_redirectUri)
+            .WithTenantId(idp.TenantId)
+            .Build();
+
+        await SetCacheAsync(client.UserTokenCache, idp.CliClientId);
+
+        return client;
+    }
+
+    private async Task<IConfidentialClientApplication> CreateConfidentialClientAsync(EntraIdMetadata idp, string clientId, string clientSecret)
+    {
+        var options = new ConfidentialClientApplicationOptions
+        {
+            ClientId = clientId,
+            ClientSecret = clientSecret
+        };
+
+        var client = ConfidentialClientApplicationBuilder
+            .CreateWithApplicationOptions(options)
+            .WithTenantId(idp.TenantId)
+            .Build();
+
+        await SetCacheAsync(client.AppTokenCache, clientId);
+
+        return client;
+    }
+
+    private static AzureUserInfo ToUserMetadata(EntraIdMetadata provider, IAccount account)
+    {
+        var tenantId = provider.TenantId;
+        // SingleOrDefault throws if the account holds more than one profile for this tenant.
+        var claims = account.GetTenantProfiles().SingleOrDefault(p => p.TenantId == tenantId)?.ClaimsPrincipal;
+
+        if (claims is null)
+        {
+            throw new UnexpectedEvvanoAuthException($"Profile for account '{account.HomeAccountId.Identifier}' is null.");
+        }
+
+        var name = claims.FindFirst("name")?.Value;
+
+        var objectIdStr = claims.FindFirst("oid")?.Value;
+        if (objectIdStr is null)
+        {
+            throw new UnexpectedEvvanoAuthException($"Object Id not available for user {name}.");
+        }
+
+        // Guid.Parse throws a FormatException when the claim is not a GUID, instead of one of the
+        // auth exceptions used above.
+        var objectId = Guid.Parse(objectIdStr);
+
+        var email = claims.FindFirst("preferred_username")?.Value;
+
+        // The preferred_username claim is used as the email, and it has to be non-blank even
+        // though the name may be missing.
+        if (string.IsNullOrWhiteSpace(email))
+        {
+            throw new UnexpectedEvvanoAuthException($"Email for account '{account.HomeAccountId.Identifier}' is null or whitespace.");
+        }
+
+        return new AzureUserInfo(email, name, objectId);
+    }
+
+    private static async Task<IAccount?> FindAccountAsync(
+        IClientApplicationBase client,
+        EntraIdMetadata idp,
+        SubjectInfo accountMetadata)
+    {
+        var accounts = await client.GetAccountsAsync();
+        foreach (var account in accounts)
+        {
+            // ToUserMetadata throws when a cached account has no profile for this tenant, no
+            // object id or no username, so one such entry stops the whole search.
+            var accountInfo = ToUserMetadata(idp, account);
+            if (accountInfo.SubjectId == accountMetadata.SubjectId)
+            {
+                return account;
+            }
+        }
+
+        return null;
+    }
+
+    private async Task SetCacheAsync(ITokenCache cache, string clientId)
+    {
+        // Each client id has its own cache file name, so user and service principal tokens stay in
+        // separate files. For example, client id "abc" gives "token-cache_abc".
+        var cacheName = $"{DefaultCacheNamePrexix}_{clientId}";
+
+        StorageCreationProperties properties;
+        if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+        {
+            // The same environment flag that turns off secret protection also makes the Windows
+            // token cache an unprotected file.
+            if (SecretsProtector.DisableProtection)
+            {
+                properties = new StorageCreationPropertiesBuilder(cacheName, _cacheDirectory.FullName)
+                    .WithUnprotectedFile()
+                    .Build();
+            }
+            else
+            {
+                properties = new StorageCreationPropertiesBuilder(cacheName, _cacheDirectory.FullName)
+                    .Build();
+            }
+        }
+        else if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
+        {
+            // On Linux the token cache is always an unprotected file.
+            properties = new StorageCreationPropertiesBuilder(cacheName, _cacheDirectory.FullName)
+                .WithLinuxUnprotectedFile()
+                .Build();
+        }
+        else if (RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
+        {
+            properties = new StorageCreationPropertiesBuilder(cacheName, _cacheDirectory.FullName)
+                .WithUnprotectedFile()
+                .Build();
+
+            // Pre-create the cache file with owner-only (0600) permissions.
+            EnsureCacheFileWithOwnerOnlyPermissions(properties.CacheFilePath);
+        }
+        else
+        {
+            // Any platform other than Windows, Linux or macOS cannot create a client at all.
+            throw new PlatformNotSupportedException("Unsupported OS: '" + RuntimeInformation.OSDescription + "'");
+        }
+
+        var cacheHelper = await MsalCacheHelper.CreateAsync(properties);
+        cacheHelper.RegisterCache(cache);
+    }
+
+    private static void EnsureCacheFileWithOwnerOnlyPermissions(string cacheFilePath)
+    {
+        if (!RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
+        {
+            return;
+        }
+
+        // The file is created empty before the cache helper first writes to it, so the mode below
+        // applies from the start. FileMode.CreateNew throws if another process creates the file
+        // between the existence check and this call.
+        if (!File.Exists(cacheFilePath))
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(cacheFilePath)!);
+            using var _ = new FileStream(cacheFilePath, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+        }
+
+        // Any mode other than exactly read and write for the owner is replaced, which also strips
+        // group, other and execute bits.
+        if (File.GetUnixFileMode(cacheFilePath) != (UnixFileMode.UserRead | UnixFileMode.UserWrite))
+        {
+            File.SetUnixFileMode(cacheFilePath, UnixFileMode.UserRead | UnixFileMode.UserWrite);
+        }
+    }
+
+    private static class Errors
+    {
+        public const string RefreshTokenExpired = "AADB2C90080";
+    }
+}
+
+// --- File: ./SecretsProtector.cs ---
+using System.Security.Cryptography;
+
+namespace Evvano.IotPlatform.Cli.App.Accounts;
+
+internal class SecretsProtector
+{
+    /// <summary>
+    /// This is read once, when the class is first used, so changing the variable later has no
+    /// effect in the same process.
+    /// </summary>
+    public static bool DisableProtection { get; } = ReadEnvironmentFlag("BELBEZO_DISABLE_PROTECTION");
+
+    public static IProtector GetProtector()
+    {
+        if (DisableProtection)
+        {
+            return DisabledProtector.Instance;
+        }
+
+        if (OperatingSystem.IsWindows())
+        {
+            return DPAPIProtector.Instance;
+        }
+
+        // On platforms other than Windows, secrets are returned unchanged even when protection is
+        // not disabled.
+        return DisabledProtector.Instance;
+    }
+
+    private static bool ReadEnvironmentFlag(string name)
+    {
+        var value = Environment.GetEnvironmentVariable(name);
+        var comparer = StringComparison.OrdinalIgnoreCase;
+
+        if (string.IsNullOrWhiteSpace(value))
+        {
+            return false;
+        }
+
+        // Only "true" or "1" turn the flag on, ignoring case. Any other value, such as "yes",
+        // counts as false.
+        return value.Equals("true", comparer) || value.Equals("1", comparer);
+    }
+
+    public interface IProtector
+    {
+        byte[] Protect(byte[] bytes);
+        byte[] Unprotect(byte[] bytes);
+    }
+
+    // Not safe at all, but better than nothing.
+    private class DPAPIProtector : IProtector
+    {
+        public static DPAPIProtector Instance { get; } = new();
+
+        /// <summary>
+        /// The CurrentUser scope means only the same Windows user can unprotect the data.
+        /// </summary>
+        private const DataProtectionScope _scope = DataProtectionScope.CurrentUser;
+
+        public byte[] Protect(byte[] bytes)
+        {
+            return ProtectedData.Protect(bytes, null, _scope);
+        }
+
+        public byte[] Unprotect(byte[] bytes)
+        {
+            return ProtectedData.Unprotect(bytes, null, _scope);
+        }
+    }
+
+    private class DisabledProtector : IProtector
+    {
+        public static DisabledProtector Instance { get; } = new();
+
+        /// <summary>
+        /// Data written with this protector is plain bytes, so DPAPI cannot read it back if
+        /// protection is turned on again later.
+        /// </summary>
+        public byte[] Protect(byte[] bytes)
+        {
+            return bytes;
+        }
+
+        public byte[] Unprotect(byte[] bytes)
+        {
+            return bytes;
+        }
+    }
+}
+
+// --- File: ./Models/Account.cs ---
+namespace Evvano.IotPlatform.Cli.App.Accounts.Models;
+
+public record Account(SubjectInfo Subject, bool IsDefault)
+{
+    public Guid SubjectId => Subject.SubjectId;
+
+    public string GetDisplayId() => Subject.GetDisplayId();
+}
+
+// --- File: ./Models/AzureServicePrincipalnfo.cs ---
+namespace Evvano.IotPlatform.Cli.App.Accounts.Models;
+
+public record AzureServicePrincipalnfo(string ClientId, Guid ObjectId, ClientSecret ClientSecret)
+    : SubjectInfo(ObjectId)
+{
+    public override string GetDisplayId() => ObjectId.ToString();
+}
+
+// --- File: ./Models/AzureUserInfo.cs ---
+namespace Evvano.IotPlatform.Cli.App.Accounts.Models;
+
+public record AzureUserInfo(string Email, string Name, Guid ObjectId) : SubjectInfo(ObjectId)
+{
+    public override string GetDisplayId() => $"{Email} ({SubjectId})";
+}
+
+// --- File: ./Models/CliAccessToken.cs ---
+namespace Evvano.IotPlatform.Cli.App.Accounts.Models;
+
+public readonly record struct CliAccessToken(string Token);

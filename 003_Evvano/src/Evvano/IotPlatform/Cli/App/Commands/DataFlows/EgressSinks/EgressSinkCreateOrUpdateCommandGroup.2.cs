@@ -1,0 +1,14 @@
+using Zenbedex.System.CommandLine.Commands;
+
+namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks;
+
+/// <summary>
+/// This group holds the destination-specific create-or-update commands and can be invoked as "cu".
+/// </summary>
+[Name("create-or-update", Alias = "cu")]
+[Desc("Create/Update Egress Sink")]
+[NestedCommand<EgressSinkCreateOrUpdateServiceBusCommand>]
+[NestedCommandGroup<EgressSinkCreateOrUpdateSqlCommandGroup>]
+public class EgressSinkCreateOrUpdateCommandGroup : ICommandGroup
+{
+}

@@ -1,0 +1,16 @@
+using Zenbedex.System.CommandLine.Commands;
+using StreamEgressRouteCommandGroup = Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCommandGroup;
+
+namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams
+{
+    /// <summary>
+    /// Registers the top-level "stream" group. Its commands come only from the nested command and
+    /// group attributes, so the class body stays empty.
+    /// </summary>
+    [ Name("stream"), Desc("Manage Streams (Sequence of batches containing messages.)"), TopLevel(Position = 2), Tag("data-flows")]
+    [ NestedCommand<StreamGetCommand>]
+    [ NestedCommandGroup<StreamEgressRouteCommandGroup>]
+    public class StreamCommandGroup: ICommandGroup
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Zenbedex.System.CommandLine.Commands;
+
+namespace Evvano.IotPlatform.Cli.App.Commands.Rbac;
+
+/// <summary>
+/// Groups the role-assignment listing and the Entra ID subcommands under the top-level "rbac"
+/// command.
+/// </summary>
+[Name("rbac"), Desc("Manage role assignments and other RBAC concerns."), TopLevel(Position = 4), Tag("other")]
+[NestedCommand<RbacListRoleAssignmentsCommand>]
+[NestedCommandGroup<RbacEntraIdCommandGroup>]
+public class RbacCommandGroup : ICommandGroup;

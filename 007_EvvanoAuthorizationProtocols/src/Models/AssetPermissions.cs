@@ -1,0 +1,1 @@
+namespace Evvano.Authorization.Protocols.Models;

@@ -1,0 +1,3 @@
+namespace Evvano.IotPlatform.Cli.App.Accounts.Models;
+
+public readonly record struct CliAccessToken(string Token);

@@ -1,5 +1,4 @@
 using Evvano.IotPlatform.Iam.Protocols.Subjects;
-using Evvano.IotPlatform.Protocols.Shared.Events;
 
 namespace Evvano.IotPlatform.Iam.Protocols;
 

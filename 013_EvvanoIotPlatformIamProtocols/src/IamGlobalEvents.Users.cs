@@ -1,5 +1,3 @@
-using Evvano.IotPlatform.Protocols.Shared.Events;
-
 namespace Evvano.IotPlatform.Iam.Protocols;
 
 public static partial class IamGlobalEvents

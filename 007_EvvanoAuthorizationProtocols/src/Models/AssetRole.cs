@@ -9,6 +9,6 @@ public readonly record struct AssetRole(
     /// </summary>
     public Role Role => new(Asset.Type, Name);
 
-    public RoleAssignment ForSubject(SubjectId subjectId, bool isHidden = false)
-        => new(this, subjectId, isHidden);
+    public RoleAssignment ForSubject(SubjectId subjectId, bool isHidden = false, bool inheritable = false)
+        => new(this, subjectId, isHidden, inheritable);
 }

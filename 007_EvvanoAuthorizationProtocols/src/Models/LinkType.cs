@@ -46,4 +46,5 @@ public readonly record struct RoleName([StringSyntax(StringSyntaxAttribute.Regex
 public record RoleAssignment(
    AssetRole AssetRole,
    SubjectId SubjectId,
-   bool IsHidden);
+   bool IsHidden,
+   bool Inheritable);

@@ -10,9 +10,9 @@ namespace Evvano.IotPlatform.IngressManagement.Protocols.Streams
 	/// </summary>
 	public record StreamPropertiesCommand : global::System.ComponentModel.DataAnnotations.IValidatableObject
 	{
-		private global::Evvano.IotPlatform.IngressManagement.Protocols.AutoFillPatternConfig? _batchIdAutoFillPattern;
-		private global::Evvano.IotPlatform.IngressManagement.Protocols.AutoFillPatternConfig? _messageIdAutoFillPattern;
-		private global::Evvano.IotPlatform.IngressManagement.Protocols.BatchCompletionTimeout? _batchCompletionTimeout;
+		private global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.AutoFillPatternConfig? _batchIdAutoFillPattern;
+		private global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.AutoFillPatternConfig? _messageIdAutoFillPattern;
+		private global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.BatchCompletionTimeout? _batchCompletionTimeout;
 		private bool? _isSiteIdEnabled;
 		private global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationCommand? _concatenation;
 		private global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.DataGatewayConfigCommand? _dataGateway;
@@ -32,7 +32,7 @@ namespace Evvano.IotPlatform.IngressManagement.Protocols.Streams
 			}
 		}
 
-		public global::Evvano.IotPlatform.IngressManagement.Protocols.AutoFillPatternConfig? BatchIdAutoFillPattern
+		public global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.AutoFillPatternConfig? BatchIdAutoFillPattern
 		{
 			get
 			{
@@ -44,7 +44,7 @@ namespace Evvano.IotPlatform.IngressManagement.Protocols.Streams
 			}
 		}
 
-		public global::Evvano.IotPlatform.IngressManagement.Protocols.AutoFillPatternConfig? MessageIdAutoFillPattern
+		public global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.AutoFillPatternConfig? MessageIdAutoFillPattern
 		{
 			get
 			{
@@ -56,7 +56,7 @@ namespace Evvano.IotPlatform.IngressManagement.Protocols.Streams
 			}
 		}
 
-		public global::Evvano.IotPlatform.IngressManagement.Protocols.BatchCompletionTimeout? BatchCompletionTimeout
+		public global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.BatchCompletionTimeout? BatchCompletionTimeout
 		{
 			get
 			{
@@ -215,7 +215,7 @@ namespace Evvano.IotPlatform.IngressManagement.Protocols.Streams
 		{
 			unchecked
 			{
-				return ((((((((global::System.Collections.Generic.EqualityComparer<System.Type>.Default.GetHashCode( this.EqualityContract ) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.AutoFillPatternConfig?>.Default.GetHashCode( this._batchIdAutoFillPattern )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.AutoFillPatternConfig?>.Default.GetHashCode( this._messageIdAutoFillPattern )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.BatchCompletionTimeout?>.Default.GetHashCode( this._batchCompletionTimeout )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<System.Boolean?>.Default.GetHashCode( this._isSiteIdEnabled )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationCommand?>.Default.GetHashCode( this._concatenation )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.DataGatewayConfigCommand?>.Default.GetHashCode( this._dataGateway )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Validation.ValidationConfig?>.Default.GetHashCode( this._validation )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Storage.StreamStorageCommand?>.Default.GetHashCode( this._storage )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationModeLegacy?>.Default.GetHashCode( this._concatenationMode );
+				return ((((((((global::System.Collections.Generic.EqualityComparer<System.Type>.Default.GetHashCode( this.EqualityContract ) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.AutoFillPatternConfig?>.Default.GetHashCode( this._batchIdAutoFillPattern )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.AutoFillPatternConfig?>.Default.GetHashCode( this._messageIdAutoFillPattern )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.BatchCompletionTimeout?>.Default.GetHashCode( this._batchCompletionTimeout )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<System.Boolean?>.Default.GetHashCode( this._isSiteIdEnabled )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationCommand?>.Default.GetHashCode( this._concatenation )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.DataGatewayConfigCommand?>.Default.GetHashCode( this._dataGateway )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Validation.ValidationConfig?>.Default.GetHashCode( this._validation )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Storage.StreamStorageCommand?>.Default.GetHashCode( this._storage )) * -1521134295 + global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationModeLegacy?>.Default.GetHashCode( this._concatenationMode );
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace Evvano.IotPlatform.IngressManagement.Protocols.Streams
 		{
 			// The reference check comes first as a shortcut; after it, other must be non-null and
 			// of the same runtime type before the fields are compared.
-			return (object?) this == (object?) other || ( (object?) other != null && this.EqualityContract == other.EqualityContract && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.AutoFillPatternConfig?>.Default.Equals( this._batchIdAutoFillPattern, other._batchIdAutoFillPattern ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.AutoFillPatternConfig?>.Default.Equals( this._messageIdAutoFillPattern, other._messageIdAutoFillPattern ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.BatchCompletionTimeout?>.Default.Equals( this._batchCompletionTimeout, other._batchCompletionTimeout ) && global::System.Collections.Generic.EqualityComparer<System.Boolean?>.Default.Equals( this._isSiteIdEnabled, other._isSiteIdEnabled ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationCommand?>.Default.Equals( this._concatenation, other._concatenation ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.DataGatewayConfigCommand?>.Default.Equals( this._dataGateway, other._dataGateway ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Validation.ValidationConfig?>.Default.Equals( this._validation, other._validation ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Storage.StreamStorageCommand?>.Default.Equals( this._storage, other._storage ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationModeLegacy?>.Default.Equals( this._concatenationMode, other._concatenationMode ) );
+			return (object?) this == (object?) other || ( (object?) other != null && this.EqualityContract == other.EqualityContract && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.AutoFillPatternConfig?>.Default.Equals( this._batchIdAutoFillPattern, other._batchIdAutoFillPattern ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.AutoFillPatternConfig?>.Default.Equals( this._messageIdAutoFillPattern, other._messageIdAutoFillPattern ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.BatchCompletionTimeout?>.Default.Equals( this._batchCompletionTimeout, other._batchCompletionTimeout ) && global::System.Collections.Generic.EqualityComparer<System.Boolean?>.Default.Equals( this._isSiteIdEnabled, other._isSiteIdEnabled ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationCommand?>.Default.Equals( this._concatenation, other._concatenation ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.DataGatewayConfigCommand?>.Default.Equals( this._dataGateway, other._dataGateway ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Validation.ValidationConfig?>.Default.Equals( this._validation, other._validation ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Storage.StreamStorageCommand?>.Default.Equals( this._storage, other._storage ) && global::System.Collections.Generic.EqualityComparer<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.Concatenation.StreamConcatenationModeLegacy?>.Default.Equals( this._concatenationMode, other._concatenationMode ) );
 		}
 
 		/// <summary>

@@ -94,6 +94,12 @@ public readonly struct CommandResponse : IDisposable
 		};
 	}
 
+	/// <summary>
+	/// Without message arguments the message is used as given, not through string.Format, so braces
+	/// in it (e.g. from an exception message) are kept.
+	/// </summary>
+	public static CommandResponse BadParameters(string message) => Error(message);
+
 	public static implicit operator CommandResponse(int exitCode) => ExitCode(exitCode);
 
 	/// <summary>
@@ -109,6 +115,12 @@ public readonly struct CommandResponse : IDisposable
 	public static CommandResponse Output<T>(T model, int? exitCode = default, bool? showHelp = default,
 		OutputTransformer<T>? transformer = null) =>
 		new(exitCode ?? 0) { OutputModel = model, OutputTransformer = transformer, ShowHelp = showHelp ?? false };
+
+	/// <summary>
+	/// The same as the overload above, for callers naming the transformer argument outputTransformer.
+	/// </summary>
+	public static CommandResponse Output<T>(T model, OutputTransformer<T> outputTransformer, int? exitCode = default, bool? showHelp = default) =>
+		Output(model, exitCode, showHelp, outputTransformer);
 
 	/// <summary>
 	/// Unless leaveOpen is true, the caller must dispose the response so the stream is closed.
@@ -159,7 +171,7 @@ public readonly struct CommandResponse : IDisposable
 			// Exceptions are written without extra formatting options, to the same stream that
 			// UseStandardError selects.
 			var console = PlainFormatter.CreateConsole(context.Console, UseStandardError, options: null);
-			console.WriteException(Exception, ExceptionFormats.None);
+			console.WriteException(Exception, ExceptionFormats.Default);
 		}
 
 		context.ExitCode = ExitCodeValue;

@@ -84,6 +84,25 @@ public class CommandsOptions
     }
 
     /// <summary>
+    /// Commands are configured by the discovery type's ConfigureCommands instead of being added
+    /// explicitly.
+    /// </summary>
+    public CommandsOptions UseDiscovery<TDiscovery>()
+        where TDiscovery : ICommandDiscovery
+    {
+        if (Discovery is not null) {
+            throw new InvalidOperationException("Command discovery is already set.");
+        }
+
+        if (ExplicitTopLevelCommands is not null) {
+            throw new InvalidOperationException("Command discovery cannot be combined with explicit adding of commands.");
+        }
+
+        Discovery = (rootCommand, setup) => TDiscovery.ConfigureCommands(rootCommand, setup);
+        return this;
+    }
+
+    /// <summary>
     /// Stores only the type, to be resolved later; this and the instance overload share one slot,
     /// so either blocks the other.
     /// </summary>

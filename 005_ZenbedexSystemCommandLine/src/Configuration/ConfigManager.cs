@@ -179,5 +179,11 @@ public partial class ConfigManager
             fileStream.SetLength(0);
             fileStream.Write(configBytes.Span);
         }
+
+        // The next read sees this commit and its new version.
+        lock (_lock)
+        {
+            _cachedSnapshot = null;
+        }
     }
 }

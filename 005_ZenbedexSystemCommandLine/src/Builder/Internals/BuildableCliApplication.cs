@@ -237,7 +237,8 @@ internal class BuildableCliApplication(string name) : ICliApplication
                     forwardingCommand.Initialize(
                         serviceProvider,
                         outputFormatter,
-                        defaultQuery);
+                        defaultQuery,
+                        forHelpOnly: false);
                 }
                 else
                 {
@@ -251,7 +252,8 @@ internal class BuildableCliApplication(string name) : ICliApplication
                     rootCommandDefaultResponse.Value.Process(
                         context,
                         outputBuildContextLogger,
-                        plainFormatter);
+                        plainFormatter,
+                        outputQuery: null);
                 }
             }
 

@@ -133,7 +133,7 @@ internal class CommandsBuildContext
         if (_discovery is not null)
         {
             // Discovery uses the user filter alone, without the explicit-command restriction.
-            var commandSetup = new CommandSetup(commandFilter, optionFilterWrapper, _exceptionHandler, ArgumentParsers, _serviceProvider, topLevelCommands: null);
+            var commandSetup = new CommandSetup(commandFilter, optionFilterWrapper, _exceptionHandler, ArgumentParsers, _serviceProvider, TopLevelCommands: null);
 
             _discovery(rootCommand, commandSetup);
         }

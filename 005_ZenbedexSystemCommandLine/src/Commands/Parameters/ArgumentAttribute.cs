@@ -3,8 +3,7 @@ using System;
 namespace Zenbedex.System.CommandLine.Commands.Parameters;
 
 /// <summary>
-/// Both constructor arguments are optional; unlike options, Description cannot be changed after
-/// construction.
+/// Both constructor arguments are optional; Description can also be given by name, as for options.
 /// </summary>
 [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
 public class ArgumentAttribute : Attribute
@@ -26,9 +25,9 @@ public class ArgumentAttribute : Attribute
     public string? Name { get; }
 
     /// <summary>
-    /// Gets the description of the command-line argument.
+    /// Gets or initializes the description of the command-line argument.
     /// </summary>
-    public string? Description { get; }
+    public string? Description { get; init; }
 
     /// <summary>
     /// Gets or initializes the name of the argument of the command-line argument.

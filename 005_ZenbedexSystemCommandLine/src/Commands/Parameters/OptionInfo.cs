@@ -10,7 +10,7 @@ namespace Zenbedex.System.CommandLine.Commands.Parameters;
 /// </summary>
 public readonly record struct OptionInfo
 {
-    public OptionInfo(string name, string? description, IReadOnlyCollection<string>? tags)
+    public OptionInfo(string name, string? description, IReadOnlyCollection<string>? tags = null)
     {
         // The name is required, unlike the description and the tags.
         Name = name ?? throw new ArgumentNullException(nameof(name));

@@ -10,6 +10,10 @@ namespace Zenbedex.System.CommandLine.Configuration.Json;
 public class JsonConfigFormat : IConfigFormat
 {
     public const string DefaultFileExtension = "json";
+
+    public JsonConfigFormat() : this(null, DefaultFileExtension)
+    {
+    }
     
     public JsonConfigFormat(JsonSerializerOptions? jsonSerializerOptions, string fileExtension)
     {

@@ -1,6 +1,7 @@
 using System.CommandLine;
 using System.CommandLine.IO;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using Zenbedex.System.CommandLine;
 using Zenbedex.System.CommandLine.Commands;
 using Zenbedex.System.CommandLine.Output;
@@ -80,14 +81,17 @@ public class CliApplicationTests
         return (exitCode, console.Out.ToString()!, console.Error.ToString()!);
     }
 
+    /// <summary>
+    /// Plain output without colour codes and with whitespace collapsed.
+    /// </summary>
+    static string Text(string output) => Regex.Replace(Regex.Replace(output, @"\x1b\[[0-9;]*m", ""), @"\s+", " ").Trim();
+
     [Fact]
     public async Task Model_IsRenderedAsPlainTextAndAsJson_WithHiddenPropertiesRemoved()
     {
         var plain = await Run("show");
         Assert.Equal(0, plain.ExitCode);
-        Assert.Matches(@"name\s+:\s+alpha", plain.Out);
-        Assert.Matches(@"size\s+:\s+3", plain.Out);
-        Assert.DoesNotContain("s1", plain.Out);
+        Assert.Equal("name : alpha inner : size : 3", Text(plain.Out));
 
         var json = await Run("show", "-o", "json");
         Assert.True(JsonNode.DeepEquals(JsonNode.Parse("""{"name":"alpha","inner":{"size":3}}"""), JsonNode.Parse(json.Out)));
@@ -100,8 +104,7 @@ public class CliApplicationTests
         Assert.True(JsonNode.DeepEquals(JsonNode.Parse("""[{"name":"alpha","inner":{"size":3,"secret":"s2"}},{"name":"beta","inner":{"size":3,"secret":"s2"}}]"""), JsonNode.Parse(json.Out)));
 
         var plain = await Run("list");
-        Assert.Matches(@"name\s*\n\s*\n\s*alpha\s*\n\s*beta", plain.Out);
-        Assert.DoesNotContain("s1", plain.Out);
+        Assert.Equal("name alpha beta", Text(plain.Out));
     }
 
     [Fact]
@@ -112,7 +115,7 @@ public class CliApplicationTests
 
         var invalid = await Run("show", "--query", "$.items[x]");
         Assert.Equal(1, invalid.ExitCode);
-        Assert.Contains("Query expression '$.items[x]' is invalid: Expected array index or '*' but found 'x'.", invalid.Error);
+        Assert.Equal("Query expression '$.items[x]' is invalid: Expected array index or '*' but found 'x'.", Text(invalid.Error));
     }
 
     [Fact]

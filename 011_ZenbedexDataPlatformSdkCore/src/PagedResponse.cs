@@ -42,6 +42,6 @@ public class PagedResponse<T> : Response<T>
             continuationToken = new ContinuationToken(continuationTokenHeader);
         }
 
-        return new PagedResponse<T>(apiResponse.Content, continuationToken, apiResponse.StatusCode);
+        return new PagedResponse<T>(apiResponse.Content, continuationToken, apiResponse.StatusCode!.Value);
     }
 }

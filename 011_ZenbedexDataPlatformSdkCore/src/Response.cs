@@ -41,7 +41,7 @@ public class Response<T> : Response
             throw new InvalidOperationException("Response content is null.");
         // A reply that succeeds but has no body throws InvalidOperationException instead of
         // yielding a null Value.
-        return new Response<T>(apiResponse.Content, apiResponse.StatusCode);
+        return new Response<T>(apiResponse.Content, apiResponse.StatusCode!.Value);
     }
 }
 
@@ -64,7 +64,7 @@ public class Response(HttpStatusCode statusCode)
     public static Response FromApiResponse(IApiResponse apiResponse)
     {
         ThrowIfResponseRepresentsError(apiResponse);
-        return new Response(apiResponse.StatusCode);
+        return new Response(apiResponse.StatusCode!.Value);
     }
 
     protected static void ThrowIfResponseRepresentsError(IApiResponse apiResponse)

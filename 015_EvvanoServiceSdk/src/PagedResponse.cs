@@ -43,6 +43,6 @@ public class PagedResponse<T> : Response<T>
 
         var eTag = apiResponse.Headers.ETag;
 
-        return new PagedResponse<T>(apiResponse.Content, continuationToken, apiResponse.StatusCode, eTag);
+        return new PagedResponse<T>(apiResponse.Content, continuationToken, apiResponse.StatusCode!.Value, eTag);
     }
 }

@@ -37,7 +37,7 @@ public class Response<T> : Response
 
         var eTag = apiResponse.Headers.ETag;
 
-        return new Response<T>(apiResponse.Content, apiResponse.StatusCode, eTag);
+        return new Response<T>(apiResponse.Content, apiResponse.StatusCode!.Value, eTag);
     }
 }
 
@@ -53,12 +53,13 @@ public class Response
     public static Response FromApiResponse(IApiResponse apiResponse)
     {
         ThrowIfResponseRepresentsError(apiResponse);
-        return new Response(apiResponse.StatusCode);
+        return new Response(apiResponse.StatusCode!.Value);
     }
 
     /// <summary>
     /// Unwraps a PlatformRequestFailedException carried as the inner exception of Refit's error so
-    /// callers see the platform exception directly; any other error is rethrown as is.
+    /// callers see the platform exception directly, and likewise a transport failure's
+    /// HttpRequestException; any other error is rethrown as is.
     /// </summary>
     protected static void ThrowIfResponseRepresentsError(IApiResponse apiResponse)
     {
@@ -72,6 +73,13 @@ public class Response
             if (apiResponse.Error.InnerException is PlatformRequestFailedException platformError)
             {
                 throw platformError;
+            }
+
+            // Refit 14 and later report a transport failure inside the response instead of
+            // throwing it; callers still see the HttpRequestException.
+            if (apiResponse.Error is ApiRequestException { InnerException: HttpRequestException transportError })
+            {
+                throw transportError;
             }
 
             throw apiResponse.Error;

@@ -176,9 +176,9 @@ namespace Zenbedex.DataPlatform.Sdk.Core.Internals
             // and reads it only later, after the object is assigned.
             var settings = new RefitSettings
             {
-                ExceptionFactory = response => HandleExceptionAsync(response, settings),
                 ContentSerializer = serializer,
             };
+            settings.ExceptionFactory = response => HandleExceptionAsync(response, settings);
             return settings;
         }
 
@@ -191,7 +191,7 @@ namespace Zenbedex.DataPlatform.Sdk.Core.Internals
             PooledConnectionLifetime = TimeSpan.FromSeconds(300),
         };
 
-        private static async Task<Exception?> HandleExceptionAsync(HttpResponseMessage response, RefitSettings refitSettings)
+        private static async ValueTask<Exception?> HandleExceptionAsync(HttpResponseMessage response, RefitSettings refitSettings)
         {
             var request = response.RequestMessage ?? throw new InvalidOperationException("Request is null unexpectedly.");
             var mediaType = response.Content.Headers.ContentType?.MediaType;

@@ -1,16 +1,11 @@
 using Zenbedex.DataPlatform.DeviceManagement.Protocols.Configurations;
 using Zenbedex.DataPlatform.DeviceManagement.Protocols.Configurations.Commands;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices.Reports;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices.Twins;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices.Messages;
 using Microsoft.Extensions.Logging;
 using Refit;
 using Evvano.ServiceSdk;
 using Evvano.ServiceSdk.Auth;
 using Evvano.ServiceSdk.ServiceClients;
 using System.Text.Json.Nodes;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices.Queries;
 
 namespace Zenbedex.DataPlatform.DeviceManagement.Sdk;
 

@@ -1,11 +1,7 @@
 using Zenbedex.DataPlatform.DeviceManagement.Protocols.Configurations;
 using Zenbedex.DataPlatform.DeviceManagement.Protocols.Configurations.Commands;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices.Reports;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices.Twins;
 using Refit;
 using System.Text.Json.Nodes;
-using Zenbedex.DataPlatform.DeviceManagement.Protocols.Devices.Queries;
 
 namespace Zenbedex.DataPlatform.DeviceManagement.Sdk;
 

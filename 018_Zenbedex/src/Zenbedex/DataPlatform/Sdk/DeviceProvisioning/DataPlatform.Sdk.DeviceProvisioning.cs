@@ -9,7 +9,6 @@ namespace Zenbedex.DataPlatform.Sdk.DeviceProvisioning
     using global::Zenbedex.DataPlatform.DeviceProvisioning.Protocols.ProvisioningTokens;
     using global::Zenbedex.DataPlatform.DeviceProvisioning.Protocols.RegistrationTokens;
     using global::Zenbedex.DataPlatform.Sdk.DeviceProvisioning.Internals;
-    using global::Zenbedex.DataPlatform.Sdk.DeviceProvisioning.Models.Keys;
     using global::Zenbedex.DataPlatform.Sdk.DeviceProvisioning.Protocols.ProvisioningOperations;
     using global::Zenbedex.DataPlatform.Sdk.DeviceProvisioning.Protocols.ProvisioningTokens;
     using global::Microsoft.Extensions.Logging;

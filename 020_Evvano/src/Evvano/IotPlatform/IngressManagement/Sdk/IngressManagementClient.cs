@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using Refit;
 using Evvano.IotPlatform.IngressManagement.Protocols;
 using Evvano.IotPlatform.IngressManagement.Protocols.AssetSnapshots;

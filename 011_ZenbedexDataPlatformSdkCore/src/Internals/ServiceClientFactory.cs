@@ -232,7 +232,14 @@ namespace Zenbedex.DataPlatform.Sdk.Core.Internals
             return await CreateApiExceptionAsync(new PlatformRequestFailedException("Request failed unexpectedly.", request, response, content2), refitSettings);
         }
 
-        private static async Task<ApiException> CreateApiExceptionAsync(PlatformRequestFailedException platformException, RefitSettings refitSettings)
-            => await ApiException.Create(platformException.Request, platformException.Request.Method, platformException.Response, refitSettings, platformException);
+        private static Task<ApiException> CreateApiExceptionAsync(PlatformRequestFailedException platformException, RefitSettings refitSettings)
+            => Task.FromResult<ApiException>(new PlatformApiException(platformException, refitSettings));
+
+        /// <summary>
+        /// Refit's error that carries the platform exception as its inner exception. (ApiException.Create
+        /// turns a problem+json response into a ValidationApiException, which drops the inner exception.)
+        /// </summary>
+        private sealed class PlatformApiException(PlatformRequestFailedException e, RefitSettings refitSettings)
+            : ApiException(e.Message, e.Request, e.Request.Method, e.Content, e.StatusCode, e.Response.ReasonPhrase, e.Response.Headers, refitSettings, e);
     }
 }

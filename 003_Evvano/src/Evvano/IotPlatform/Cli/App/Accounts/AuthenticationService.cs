@@ -5,6 +5,8 @@ using Evvano.IotPlatform.Cli.App.Instances.Models;
 
 namespace Evvano.IotPlatform.Cli.App.Accounts;
 
+using InstanceMetadata = Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
+
 public class AuthenticationService : IAuthenticationService
 {
     const string CacheDirectoryName = "token-cache";

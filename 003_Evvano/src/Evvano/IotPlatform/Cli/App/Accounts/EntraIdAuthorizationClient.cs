@@ -4,7 +4,7 @@ using Microsoft.Identity.Client;
 using Microsoft.Identity.Client.Extensions.Msal;
 using Evvano.IotPlatform.Cli.App.Accounts.Models;
 using Evvano.IotPlatform.Cli.App.Exceptions;
-using Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
+using static Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
 
 namespace Evvano.IotPlatform.Cli.App.Accounts;
 

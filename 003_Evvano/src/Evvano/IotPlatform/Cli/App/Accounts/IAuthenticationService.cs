@@ -3,6 +3,8 @@ using Evvano.IotPlatform.Cli.App.Instances.Models;
 
 namespace Evvano.IotPlatform.Cli.App.Accounts;
 
+using InstanceMetadata = Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
+
 public interface IAuthenticationService
 {
     /// <summary>

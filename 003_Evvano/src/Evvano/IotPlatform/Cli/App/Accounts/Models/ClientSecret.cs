@@ -1,4 +1,3 @@
-using Evvano.IotPlatform.Cli.App.Secrets;
 using System.Text;
 
 namespace Evvano.IotPlatform.Cli.App.Accounts.Models;

@@ -1,4 +1,21 @@
+using System.Net;
+using Zenbedex.System.CommandLine.Commands;
+using Zenbedex.System.CommandLine.Commands.Parameters;
+using Microsoft.Extensions.Logging;
+using Evvano.IotPlatform.Cli.App.Accounts;
+using Evvano.IotPlatform.Cli.App.Accounts.Models;
+using Evvano.IotPlatform.Cli.App.Commands.Auth.Views;
+using Evvano.IotPlatform.Cli.App.Context;
+using Evvano.IotPlatform.Cli.App.Instances;
+using Evvano.IotPlatform.Cli.App.Instances.Models;
+using Evvano.IotPlatform.Cli.App.Utils;
+using Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces;
+using Evvano.IotPlatform.WorkspaceManagement.Sdk;
+using Evvano.ServiceSdk;
+
 namespace Evvano.IotPlatform.Cli.App.Commands.Auth;
+
+using InstanceMetadata = Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
 
 [Name("login")]
 [Desc("Log in to IoT Platform")]

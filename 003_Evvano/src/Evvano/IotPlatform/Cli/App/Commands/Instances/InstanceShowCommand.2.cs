@@ -2,11 +2,9 @@ using Zenbedex.System.CommandLine.Commands;
 using Zenbedex.System.CommandLine.Commands.Parameters;
 using Evvano.IotPlatform.Cli.App.Commands.Instances.Views;
 using Evvano.IotPlatform.Cli.App.Context;
-using Evvano.IotPlatform.Cli.App.Extensions;
 using Evvano.IotPlatform.Cli.App.Instances;
 using Evvano.IotPlatform.Cli.App.Instances.Models;
 using Evvano.IotPlatform.Cli.App.Utils;
-using Evvano.IotPlatform.InstanceMetadata.Protocols.Instances;
 using Evvano.IotPlatform.InstanceMetadata.Sdk;
 using Evvano.IotPlatform.WorkspaceManagement.Sdk;
 

@@ -7,7 +7,6 @@ using Evvano.IotPlatform.Cli.App.Instances;
 using Evvano.IotPlatform.Cli.App.Instances.Models;
 using Evvano.IotPlatform.Cli.App.Utils;
 using Evvano.IotPlatform.WorkspaceManagement.Sdk;
-using Evvano.IotPlatform.WorkspaceManagement.Sdk.Internal;
 using System;
 using System.Linq;
 using System.Text;

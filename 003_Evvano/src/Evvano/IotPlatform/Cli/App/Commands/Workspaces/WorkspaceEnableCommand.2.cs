@@ -37,8 +37,7 @@ public class WorkspaceEnableCommand : IAsyncHandlingCommand<WorkspaceEnableComma
 
         var wmsClient = await _serviceClientFactory.CreateWorkspaceManagementAsync(context, cancellationToken);
 
-        // Enabling maps to Available; there is no separate enabled state in this request.
-        var request = new SetWorkspaceStateOptions(WorkspaceManagement.Protocols.Workspaces.WorkspaceState.Available);
+        var request = new SetWorkspaceStateOptions(WorkspaceManagement.Protocols.Workspaces.WorkspaceState.Enabled);
         var response = await wmsClient.SetWorkspaceStateAsync(context.WorkspaceId, request, cancellationToken);
 
         return CommandResponse.Output(response.Value);

@@ -1,6 +1,5 @@
 using Zenbedex.System.CommandLine.Commands;
 using Zenbedex.System.CommandLine.Commands.Parameters;
-using Zenbedex.System.CommandLine.Commands.Parameters.Constraints;
 using Zenbedex.System.CommandLine.Output;
 using Microsoft.Extensions.Logging;
 using Evvano.IotPlatform.Cli.App.Context;
@@ -57,7 +56,7 @@ public class WorkspaceStorageGenerateSecureUriCommand(
         [Option("workspace", Alias = "-w", Description = "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.")]
         public string? Workspace { get; init; }
 
-        [Option("container", Alias = "-c", Description = "Workspace storage container", DefaultValue = WorkspaceStorageContainer.Time_Series_Data)]
+        [Option("container", Alias = "-c", Description = "Workspace storage container", DefaultValue = WorkspaceStorageContainer.Messages)]
         public WorkspaceStorageContainer Container { get; init; }
 
         /// <summary>

@@ -4,6 +4,8 @@ using Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces;
 
 namespace Evvano.IotPlatform.Cli.App.Commands.Auth.Views;
 
+using InstanceMetadata = Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
+
 internal record LoginView(
     string LoginStatusMessage,
     string Instance,

@@ -66,7 +66,7 @@ public class EgressSinkCreateOrUpdateDeltaAzureBlobCommand : IAsyncHandlingComma
             {
                 IsEnabled = parameters.IsEnabled,
                 Config = config,
-                ProtocolVersion = EgressSinkProtocolVersion.Delta2025_12
+                ProtocolVersion = EgressSinkProtocolVersion.V2
             }
         };
 

@@ -93,7 +93,7 @@ public class EgressSinkCreateOrUpdateEventHubCommand : IAsyncHandlingCommand<Egr
             Properties = new EgressSinkPropertiesCommand()
             {
                 IsEnabled = parameters.IsEnabled,
-                ProtocolVersion = EgressSinkProtocolVersion.Delta2025_12,
+                ProtocolVersion = EgressSinkProtocolVersion.V1,
                 Config = config
             }
         };

@@ -123,8 +123,8 @@ namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams
         }
 
         // Only the interval is checked, which is enough because AllOrNone already ties the size to
-        // it. An omitted access path passes, even if the stored one is DeviceToCloudMessage.
-        if (GatewayIotHubAccessPath == IotHubAccessPath.DeviceToCloudMessage && GatewayMessagePackagingMaxInterval != null)
+        // it. An omitted access path passes, even if the stored one is Telemetry.
+        if (GatewayIotHubAccessPath == IotHubAccessPath.Telemetry && GatewayMessagePackagingMaxInterval != null)
         {
             validator.AddError("Gateway message packaging is supported only with Auto or File access paths.");
         }

@@ -2,7 +2,6 @@ using Zenbedex.System.CommandLine.Commands;
 using Zenbedex.System.CommandLine.Commands.Parameters;
 using Zenbedex.System.CommandLine.Output;
 using Microsoft.Extensions.Logging;
-using Evvano.IotPlatform.Cli.App.Commands.DataFlows.DataGateways;
 using Evvano.IotPlatform.Cli.App.Context;
 using Evvano.IotPlatform.Cli.App.Utils;
 using Evvano.IotPlatform.IngressManagement.Protocols.Streams;

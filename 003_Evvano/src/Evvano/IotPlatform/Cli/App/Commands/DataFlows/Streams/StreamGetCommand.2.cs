@@ -2,7 +2,6 @@ using System;
 using Zenbedex.System.CommandLine.Commands;
 using Zenbedex.System.CommandLine.Commands.Parameters;
 using Zenbedex.System.CommandLine.Output;
-using Evvano.IotPlatform.Cli.App.Commands.Utils;
 using Evvano.IotPlatform.Cli.App.Context;
 using Evvano.IotPlatform.Cli.App.Utils;
 using Evvano.IotPlatform.IngressManagement.Protocols.Streams;

@@ -2,6 +2,8 @@ using Evvano.IotPlatform.Cli.App.Instances.Models;
 
 namespace Evvano.IotPlatform.Cli.App.Commands.Instances.Views;
 
+using InstanceMetadata = Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
+
 /// <summary>
 /// Display model for one configured instance, flattened from the domain Instance so help and list
 /// output need no further lookups.

@@ -1,6 +1,5 @@
 using Zenbedex.System.CommandLine.Commands;
 using Zenbedex.System.CommandLine.Commands.Parameters;
-using Evvano.IotPlatform.Cli.App.Commands.Utils;
 using Evvano.IotPlatform.IngressManagement.Protocols.Egress;
 
 namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes;

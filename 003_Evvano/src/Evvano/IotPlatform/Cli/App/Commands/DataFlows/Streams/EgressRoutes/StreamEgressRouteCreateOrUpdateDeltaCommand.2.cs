@@ -127,12 +127,24 @@ public class StreamEgressRouteCreateOrUpdateDeltaCommand : IAsyncHandlingCommand
                 {
                     Binary = new()
                     {
-                        ContentType = parameters.SchemaBinaryContentType
-                    }
+                        ContentType = parameters.SchemaBinaryContentType,
+                        UseModuleId = null,
+                        UseCommandFeedback = null,
+                        UseValidationResult = null,
+                    },
+                    TextLines = null,
+                    Otel = null,
                 },
                 Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateDeltaCommand.SchemaConfig.TextLines => new()
                 {
+                    Binary = null,
                     TextLines = new()
+                    {
+                        UseModuleId = null,
+                        UseCommandFeedback = null,
+                        UseValidationResult = null,
+                    },
+                    Otel = null,
                 },
                 Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateDeltaCommand.SchemaConfig.Otel => new()
                 {
@@ -149,8 +161,12 @@ public class StreamEgressRouteCreateOrUpdateDeltaCommand : IAsyncHandlingCommand
                         Traces = new()
                         {
                             IsEnabled = parameters.SchemaOtelTraces
-                        }
-                    }
+                        },
+                        UseModuleId = null,
+                        UseValidationResult = null,
+                    },
+                    Binary = null,
+                    TextLines = null,
                 }
             };
         }

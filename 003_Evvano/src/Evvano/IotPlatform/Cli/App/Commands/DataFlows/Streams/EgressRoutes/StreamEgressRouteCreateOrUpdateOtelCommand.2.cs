@@ -1,6 +1,6 @@
 using Zenbedex.System.CommandLine.Commands;
 using Zenbedex.System.CommandLine.Commands.Parameters;
-using Zenbedex.System.CommandLine.Output.Console;
+using Zenbedex.System.CommandLine.Output;
 using Microsoft.Extensions.Logging;
 using Evvano.IotPlatform.Cli.App.Context;
 using Evvano.IotPlatform.Cli.App.Utils;
@@ -215,7 +215,7 @@ public class StreamEgressRouteCreateOrUpdateOtelCommand : IAsyncHandlingCommand<
 
         public void Validate(Validator<Parameters> validator)
         {
-            validator.ValidatePartitionCount();
+            this.ValidatePartitionCount(validator);
             // Filter and WithoutFilter are checked together by ValueXorFlag, so the mapping call
             // in the handler receives the pair only after this check.
             validator.ValueXorFlag(p => p.Filter, p => p.WithoutFilter);

@@ -59,8 +59,13 @@ public class StreamEgressRouteCreateOrUpdateSqlCommand : IAsyncHandlingCommand<S
             return CommandResponse.BadParameters($"Invalid JSON format in Egress Mapping config. Detail: '{e.Message}'");
         }
 
+        // Partitioning is set only when a partition count was given; otherwise the request carries
+        // no partitioning section.
         var request = new EgressRouteCommand
         {
+            Partitioning = parameters.PartitionCount is int partitionCount
+                ? new EgressRoutePartitioningCommand { PartitionCount = partitionCount }
+                : null,
             Properties = new()
             {
                 EgressSinkName = parameters.EgressSinkName,
@@ -70,16 +75,6 @@ public class StreamEgressRouteCreateOrUpdateSqlCommand : IAsyncHandlingCommand<S
                 Filter = ParametersMapping.MapToRouteFilter(parameters.Filter, parameters.WithoutFilter),
             },
         };
-
-        // Partitioning is set only when a partition count was given; otherwise the request carries
-        // no partitioning section.
-        if (parameters.PartitionCount is int partitionCount)
-        {
-            request.Partitioning = new EgressRoutePartitioningCommand
-            {
-                PartitionCount = partitionCount,
-            };
-        }
 
         var response = await client.CreateOrUpdateEgressRouteAsync(
             parameters.StreamGroupName,

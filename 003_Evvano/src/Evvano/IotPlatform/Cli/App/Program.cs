@@ -1,0 +1,1 @@
+return await Evvano.IotPlatform.Cli.App.EvvanoCli.Create().InvokeAsync(args);

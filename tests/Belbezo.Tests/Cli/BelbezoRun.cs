@@ -1,0 +1,46 @@
+using System.Diagnostics;
+
+namespace Belbezo.Tests.Cli;
+
+/// <summary>
+/// Runs the built belbezo program as a process with its own new HOME folder (deleted on Dispose)
+/// and the given environment variables.
+/// </summary>
+public sealed class BelbezoRun : IDisposable
+{
+    // tests/Belbezo.Tests/bin/<Configuration>/<tfm>/ → 003_Evvano/bin/<Configuration>/<tfm>/belbezo.dll
+    private static readonly string ProgramPath = Path.GetFullPath(Path.Combine(
+        AppContext.BaseDirectory, "../../../../../003_Evvano/bin",
+        new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name,
+        new DirectoryInfo(AppContext.BaseDirectory).Name,
+        "belbezo.dll"));
+
+    public string Home { get; } = Directory.CreateTempSubdirectory("belbezo-home-").FullName;
+
+    public Dictionary<string, string?> Environment { get; } = [];
+
+    public async Task<(int ExitCode, string Stdout, string Stderr)> RunAsync(params string[] args)
+    {
+        var startInfo = new ProcessStartInfo(System.Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
+        {
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+        };
+        startInfo.ArgumentList.Add(ProgramPath);
+        args.ToList().ForEach(startInfo.ArgumentList.Add);
+        startInfo.Environment["HOME"] = Home;
+        startInfo.Environment.Remove("DEBUG");
+        foreach (var (name, value) in Environment)
+        {
+            startInfo.Environment[name] = value;
+        }
+
+        using var process = Process.Start(startInfo)!;
+        var stdout = process.StandardOutput.ReadToEndAsync();
+        var stderr = process.StandardError.ReadToEndAsync();
+        await process.WaitForExitAsync();
+        return (process.ExitCode, await stdout, await stderr);
+    }
+
+    public void Dispose() => Directory.Delete(Home, recursive: true);
+}

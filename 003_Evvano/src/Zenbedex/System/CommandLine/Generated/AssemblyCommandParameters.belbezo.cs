@@ -206,7 +206,7 @@ namespace Zenbedex.System.CommandLine.Generated
                     global::System.CommandLine.Argument<string> argument;
                     if (argumentParsers is not null && argumentParsers.TryGet<string>(out var argumentParser))
                     {
-                        argument = new global::System.CommandLine.Argument<string>("stream-group-name", parseArgument: argumentParser.ParseArgumentAdapted, isDefault: false, description: "Stream Group name");
+                        argument = new global::System.CommandLine.Argument<string>("stream-group-name", parse: argumentParser.ParseArgumentAdapted, isDefault: false, description: "Stream Group name");
                     }
                     else
                     {
@@ -233,7 +233,7 @@ namespace Zenbedex.System.CommandLine.Generated
                     global::System.CommandLine.Argument<string> argument;
                     if (argumentParsers is not null && argumentParsers.TryGet<string>(out var argumentParser))
                     {
-                        argument = new global::System.CommandLine.Argument<string>("stream-name", parseArgument: argumentParser.ParseArgumentAdapted, isDefault: false, description: "Stream name");
+                        argument = new global::System.CommandLine.Argument<string>("stream-name", parse: argumentParser.ParseArgumentAdapted, isDefault: false, description: "Stream name");
                     }
                     else
                     {

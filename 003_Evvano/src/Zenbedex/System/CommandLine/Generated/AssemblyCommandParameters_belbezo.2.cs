@@ -7,113 +7,30 @@ using Microsoft.Extensions.DependencyInjection;
 using Zenbedex.System.CommandLine;
 using System.ComponentModel;
 using Zenbedex.System.CommandLine.Commands.Parameters;
-using Evvano.IotPlatform.Cli.App.Commands.General;
-using Evvano.IotPlatform.Cli.App.Commands.Systems;
-using Evvano.IotPlatform.Cli.App.Commands.Systems.RegistrationTokens;
-using Evvano.IotPlatform.Cli.App.Commands.Systems.RegistrationTokens.Providers.Aws;
-using Evvano.IotPlatform.Cli.App.Commands.Systems.RegistrationTokens.Providers.Azure;
-using Evvano.IotPlatform.Cli.App.Commands.Systems.RegistrationTokens.Providers._Common;
-using Evvano.IotPlatform.Cli.App.Commands.Iams.Profiles;
-using Evvano.IotPlatform.Cli.App.Commands.Iams.ProfileRoles;
 using Zenbedex.System.CommandLine;
-using Evvano.IotPlatform.Cli.App.Commands.Iams.ProfileRoles;
-using Evvano.IotPlatform.Cli.App.Commands.Iams;
-using Evvano.IotPlatform.Cli.App.Commands.Iams.Profiles;
-using Evvano.IotPlatform.Cli.App.Commands.Versions;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Nodes;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Edges;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Edges.OpcuaClientStates;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Edges.OpcuaClients;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Edges.Cameras;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Edges.Webcams;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Device.UserManagement;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Device.UserManagement.OfflineModes;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Device.SiteConfigurations;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Device.RefreshCertificate;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Device.MessageRelays;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Device.DeviceQuotaFactors;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Commissioning;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Commissioning.StructureDefinitions;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Commissioning.RetrieveUpdatedConfig;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Commissioning.RoleAssignments;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Commissioning.DeviceConfigurations;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Commissioning.ConfigurationPublication;
 using Evvano.IotPlatform.Cli.App.Commands.Devices;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Nodes.DeploymentStates;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Edges.OpcuaClientStates.Kinds;
 using Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams;
 using Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes;
-using Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.IngressRoutes;
-using Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.SharedAccessSignatures;
-using Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.Statistics;
-using Evvano.IotPlatform.Cli.App.Commands.DataFlows.Sinks.Storages;
-using Evvano.IotPlatform.Cli.App.Commands.DataFlows.Storages;
-using Evvano.IotPlatform.Cli.App.Commands.DataFlows.CrossWorkspaceMessageRelays;
-using Evvano.IotPlatform.Cli.App.Commands.Deployments.DeploymentArtifacts;
-using Evvano.IotPlatform.Cli.App.Commands.Deployments.DeploymentTemplateArtifacts;
-using Evvano.IotPlatform.Cli.App.Commands.Deployments.DeploymentTemplates;
-using Evvano.IotPlatform.Cli.App.Commands.Deployments.Tags;
-using Evvano.IotPlatform.Cli.App.Commands.Deployments;
-using Evvano.IotPlatform.Cli.App.Commands.Workspaces.Environments;
 using Evvano.IotPlatform.Cli.App.Commands.Workspaces;
-using Evvano.IotPlatform.Cli.App.Commands.Integrations;
-using Evvano.IotPlatform.Cli.App.Commands.Subscriptions;
-using Evvano.IotPlatform.Cli.App.Commands.Subscriptions.Version;
-using Evvano.IotPlatform.Cli.App.Commands.Subscriptions.BasicTier;
-using Evvano.IotPlatform.Cli.App.Commands.Subscriptions.DegradeToBasic;
-using Evvano.IotPlatform.Cli.App.Commands.Alerts;
-using Evvano.IotPlatform.Cli.App.Commands.Devices.Edges.Resources;
-using Evvano.IotPlatform.Cli.App.Commands.Queries;
-using Evvano.IotPlatform.Cli.App.Commands.InstanceMetadata;
-using Evvano.IotPlatform.Cli.App.Commands.AzureSubscriptions.Link;
-using Evvano.IotPlatform.Cli.App.Commands.AzureSubscriptions.Validate;
-using Evvano.IotPlatform.Cli.App.Commands.AzureSubscriptions;
-using Evvano.IotPlatform.Cli.App.Commands.AzureSubscriptions.Unlink;
-using Evvano.IotPlatform.Cli.App.Commands.AdminActions;
-using Evvano.IotPlatform.Cli.App.Commands.AdminActions.DataFlows;
-using Evvano.IotPlatform.Cli.App.Commands.AdminActions.Devices.Edges.Resources;
-using Evvano.IotPlatform.Cli.App.Commands.QueryHistories;
-using Evvano.IotPlatform.Cli.App.CliVisuals;
-using Evvano.IotPlatform.Cli.App.Configurations;
-using Evvano.IotPlatform.Cli.App.LiveEvents;
 using Evvano.IotPlatform.Cli.App;
 using Microsoft.Extensions.Logging;
-using Evvano.IotPlatform.Cli.App.Formatting;
-using Evvano.IotPlatform.Cli.App.CliVisuals.Resources;
-using Evvano.IotPlatform.Cli.App.LiveEvents.Statuses;
-using System.CommandLine.Rendering;
 using Evvano.ServiceSdk;
 using System.CommandLine.IO;
-using Zenbedex.System.CommandLine.Commands.Parameters.IO;
 using System.Text.RegularExpressions;
-using Zenbedex.System.CommandLine.IO.Std;
 using System.CommandLine.Builder;
-using Zenbedex.System.CommandLine.TerminalTargeting;
-using Evvano.ServiceSdk.Authentication;
-using Evvano.IotPlatform.Cli.App.Commands.Configure;
-using Evvano.IotPlatform.Cli.App.Commands.Login;
 using System.Security;
-using Evvano.IotPlatform.WorkspaceManagement.Protocols.Common;
-using Evvano.IotPlatform.Cli.App.Commands.ConfigurationShowResources;
-using Evvano.IotPlatform.Cli.App.Commands.Logout;
-using Evvano.IotPlatform.Cli.App.Commands.Whoami;
 using System.Net.Http;
 using Microsoft.Extensions.Options;
 using System.IO;
-using Evvano.IotPlatform.Cli.App.Commands.Upgrade;
 namespace Zenbedex.System.CommandLine.Generated
 {
-[global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
-[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
-[global::System.ComponentModel.BrowsableAttribute(false)]
-internal static class AssemblyCommandParameters_belbezo
+internal static partial class AssemblyCommandParameters_belbezo
 {
     /// <summary>
     /// Registers the arguments and options for the create-or-update Delta egress route command, one
     /// block per parameter.
     /// </summary>
-    public static class Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateDeltaCommand_Parameters
+    public static partial class Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateDeltaCommand_Parameters
     {
         /// <summary>
         /// Returns a fixed array of 17 slots in declaration order: three positional arguments at

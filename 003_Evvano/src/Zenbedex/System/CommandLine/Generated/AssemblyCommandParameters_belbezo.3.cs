@@ -1,3 +1,5 @@
+using global::System.CommandLine;
+
 namespace Zenbedex.System.CommandLine.Generated
 {
     #pragma warning disable

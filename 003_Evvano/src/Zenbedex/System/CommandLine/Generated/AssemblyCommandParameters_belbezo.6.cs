@@ -1,4 +1,5 @@
 #nullable enable
+using global::System.CommandLine;
 namespace Zenbedex.System.CommandLine.Generated
 {
     internal static partial class AssemblyCommandParameters_belbezo

@@ -1,8 +1,7 @@
+using global::System.CommandLine;
+
 namespace Zenbedex.System.CommandLine.Generated
 {
-    [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-    [global::System.Diagnostics.DebuggerNonUserCode]
-    [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never), global::System.ComponentModel.Browsable(false)]
     internal static partial class AssemblyCommandParameters_belbezo
     {
         /// <summary>
@@ -391,7 +390,7 @@ namespace Zenbedex.System.CommandLine.Generated
                         if (argumentParsers?.TryGet<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(out var argumentParser) == true)
                         {
                             global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer resolvedDefaultValue = default;
-                            if (argumentParser.TryResolveDefaultValue<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(default, ref resolvedDefaultValue))
+                            if (argumentParser.TryResolveDefaultValue<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(default, out resolvedDefaultValue))
                             {
                                 defaultValue = resolvedDefaultValue;
                                 option = new global::System.CommandLine.Option<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(optionInfo.Name, argumentParser.ParseArgumentAdapted, isDefault: false, description: optionInfo.Description);
@@ -446,7 +445,7 @@ namespace Zenbedex.System.CommandLine.Generated
                             // The default duration is the text "365d", resolved through the same
                             // parser that reads user input, so it takes the same Kubernetes-style
                             // format as the command line.
-                            if (argumentParser.TryResolveDefaultValue("365d", ref resolvedDefaultValue))
+                            if (argumentParser.TryResolveDefaultValue("365d", out resolvedDefaultValue))
                             {
                                 defaultValue = resolvedDefaultValue;
                                 option = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Name, argumentParser.ParseArgumentAdapted, isDefault: false, description: optionInfo.Description);

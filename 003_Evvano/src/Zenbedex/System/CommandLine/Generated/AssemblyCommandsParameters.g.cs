@@ -8,12 +8,12 @@ namespace Zenbedex.System.CommandLine.Generated {
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
     [global::System.ComponentModel.Browsable(false)]
     internal static partial class AssemblyCommandParameters_belbezo {
-        private static T GetValueForOption<T>(int index, string symbolName, global::System.CommandLine.Parsing.ParseResult parseResult, global::System.CommandLine.Symbol[] symbols)
+        private static T GetValueForOption<T>(int argumentIndex, string name, global::System.CommandLine.Parsing.ParseResult parseResult, global::System.CommandLine.Symbol[] symbols)
         {
-            var symbol = (global::System.CommandLine.Option<T>)symbols[index];
+            var symbol = (global::System.CommandLine.Option<T>)symbols[argumentIndex];
             if (symbol is null)
             {
-                throw new global::System.InvalidOperationException($"Symbol for property '{symbolName}' not set.");
+                throw new global::System.InvalidOperationException($"Symbol for property '{name}' not set.");
             }
     
         #nullable disable
@@ -21,14 +21,14 @@ namespace Zenbedex.System.CommandLine.Generated {
         #nullable restore
             if (value is null)
             {
-                throw new global::System.InvalidOperationException($"Property '{symbolName}' not set.");
+                throw new global::System.InvalidOperationException($"Property '{name}' not set.");
             }
             return value;
         }
     
-        private static T? GetValueForOptionNullable<T>(int index, string symbolName, global::System.CommandLine.Parsing.ParseResult parseResult, global::System.CommandLine.Symbol[] symbols)
+        private static T? GetValueForOptionNullable<T>(int argumentIndex, string name, global::System.CommandLine.Parsing.ParseResult parseResult, global::System.CommandLine.Symbol[] symbols)
         {
-            var symbol = (global::System.CommandLine.Option<T>?)symbols[index];
+            var symbol = (global::System.CommandLine.Option<T>?)symbols[argumentIndex];
             if (symbol is null)
             {
                 return default(T);
@@ -36,12 +36,12 @@ namespace Zenbedex.System.CommandLine.Generated {
             return parseResult.GetValueForOption<T>(symbol);
         }
     
-        private static T GetValueForArgument<T>(int index, string symbolName, global::System.CommandLine.Parsing.ParseResult parseResult, global::System.CommandLine.Symbol[] symbols)
+        private static T GetValueForArgument<T>(int argumentIndex, string name, global::System.CommandLine.Parsing.ParseResult parseResult, global::System.CommandLine.Symbol[] symbols)
         {
-            var symbol = (global::System.CommandLine.Argument<T>)symbols[index];
+            var symbol = (global::System.CommandLine.Argument<T>)symbols[argumentIndex];
             if (symbol is null)
             {
-                throw new global::System.InvalidOperationException($"Symbol for property '{symbolName}' not set.");
+                throw new global::System.InvalidOperationException($"Symbol for property '{name}' not set.");
             }
     
         #nullable disable
@@ -49,19 +49,64 @@ namespace Zenbedex.System.CommandLine.Generated {
         #nullable restore
             if (value is null)
             {
-                throw new global::System.InvalidOperationException($"Property '{symbolName}' not set.");
+                throw new global::System.InvalidOperationException($"Property '{name}' not set.");
             }
             return value;
         }
     
-        private static T? GetValueForArgumentNullable<T>(int index, string symbolName, global::System.CommandLine.Parsing.ParseResult parseResult, global::System.CommandLine.Symbol[] symbols)
+        private static T? GetValueForArgumentNullable<T>(int argumentIndex, string name, global::System.CommandLine.Parsing.ParseResult parseResult, global::System.CommandLine.Symbol[] symbols)
         {
-            var symbol = (global::System.CommandLine.Argument<T>?)symbols[index];
+            var symbol = (global::System.CommandLine.Argument<T>?)symbols[argumentIndex];
             if (symbol is null)
             {
                 return default(T);
             }
             return parseResult.GetValueForArgument<T>(symbol);
+        }
+    
+        private static global::System.CommandLine.Option<T> CreateOption<T>(string name, string? description, bool isDefault, global::Zenbedex.System.CommandLine.Commands.Parameters.ArgumentParsers? argumentParsers, bool allowMultipleArgumentsPerToken = false, string? hintName = null, string[]? aliases = null)
+        {
+            global::System.CommandLine.Option<T> option;
+            if (argumentParsers is not null && argumentParsers.TryGet<T>(out var argumentParser))
+            {
+                option = new global::System.CommandLine.Option<T>(name, new global::System.CommandLine.Parsing.ParseArgument<T>(argumentParser.ParseArgumentAdapted!), isDefault, description);
+            }
+            else
+            {
+                option = new global::System.CommandLine.Option<T>(name, description);
+            }
+            if (hintName is not null)
+            {
+                option.ArgumentHelpName = hintName;
+            }
+            option.AllowMultipleArgumentsPerToken = allowMultipleArgumentsPerToken;
+            if (aliases is not null)
+            {
+                foreach (var alias in aliases)
+                {
+                    option.AddAlias(alias);
+                }
+            }
+            return option;
+        }
+    
+        private static global::System.CommandLine.Argument<T> CreateArgument<T>(string name, string? description, bool isDefault, global::Zenbedex.System.CommandLine.Commands.Parameters.ArgumentParsers? argumentParsers, (int Minimum, int Maximum) arity, string? hintName = null)
+        {
+            global::System.CommandLine.Argument<T> argument;
+            if (argumentParsers is not null && argumentParsers.TryGet<T>(out var argumentParser))
+            {
+                argument = new global::System.CommandLine.Argument<T>(name, new global::System.CommandLine.Parsing.ParseArgument<T>(argumentParser.ParseArgumentAdapted!), isDefault, description);
+            }
+            else
+            {
+                argument = new global::System.CommandLine.Argument<T>(name, description);
+            }
+            if (hintName is not null)
+            {
+                argument.HelpName = hintName;
+            }
+            argument.Arity = new global::System.CommandLine.ArgumentArity(arity.Minimum, arity.Maximum);
+            return argument;
         }
     
         private static void LogIncompatibleDefaultValue<TParameters>(global::System.IServiceProvider serviceProvider, string propertyName, object defaultValue)

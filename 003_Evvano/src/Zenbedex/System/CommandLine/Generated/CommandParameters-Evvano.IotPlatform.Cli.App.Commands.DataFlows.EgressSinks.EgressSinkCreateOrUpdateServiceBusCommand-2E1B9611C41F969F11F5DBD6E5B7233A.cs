@@ -1,6 +1,5 @@
 namespace Zenbedex.System.CommandLine.Generated;
 
-using global::Zenbedex.System.CommandLine.Commands.NoCommands;
 using global::System.CommandLine;
 using global::System.CommandLine.Invocation;
 using global::Zenbedex.System.CommandLine.Commands.Parameters;

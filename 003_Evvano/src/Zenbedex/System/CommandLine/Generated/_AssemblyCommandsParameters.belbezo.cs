@@ -1,5 +1,6 @@
 #nullable enable
 using CliParametersGeneration = Zenbedex.System.CommandLine.Commands.Parameters;
+using global::System.CommandLine;
 
 namespace Zenbedex.System.CommandLine.Generated
 {

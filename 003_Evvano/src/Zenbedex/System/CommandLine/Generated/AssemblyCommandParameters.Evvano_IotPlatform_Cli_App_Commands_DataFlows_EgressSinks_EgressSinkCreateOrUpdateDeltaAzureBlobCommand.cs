@@ -61,6 +61,7 @@ static partial class AssemblyCommandParameters_belbezo
                     {
                         option = new global::System.CommandLine.Option<string>(name, description);
                     }
+                    option.IsRequired = true;
                     option.ArgumentHelpName = "string";
                     // Each option takes one value per token, so a second value needs the option
                     // repeated.
@@ -89,6 +90,7 @@ static partial class AssemblyCommandParameters_belbezo
                     {
                         option = new global::System.CommandLine.Option<string>(name, description);
                     }
+                    option.IsRequired = true;
                     option.ArgumentHelpName = "string";
                     option.AllowMultipleArgumentsPerToken = false;
                     option.AddAlias("-c");
@@ -191,8 +193,8 @@ static partial class AssemblyCommandParameters_belbezo
                 // The name argument is read with the non-nullable getter because its arity was
                 // forced to require at least one value.
                 Name = /* Argument */ GetValueForArgument<string>(0, nameof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters.Name), result, symbols),
-                ConnectionString = /* Option */ GetValueForOptionNullable<string?>(1, nameof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters.ConnectionString), result, symbols),
-                ContainerName = /* Option */ GetValueForOptionNullable<string?>(2, nameof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters.ContainerName), result, symbols),
+                ConnectionString = /* Option */ GetValueForOption<string>(1, nameof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters.ConnectionString), result, symbols),
+                ContainerName = /* Option */ GetValueForOption<string>(2, nameof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters.ContainerName), result, symbols),
                 IsEnabled = /* Option */ GetValueForOptionNullable<bool?>(3, nameof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters.IsEnabled), result, symbols),
                 InstanceLabel = /* Option */ GetValueForOptionNullable<string?>(4, nameof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters.InstanceLabel), result, symbols),
                 Workspace = /* Option */ GetValueForOptionNullable<string?>(5, nameof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters.Workspace), result, symbols),

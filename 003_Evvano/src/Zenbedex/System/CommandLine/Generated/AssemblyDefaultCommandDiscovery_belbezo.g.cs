@@ -146,6 +146,1508 @@ namespace Zenbedex.System.CommandLine.Generated
             public static global::System.Func<global::System.CommandLine.Invocation.InvocationContext, global::System.CommandLine.Symbol[], global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceUseCommand.Parameters> WorkspaceUseParameters;
         }
         #pragma warning restore CS1591
+
+        public static void ConfigureCommands(global::System.CommandLine.RootCommand rootCommand, CommandSetup setup)
+        {
+            Delegates.AdminIngressPartitioningPartitionGetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Admin_AdminIngressPartitioningPartitionGetCommand_Parameters.RegisterSymbols;
+            Delegates.AdminIngressPartitioningPartitionGetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Admin_AdminIngressPartitioningPartitionGetCommand_Parameters.CreateParameters;
+            Delegates.LoginSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Auth_LoginCommand_Parameters.RegisterSymbols;
+            Delegates.LoginParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Auth_LoginCommand_Parameters.CreateParameters;
+            Delegates.LogoutSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Auth_LogoutCommand_Parameters.RegisterSymbols;
+            Delegates.LogoutParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Auth_LogoutCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkCreateOrUpdateDeltaAzureBlobSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdateDeltaAzureBlobCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkCreateOrUpdateDeltaAzureBlobParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdateDeltaAzureBlobCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkCreateOrUpdateEventHubSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdateEventHubCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkCreateOrUpdateEventHubParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdateEventHubCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkCreateOrUpdateOtelSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdateOtelCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkCreateOrUpdateOtelParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdateOtelCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkParametersBaseSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkParametersBase.RegisterSymbols;
+            Delegates.EgressSinkParametersBaseParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkParametersBase.CreateParameters;
+            Delegates.EgressSinkCreateOrUpdatePostgreSqlSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdatePostgreSqlCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkCreateOrUpdatePostgreSqlParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdatePostgreSqlCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkCreateOrUpdateServiceBusSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdateServiceBusCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkCreateOrUpdateServiceBusParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkCreateOrUpdateServiceBusCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkDeleteSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkDeleteCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkDeleteParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkDeleteCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkGetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkGetCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkGetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkGetCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkGetSecretSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkGetSecretCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkGetSecretParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkGetSecretCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkListSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkListCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkListParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkListCommand_Parameters.CreateParameters;
+            Delegates.EgressSinkListRoutesSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkListRoutesCommand_Parameters.RegisterSymbols;
+            Delegates.EgressSinkListRoutesParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_EgressSinks_EgressSinkListRoutesCommand_Parameters.CreateParameters;
+            Delegates.StreamGroupCreateOrUpdateSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_StreamGroups_StreamGroupCreateOrUpdateCommand_Parameters.RegisterSymbols;
+            Delegates.StreamGroupCreateOrUpdateParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_StreamGroups_StreamGroupCreateOrUpdateCommand_Parameters.CreateParameters;
+            Delegates.StreamGroupDeleteSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_StreamGroups_StreamGroupDeleteCommand_Parameters.RegisterSymbols;
+            Delegates.StreamGroupDeleteParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_StreamGroups_StreamGroupDeleteCommand_Parameters.CreateParameters;
+            Delegates.StreamGroupGetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_StreamGroups_StreamGroupGetCommand_Parameters.RegisterSymbols;
+            Delegates.StreamGroupGetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_StreamGroups_StreamGroupGetCommand_Parameters.CreateParameters;
+            Delegates.StreamGroupGetSecretSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_StreamGroups_StreamGroupGetSecretCommand_Parameters.RegisterSymbols;
+            Delegates.StreamGroupGetSecretParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_StreamGroups_StreamGroupGetSecretCommand_Parameters.CreateParameters;
+            Delegates.ConfigOverwriteSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_ConfigOverwriteParameters.RegisterSymbols;
+            Delegates.ConfigOverwriteParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_ConfigOverwriteParameters.CreateParameters;
+            Delegates.StreamEgressRouteCreateOrUpdateDeltaSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateDeltaCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRouteCreateOrUpdateDeltaParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateDeltaCommand_Parameters.CreateParameters;
+            Delegates.StreamEgressRouteCreateOrUpdateEventHubSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateEventHubCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRouteCreateOrUpdateEventHubParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateEventHubCommand_Parameters.CreateParameters;
+            Delegates.StreamEgressRouteCreateOrUpdateOtelSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateOtelCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRouteCreateOrUpdateOtelParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateOtelCommand_Parameters.CreateParameters;
+            Delegates.StreamEgressRouteCreateOrUpdatePlatformStreamSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdatePlatformStreamCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRouteCreateOrUpdatePlatformStreamParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdatePlatformStreamCommand_Parameters.CreateParameters;
+            Delegates.StreamEgressRouteCreateOrUpdateServiceBusSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateServiceBusCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRouteCreateOrUpdateServiceBusParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateServiceBusCommand_Parameters.CreateParameters;
+            Delegates.StreamEgressRouteCreateOrUpdateSqlSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateSqlCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRouteCreateOrUpdateSqlParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteCreateOrUpdateSqlCommand_Parameters.CreateParameters;
+            Delegates.StreamEgressRouteGetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteGetCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRouteGetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteGetCommand_Parameters.CreateParameters;
+            Delegates.StreamEgressRouteListSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteListCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRouteListParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRouteListCommand_Parameters.CreateParameters;
+            Delegates.StreamEgressRoutesDeleteSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRoutesDeleteCommand_Parameters.RegisterSymbols;
+            Delegates.StreamEgressRoutesDeleteParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_EgressRoutes_StreamEgressRoutesDeleteCommand_Parameters.CreateParameters;
+            Delegates.StreamCreateOrUpdateSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamCreateOrUpdateCommand_Parameters.RegisterSymbols;
+            Delegates.StreamCreateOrUpdateParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamCreateOrUpdateCommand_Parameters.CreateParameters;
+            Delegates.StreamDeleteSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamDeleteCommand_Parameters.RegisterSymbols;
+            Delegates.StreamDeleteParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamDeleteCommand_Parameters.CreateParameters;
+            Delegates.StreamGetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamGetCommand_Parameters.RegisterSymbols;
+            Delegates.StreamGetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamGetCommand_Parameters.CreateParameters;
+            Delegates.StreamGetSecretSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamGetSecretCommand_Parameters.RegisterSymbols;
+            Delegates.StreamGetSecretParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamGetSecretCommand_Parameters.CreateParameters;
+            Delegates.StreamListSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamListCommand_Parameters.RegisterSymbols;
+            Delegates.StreamListParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DataFlows_Streams_StreamListCommand_Parameters.CreateParameters;
+            Delegates.ProvisioningOperationApproveSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningOperations_ProvisioningOperationApproveCommand_Parameters.RegisterSymbols;
+            Delegates.ProvisioningOperationApproveParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningOperations_ProvisioningOperationApproveCommand_Parameters.CreateParameters;
+            Delegates.ProvisioningOperationCancelSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningOperations_ProvisioningOperationCancelCommand_Parameters.RegisterSymbols;
+            Delegates.ProvisioningOperationCancelParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningOperations_ProvisioningOperationCancelCommand_Parameters.CreateParameters;
+            Delegates.ProvisioningOperationGetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningOperations_ProvisioningOperationGetCommand_Parameters.RegisterSymbols;
+            Delegates.ProvisioningOperationGetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningOperations_ProvisioningOperationGetCommand_Parameters.CreateParameters;
+            Delegates.ProvisioningOperationListSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningOperations_ProvisioningOperationListCommand_Parameters.RegisterSymbols;
+            Delegates.ProvisioningOperationListParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningOperations_ProvisioningOperationListCommand_Parameters.CreateParameters;
+            Delegates.ProvisioningTokenCreateSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningTokens_ProvisioningTokenCreateCommand_Parameters.RegisterSymbols;
+            Delegates.ProvisioningTokenCreateParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningTokens_ProvisioningTokenCreateCommand_Parameters.CreateParameters;
+            Delegates.ProvisioningTokenGetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningTokens_ProvisioningTokenGetCommand_Parameters.RegisterSymbols;
+            Delegates.ProvisioningTokenGetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningTokens_ProvisioningTokenGetCommand_Parameters.CreateParameters;
+            Delegates.ProvisioningTokenListSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningTokens_ProvisioningTokenListCommand_Parameters.RegisterSymbols;
+            Delegates.ProvisioningTokenListParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningTokens_ProvisioningTokenListCommand_Parameters.CreateParameters;
+            Delegates.ProvisioningTokenRegenerateSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningTokens_ProvisioningTokenRegenerateCommand_Parameters.RegisterSymbols;
+            Delegates.ProvisioningTokenRegenerateParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_ProvisioningTokens_ProvisioningTokenRegenerateCommand_Parameters.CreateParameters;
+            Delegates.RegistrationTokenCreateSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_RegistrationTokens_RegistrationTokenCreateCommand_Parameters.RegisterSymbols;
+            Delegates.RegistrationTokenCreateParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_RegistrationTokens_RegistrationTokenCreateCommand_Parameters.CreateParameters;
+            Delegates.RegistrationTokenRevokeSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_RegistrationTokens_RegistrationTokenRevokeCommand_Parameters.RegisterSymbols;
+            Delegates.RegistrationTokenRevokeParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_DeviceProvisioning_RegistrationTokens_RegistrationTokenRevokeCommand_Parameters.CreateParameters;
+            Delegates.DeviceDeleteSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Devices_DeviceDeleteCommand_Parameters.RegisterSymbols;
+            Delegates.DeviceDeleteParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Devices_DeviceDeleteCommand_Parameters.CreateParameters;
+            Delegates.InstanceAccountForgetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceAccountForgetCommand_Parameters.RegisterSymbols;
+            Delegates.InstanceAccountForgetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceAccountForgetCommand_Parameters.CreateParameters;
+            Delegates.InstanceAccountUseSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceAccountUseCommand_Parameters.RegisterSymbols;
+            Delegates.InstanceAccountUseParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceAccountUseCommand_Parameters.CreateParameters;
+            Delegates.InstanceForgetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceForgetCommand_Parameters.RegisterSymbols;
+            Delegates.InstanceForgetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceForgetCommand_Parameters.CreateParameters;
+            Delegates.InstanceShowSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceShowCommand_Parameters.RegisterSymbols;
+            Delegates.InstanceShowParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceShowCommand_Parameters.CreateParameters;
+            Delegates.InstanceUseSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceUseCommand_Parameters.RegisterSymbols;
+            Delegates.InstanceUseParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Instances_InstanceUseCommand_Parameters.CreateParameters;
+            Delegates.RbacCreateRoleAssignmentsSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Rbac_RbacCreateRoleAssignmentsCommand_Parameters.RegisterSymbols;
+            Delegates.RbacCreateRoleAssignmentsParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Rbac_RbacCreateRoleAssignmentsCommand_Parameters.CreateParameters;
+            Delegates.RbacDeleteRoleAssignmentsSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Rbac_RbacDeleteRoleAssignmentsCommand_Parameters.RegisterSymbols;
+            Delegates.RbacDeleteRoleAssignmentsParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Rbac_RbacDeleteRoleAssignmentsCommand_Parameters.CreateParameters;
+            Delegates.RbacEntraIdAssignSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Rbac_RbacEntraIdAssignCommand_Parameters.RegisterSymbols;
+            Delegates.RbacEntraIdAssignParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Rbac_RbacEntraIdAssignCommand_Parameters.CreateParameters;
+            Delegates.RbacListRoleAssignmentsSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Rbac_RbacListRoleAssignmentsCommand_Parameters.RegisterSymbols;
+            Delegates.RbacListRoleAssignmentsParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Rbac_RbacListRoleAssignmentsCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceCreateSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceCreateCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceCreateParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceCreateCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceDeleteSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceDeleteCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceDeleteParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceDeleteCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceDisableSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceDisableCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceDisableParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceDisableCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceEnableSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceEnableCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceEnableParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceEnableCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceGetSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceGetCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceGetParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceGetCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceListSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceListCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceListParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceListCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceStorageGenerateSecureUriSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceStorageGenerateSecureUriCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceStorageGenerateSecureUriParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceStorageGenerateSecureUriCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceUpdateSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceUpdateCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceUpdateParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceUpdateCommand_Parameters.CreateParameters;
+            Delegates.WorkspaceUseSymbols ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceUseCommand_Parameters.RegisterSymbols;
+            Delegates.WorkspaceUseParameters ??= AssemblyCommandParameters_belbezo.Evvano_IotPlatform_Cli_App_Commands_Workspaces_WorkspaceUseCommand_Parameters.CreateParameters;
+
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_AdminCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminIngressPartitioningCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_AdminIngressPartitioningCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminIngressPartitioningPartitionCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_AdminIngressPartitioningPartitionCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminIngressPartitioningPartitionGetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_AdminIngressPartitioningPartitionGetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Auth.LoginCommand), true, setup))
+            {
+                AddCommand(rootCommand, Create_LoginCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Auth.LogoutCommand), true, setup))
+            {
+                AddCommand(rootCommand, Create_LogoutCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdateCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdateDeltaAzureBlobCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdateDeltaCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateEventHubCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdateEventHubCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateOtelCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdateOtelCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdatePlatformStreamCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdatePlatformStreamCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdatePostgreSqlCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdatePostgreSqlCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateServiceBusCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdateServiceBusCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateSqlCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkCreateOrUpdateSqlCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkDeleteCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkDeleteCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkGetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkGetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkGetSecretCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkGetSecretCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkListCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkListCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkListRoutesCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_EgressSinkListRoutesCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_StreamGroupCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupCreateOrUpdateCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamGroupCreateOrUpdateCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupDeleteCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamGroupDeleteCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupGetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamGroupGetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupGetSecretCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamGroupGetSecretCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupListCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamGroupListCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteCreateOrUpdateCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateDeltaCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteCreateOrUpdateDeltaCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateEventHubCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteCreateOrUpdateEventHubCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateOtelCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteCreateOrUpdateOtelCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdatePlatformStreamCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteCreateOrUpdatePlatformStreamCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateServiceBusCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteCreateOrUpdateServiceBusCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateSqlCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteCreateOrUpdateSqlCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteGetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteGetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteListCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRouteListCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRoutesDeleteCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamEgressRoutesDeleteCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_StreamCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamCreateOrUpdateCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamCreateOrUpdateCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamDeleteCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamDeleteCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamGetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamGetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamGetSecretCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamGetSecretCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamListCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_StreamListCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationApproveCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningOperationApproveCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationCancelCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningOperationCancelCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningOperationCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationGetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningOperationGetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationListCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningOperationListCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningTokenCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenCreateCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningTokenCreateCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenGetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningTokenGetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenListCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningTokenListCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenRegenerateCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_ProvisioningTokenRegenerateCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTokens.RegistrationTokenCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_RegistrationTokenCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTokens.RegistrationTokenCreateCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_RegistrationTokenCreateCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTokens.RegistrationTokenRevokeCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_RegistrationTokenRevokeCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Devices.DeviceCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_DeviceCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Devices.DeviceDeleteCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_DeviceDeleteCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceAccountCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_InstanceAccountCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceAccountForgetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_InstanceAccountForgetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceAccountUseCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_InstanceAccountUseCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_InstanceCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceForgetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_InstanceForgetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceListCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_InstanceListCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceShowCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_InstanceShowCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceUseCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_InstanceUseCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_RbacCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacCreateRoleAssignmentsCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_RbacCreateRoleAssignmentsCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacDeleteRoleAssignmentsCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_RbacDeleteRoleAssignmentsCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacEntraIdAssignCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_RbacEntraIdAssignCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacEntraIdCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_RbacEntraIdCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacListRoleAssignmentsCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_RbacListRoleAssignmentsCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceCommandGroup), true, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceCreateCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceCreateCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceDeleteCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceDeleteCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceDisableCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceDisableCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceEnableCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceEnableCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceGetCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceGetCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceListCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceListCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceStorageCommandGroup), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceStorageCommandGroup(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceStorageGenerateSecureUriCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceStorageGenerateSecureUriCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceUpdateCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceUpdateCommand(setup));
+            }
+            if (IsTopLevel(typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceUseCommand), false, setup))
+            {
+                AddCommand(rootCommand, Create_WorkspaceUseCommand(setup));
+            }
+        }
+
+        private static bool IsTopLevel(global::System.Type commandType, bool hasTopLevelAttribute, CommandSetup setup)
+            => setup.TopLevelCommands is null ? hasTopLevelAttribute : setup.TopLevelCommands.Contains(commandType);
+
+        private static void AddCommand(global::System.CommandLine.Command parent, global::System.CommandLine.Command? command)
+        {
+            if (command is not null)
+            {
+                parent.AddCommand(command);
+            }
+        }
+
+        private static global::System.CommandLine.Command? Create_AdminCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("admin", @"Platform administration commands.", null, new string[] { "admin" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_AdminIngressPartitioningCommandGroup(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_AdminIngressPartitioningCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("ingress-partitioning", @"Ingress partitionining management.", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminIngressPartitioningCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_AdminIngressPartitioningPartitionCommandGroup(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_AdminIngressPartitioningPartitionCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("partition", @"Partition-specific task for Ingress Partitioning.", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminIngressPartitioningPartitionCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_AdminIngressPartitioningPartitionGetCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_AdminIngressPartitioningPartitionGetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get", @"Get Partition Info", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminIngressPartitioningPartitionGetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Admin.AdminIngressPartitioningPartitionGetCommand.Parameters>(commandInfo, Delegates.AdminIngressPartitioningPartitionGetSymbols, Delegates.AdminIngressPartitioningPartitionGetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_LoginCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("login", @"Log in to IoT Platform", null, new string[] { "other" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.Auth.LoginCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Auth.LoginCommand.Parameters>(commandInfo, Delegates.LoginSymbols, Delegates.LoginParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_LogoutCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("logout", @"Log out to remove access to IoT platform", null, new string[] { "other" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.Auth.LogoutCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Auth.LogoutCommand.Parameters>(commandInfo, Delegates.LogoutSymbols, Delegates.LogoutParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("egress-sink", @"Manage Egress Sinks (Destination where the incoming message of a given stream or Batch Completion notifications might be routed to.)", null, new string[] { "data-flows" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_EgressSinkGetCommand(setup));
+            AddCommand(command, Create_EgressSinkDeleteCommand(setup));
+            AddCommand(command, Create_EgressSinkGetSecretCommand(setup));
+            AddCommand(command, Create_EgressSinkListCommand(setup));
+            AddCommand(command, Create_EgressSinkListRoutesCommand(setup));
+            AddCommand(command, Create_EgressSinkCreateOrUpdateCommandGroup(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdateCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("create-or-update", @"Create/Update Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_EgressSinkCreateOrUpdateServiceBusCommand(setup));
+            AddCommand(command, Create_EgressSinkCreateOrUpdateEventHubCommand(setup));
+            AddCommand(command, Create_EgressSinkCreateOrUpdateOtelCommand(setup));
+            AddCommand(command, Create_EgressSinkCreateOrUpdatePlatformStreamCommand(setup));
+            AddCommand(command, Create_EgressSinkCreateOrUpdateSqlCommandGroup(setup));
+            AddCommand(command, Create_EgressSinkCreateOrUpdateDeltaCommandGroup(setup));
+            command.AddAlias("cu");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdateDeltaAzureBlobCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("azure-blob", @"Create/Update Delta Egress Sink in Azure Blob Storage", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaAzureBlobCommand.Parameters>(commandInfo, Delegates.EgressSinkCreateOrUpdateDeltaAzureBlobSymbols, Delegates.EgressSinkCreateOrUpdateDeltaAzureBlobParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdateDeltaCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delta", @"Create/Update Delta Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateDeltaCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_EgressSinkCreateOrUpdateDeltaAzureBlobCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdateEventHubCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("event-hub", @"Create/Update Azure Event Hub Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateEventHubCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateEventHubCommand.Parameters>(commandInfo, Delegates.EgressSinkCreateOrUpdateEventHubSymbols, Delegates.EgressSinkCreateOrUpdateEventHubParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("eh");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdateOtelCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("open-telemetry", @"Create/Update OpenTelemetry Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateOtelCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateOtelCommand.Parameters>(commandInfo, Delegates.EgressSinkCreateOrUpdateOtelSymbols, Delegates.EgressSinkCreateOrUpdateOtelParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("otel");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdatePlatformStreamCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("platform-stream", @"Update Platform Stream Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdatePlatformStreamCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkParametersBase>(commandInfo, Delegates.EgressSinkParametersBaseSymbols, Delegates.EgressSinkParametersBaseParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("ps");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdatePostgreSqlCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("postgre", @"Create/Update PostgreSQL Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdatePostgreSqlCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdatePostgreSqlCommand.Parameters>(commandInfo, Delegates.EgressSinkCreateOrUpdatePostgreSqlSymbols, Delegates.EgressSinkCreateOrUpdatePostgreSqlParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("pg");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdateServiceBusCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("service-bus", @"Create/Update Azure Service Bus Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateServiceBusCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateServiceBusCommand.Parameters>(commandInfo, Delegates.EgressSinkCreateOrUpdateServiceBusSymbols, Delegates.EgressSinkCreateOrUpdateServiceBusParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("sb");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkCreateOrUpdateSqlCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("sql", @"Create/Update SQL Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkCreateOrUpdateSqlCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_EgressSinkCreateOrUpdatePostgreSqlCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkDeleteCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delete", @"Delete Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkDeleteCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkDeleteCommand.Parameters>(commandInfo, Delegates.EgressSinkDeleteSymbols, Delegates.EgressSinkDeleteParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkGetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get", @"Get Egress Sink", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkGetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkGetCommand.Parameters>(commandInfo, Delegates.EgressSinkGetSymbols, Delegates.EgressSinkGetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkGetSecretCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get-secret", @"Get Egress Sink secret connection information", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkGetSecretCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkGetSecretCommand.Parameters>(commandInfo, Delegates.EgressSinkGetSecretSymbols, Delegates.EgressSinkGetSecretParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkListCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List Egress Sinks", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkListCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkListCommand.Parameters>(commandInfo, Delegates.EgressSinkListSymbols, Delegates.EgressSinkListParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_EgressSinkListRoutesCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list-routes", @"List Egress Routes associated with Egress Sinks", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkListRoutesCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.EgressSinkListRoutesCommand.Parameters>(commandInfo, Delegates.EgressSinkListRoutesSymbols, Delegates.EgressSinkListRoutesParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamGroupCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("stream-group", @"Manage Stream Groups (Logical group of one or more streams.)", null, new string[] { "data-flows" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_StreamGroupGetCommand(setup));
+            AddCommand(command, Create_StreamGroupCreateOrUpdateCommand(setup));
+            AddCommand(command, Create_StreamGroupDeleteCommand(setup));
+            AddCommand(command, Create_StreamGroupGetSecretCommand(setup));
+            AddCommand(command, Create_StreamGroupListCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamGroupCreateOrUpdateCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("create-or-update", @"Create/Update Stream Group", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupCreateOrUpdateCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupCreateOrUpdateCommand.Parameters>(commandInfo, Delegates.StreamGroupCreateOrUpdateSymbols, Delegates.StreamGroupCreateOrUpdateParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("cu");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamGroupDeleteCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delete", @"Delete Stream Group", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupDeleteCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupDeleteCommand.Parameters>(commandInfo, Delegates.StreamGroupDeleteSymbols, Delegates.StreamGroupDeleteParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamGroupGetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get", @"Get Stream Group", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupGetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupGetCommand.Parameters>(commandInfo, Delegates.StreamGroupGetSymbols, Delegates.StreamGroupGetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamGroupGetSecretCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get-secret", @"Get Stream Group connection string to the storage account", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupGetSecretCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupGetSecretCommand.Parameters>(commandInfo, Delegates.StreamGroupGetSecretSymbols, Delegates.StreamGroupGetSecretParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamGroupListCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List Stream Group", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups.StreamGroupListCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.ConfigOverwriteParameters>(commandInfo, Delegates.ConfigOverwriteSymbols, Delegates.ConfigOverwriteParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("egress-route", @"Manage Egress Routes (Egress route defines which stream publishes notifications to an egress sink. The egress route can be configured to publish Message notifications or Batch completion notifications.)", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_StreamEgressRouteGetCommand(setup));
+            AddCommand(command, Create_StreamEgressRouteListCommand(setup));
+            AddCommand(command, Create_StreamEgressRoutesDeleteCommand(setup));
+            AddCommand(command, Create_StreamEgressRouteCreateOrUpdateCommandGroup(setup));
+            command.AddAlias("route");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteCreateOrUpdateCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("create-or-update", @"Create/Update Egress Route", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_StreamEgressRouteCreateOrUpdateServiceBusCommand(setup));
+            AddCommand(command, Create_StreamEgressRouteCreateOrUpdateDeltaCommand(setup));
+            AddCommand(command, Create_StreamEgressRouteCreateOrUpdateEventHubCommand(setup));
+            AddCommand(command, Create_StreamEgressRouteCreateOrUpdateOtelCommand(setup));
+            AddCommand(command, Create_StreamEgressRouteCreateOrUpdatePlatformStreamCommand(setup));
+            AddCommand(command, Create_StreamEgressRouteCreateOrUpdateSqlCommand(setup));
+            command.AddAlias("cu");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteCreateOrUpdateDeltaCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delta", @"Create/Update Delta Egress Route", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateDeltaCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateDeltaCommand.Parameters>(commandInfo, Delegates.StreamEgressRouteCreateOrUpdateDeltaSymbols, Delegates.StreamEgressRouteCreateOrUpdateDeltaParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteCreateOrUpdateEventHubCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("event-hub", @"Create/Update Azure Event Hub Egress Route", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateEventHubCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateEventHubCommand.Parameters>(commandInfo, Delegates.StreamEgressRouteCreateOrUpdateEventHubSymbols, Delegates.StreamEgressRouteCreateOrUpdateEventHubParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("eh");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteCreateOrUpdateOtelCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("open-telemetry", @"Create/Update OpenTelemetry Egress Route.", @"Create/Update OpenTelemetry Egress Route.
+
+The Egress Route can be configured to add labels for logs, metrics and traces signals.
+Tha available labels are:
+
+- deviceId
+- siteId
+- streamGroupName
+- streamName
+
+To specify the label that should be added to the signal, use the corresponding parameter
+with value adhering to the following syntax: '(labelName):(bool)'.
+
+Example: '--log-labels deviceId:true'.
+
+Multiple labels per signal can be specified by using the corresponding parameter multiple times.
+
+If the label is not specified, existing configuration is not changed. To remove previously added label, set the value to 'false'.", global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateOtelCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateOtelCommand.Parameters>(commandInfo, Delegates.StreamEgressRouteCreateOrUpdateOtelSymbols, Delegates.StreamEgressRouteCreateOrUpdateOtelParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("otel");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteCreateOrUpdatePlatformStreamCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("platform-stream", @"Create/Update Platform Stream Egress Route. The only egress sink valid is 'platform-stream' and the input must be 'Raw'.", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdatePlatformStreamCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdatePlatformStreamCommand.Parameters>(commandInfo, Delegates.StreamEgressRouteCreateOrUpdatePlatformStreamSymbols, Delegates.StreamEgressRouteCreateOrUpdatePlatformStreamParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("ps");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteCreateOrUpdateServiceBusCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("service-bus", @"Create/Update Azure Service Bus Egress Route", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateServiceBusCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateServiceBusCommand.Parameters>(commandInfo, Delegates.StreamEgressRouteCreateOrUpdateServiceBusSymbols, Delegates.StreamEgressRouteCreateOrUpdateServiceBusParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("sb");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteCreateOrUpdateSqlCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("sql", @"Create/Update SQL Egress Route", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateSqlCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteCreateOrUpdateSqlCommand.Parameters>(commandInfo, Delegates.StreamEgressRouteCreateOrUpdateSqlSymbols, Delegates.StreamEgressRouteCreateOrUpdateSqlParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteGetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get", @"Get Egress Route", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteGetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteGetCommand.Parameters>(commandInfo, Delegates.StreamEgressRouteGetSymbols, Delegates.StreamEgressRouteGetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRouteListCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List Egress Routes", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteListCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRouteListCommand.Parameters>(commandInfo, Delegates.StreamEgressRouteListSymbols, Delegates.StreamEgressRouteListParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamEgressRoutesDeleteCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delete", @"Delete Egress Route", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRoutesDeleteCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes.StreamEgressRoutesDeleteCommand.Parameters>(commandInfo, Delegates.StreamEgressRoutesDeleteSymbols, Delegates.StreamEgressRoutesDeleteParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("stream", @"Manage Streams (Sequence of batches containing messages.)", null, new string[] { "data-flows" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_StreamGetCommand(setup));
+            AddCommand(command, Create_StreamCreateOrUpdateCommand(setup));
+            AddCommand(command, Create_StreamDeleteCommand(setup));
+            AddCommand(command, Create_StreamGetSecretCommand(setup));
+            AddCommand(command, Create_StreamListCommand(setup));
+            AddCommand(command, Create_StreamEgressRouteCommandGroup(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamCreateOrUpdateCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("create-or-update", @"Create/Update Stream", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamCreateOrUpdateCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamCreateOrUpdateCommand.Parameters>(commandInfo, Delegates.StreamCreateOrUpdateSymbols, Delegates.StreamCreateOrUpdateParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            command.AddAlias("cu");
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamDeleteCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delete", @"Delete Stream", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamDeleteCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamDeleteCommand.Parameters>(commandInfo, Delegates.StreamDeleteSymbols, Delegates.StreamDeleteParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamGetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get", @"Get Stream", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamGetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamGetCommand.Parameters>(commandInfo, Delegates.StreamGetSymbols, Delegates.StreamGetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamGetSecretCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get-secret", @"Get Stream connection string to the custom storage account", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamGetSecretCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamGetSecretCommand.Parameters>(commandInfo, Delegates.StreamGetSecretSymbols, Delegates.StreamGetSecretParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_StreamListCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List Streams", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamListCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.StreamListCommand.Parameters>(commandInfo, Delegates.StreamListSymbols, Delegates.StreamListParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningOperationApproveCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("approve", @"Approve Provisioning Operation", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationApproveCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationApproveCommand.Parameters>(commandInfo, Delegates.ProvisioningOperationApproveSymbols, Delegates.ProvisioningOperationApproveParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningOperationCancelCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("cancel", @"Cancel Provisioning Operation", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationCancelCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationCancelCommand.Parameters>(commandInfo, Delegates.ProvisioningOperationCancelSymbols, Delegates.ProvisioningOperationCancelParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningOperationCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("provisioning-operation", @"Manage Provisioning Operations (An attempt from a device that would like to receive a registration token. Starts in a pending state and must be approved by a human which can choose to override the device id. The safest way for the technician to determine whether the provisioning operation is legit and can be approved is by reading VerificationCode from the display of the device. Optionally the device can also send arbitrary attributes about itself to prove it is eligible to receive credentials for the platform. Only after successful approval, the device receives a valid registration token containing the identity of the device.)", null, new string[] { "device-provisioning" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_ProvisioningOperationListCommand(setup));
+            AddCommand(command, Create_ProvisioningOperationApproveCommand(setup));
+            AddCommand(command, Create_ProvisioningOperationCancelCommand(setup));
+            AddCommand(command, Create_ProvisioningOperationGetCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningOperationGetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get", @"Get Provisioning Operation using either Verification Code or Operation ID", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationGetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationGetCommand.Parameters>(commandInfo, Delegates.ProvisioningOperationGetSymbols, Delegates.ProvisioningOperationGetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningOperationListCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List Provisioning Operations", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationListCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOperations.ProvisioningOperationListCommand.Parameters>(commandInfo, Delegates.ProvisioningOperationListSymbols, Delegates.ProvisioningOperationListParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningTokenCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("provisioning-token", @"Manage Provisioning Tokens [PT] (PT is a credential string (token) that is embedded into the devices. It is used for device authentication when calling Device Provisioning Service endpoints from a device. It may or may not contain the device’s identity depending on whether one PT is used to authenticate one or more devices.)", null, new string[] { "device-provisioning" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_ProvisioningTokenCreateCommand(setup));
+            AddCommand(command, Create_ProvisioningTokenGetCommand(setup));
+            AddCommand(command, Create_ProvisioningTokenListCommand(setup));
+            AddCommand(command, Create_ProvisioningTokenRegenerateCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningTokenCreateCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("create", @"Create Provisioning Token", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenCreateCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenCreateCommand.Parameters>(commandInfo, Delegates.ProvisioningTokenCreateSymbols, Delegates.ProvisioningTokenCreateParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningTokenGetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get", @"Get Provisioning Token", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenGetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenGetCommand.Parameters>(commandInfo, Delegates.ProvisioningTokenGetSymbols, Delegates.ProvisioningTokenGetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningTokenListCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List Provisioning Tokens", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenListCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenListCommand.Parameters>(commandInfo, Delegates.ProvisioningTokenListSymbols, Delegates.ProvisioningTokenListParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_ProvisioningTokenRegenerateCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("regenerate", @"Regenerate Provisioning Token", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenRegenerateCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTokens.ProvisioningTokenRegenerateCommand.Parameters>(commandInfo, Delegates.ProvisioningTokenRegenerateSymbols, Delegates.ProvisioningTokenRegenerateParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RegistrationTokenCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("registration-token", @"Manage Registration Tokens [RT] (RT is a credential string (token) that is obtained at end of successful device provisioning. It bears the device's identity (device id) in the platform and is used to authenticate when calling Device Registration Service. It usually has a limited lifetime and needs to be periodically refreshed, although the lifetime can vary from days to even months to support IoT devices that can be offline for longer periods.)", null, new string[] { "device-provisioning" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTokens.RegistrationTokenCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_RegistrationTokenCreateCommand(setup));
+            AddCommand(command, Create_RegistrationTokenRevokeCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RegistrationTokenCreateCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("create", @"Create Registration Token", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTokens.RegistrationTokenCreateCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTokens.RegistrationTokenCreateCommand.Parameters>(commandInfo, Delegates.RegistrationTokenCreateSymbols, Delegates.RegistrationTokenCreateParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RegistrationTokenRevokeCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("revoke", @"Revoke Registration Token", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTokens.RegistrationTokenRevokeCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTokens.RegistrationTokenRevokeCommand.Parameters>(commandInfo, Delegates.RegistrationTokenRevokeSymbols, Delegates.RegistrationTokenRevokeParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_DeviceCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("device", @"Manage Devices", null, new string[] { "devices" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.Devices.DeviceCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_DeviceDeleteCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_DeviceDeleteCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delete", @"Delete Device", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Devices.DeviceDeleteCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Devices.DeviceDeleteCommand.Parameters>(commandInfo, Delegates.DeviceDeleteSymbols, Delegates.DeviceDeleteParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_InstanceAccountCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("account", @"Manage instance accounts", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceAccountCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_InstanceAccountUseCommand(setup));
+            AddCommand(command, Create_InstanceAccountForgetCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_InstanceAccountForgetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("forget", @"Forget default instance account", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceAccountForgetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceAccountForgetCommand.Parameters>(commandInfo, Delegates.InstanceAccountForgetSymbols, Delegates.InstanceAccountForgetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_InstanceAccountUseCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("use", @"Set default instance account", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceAccountUseCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceAccountUseCommand.Parameters>(commandInfo, Delegates.InstanceAccountUseSymbols, Delegates.InstanceAccountUseParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_InstanceCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("instance", @"Manage the local configuration for IoT Platform instance and account", null, new string[] { "other" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_InstanceShowCommand(setup));
+            AddCommand(command, Create_InstanceListCommand(setup));
+            AddCommand(command, Create_InstanceForgetCommand(setup));
+            AddCommand(command, Create_InstanceUseCommand(setup));
+            AddCommand(command, Create_InstanceAccountCommandGroup(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_InstanceForgetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("forget", @"Forget default instance", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceForgetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceForgetCommand.Parameters>(commandInfo, Delegates.InstanceForgetSymbols, Delegates.InstanceForgetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_InstanceListCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List available instances", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceListCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<object>(commandInfo, null, null, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_InstanceShowCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("show", @"Show instance details", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceShowCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceShowCommand.Parameters>(commandInfo, Delegates.InstanceShowSymbols, Delegates.InstanceShowParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_InstanceUseCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("use", @"Set default instance", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceUseCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Instances.InstanceUseCommand.Parameters>(commandInfo, Delegates.InstanceUseSymbols, Delegates.InstanceUseParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RbacCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("rbac", @"Manage role assignments and other RBAC concerns.", null, new string[] { "other" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_RbacListRoleAssignmentsCommand(setup));
+            AddCommand(command, Create_RbacCreateRoleAssignmentsCommand(setup));
+            AddCommand(command, Create_RbacDeleteRoleAssignmentsCommand(setup));
+            AddCommand(command, Create_RbacEntraIdCommandGroup(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RbacCreateRoleAssignmentsCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("create", @"Create role assignment", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacCreateRoleAssignmentsCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacCreateRoleAssignmentsCommand.Parameters>(commandInfo, Delegates.RbacCreateRoleAssignmentsSymbols, Delegates.RbacCreateRoleAssignmentsParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RbacDeleteRoleAssignmentsCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delete", @"Delete role assignment", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacDeleteRoleAssignmentsCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacDeleteRoleAssignmentsCommand.Parameters>(commandInfo, Delegates.RbacDeleteRoleAssignmentsSymbols, Delegates.RbacDeleteRoleAssignmentsParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RbacEntraIdAssignCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("assign", @"Assign principals to the Microsoft Entra ID application role required to access the platform.", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacEntraIdAssignCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacEntraIdAssignCommand.Parameters>(commandInfo, Delegates.RbacEntraIdAssignSymbols, Delegates.RbacEntraIdAssignParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RbacEntraIdCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("entra-id", @"Manage Microsoft Entra ID application role assignments.", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacEntraIdCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_RbacEntraIdAssignCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_RbacListRoleAssignmentsCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List role assignments", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacListRoleAssignmentsCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Rbac.RbacListRoleAssignmentsCommand.Parameters>(commandInfo, Delegates.RbacListRoleAssignmentsSymbols, Delegates.RbacListRoleAssignmentsParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("workspace", @"Manage workspaces (Organize of platform assets (such as devices, streams, egress sinks, etc.) into distinct and logical containers.)", null, new string[] { "other" }, typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_WorkspaceCreateCommand(setup));
+            AddCommand(command, Create_WorkspaceDeleteCommand(setup));
+            AddCommand(command, Create_WorkspaceDisableCommand(setup));
+            AddCommand(command, Create_WorkspaceEnableCommand(setup));
+            AddCommand(command, Create_WorkspaceGetCommand(setup));
+            AddCommand(command, Create_WorkspaceListCommand(setup));
+            AddCommand(command, Create_WorkspaceUpdateCommand(setup));
+            AddCommand(command, Create_WorkspaceUseCommand(setup));
+            AddCommand(command, Create_WorkspaceStorageCommandGroup(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceCreateCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("create", @"Create workspace", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceCreateCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceCreateCommand.Parameters>(commandInfo, Delegates.WorkspaceCreateSymbols, Delegates.WorkspaceCreateParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceDeleteCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("delete", @"Delete workspace", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceDeleteCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceDeleteCommand.Parameters>(commandInfo, Delegates.WorkspaceDeleteSymbols, Delegates.WorkspaceDeleteParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceDisableCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("disable", @"Disable workspace", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceDisableCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceDisableCommand.Parameters>(commandInfo, Delegates.WorkspaceDisableSymbols, Delegates.WorkspaceDisableParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceEnableCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("enable", @"Enable workspace", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceEnableCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceEnableCommand.Parameters>(commandInfo, Delegates.WorkspaceEnableSymbols, Delegates.WorkspaceEnableParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceGetCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("get", @"Get workspace", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceGetCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceGetCommand.Parameters>(commandInfo, Delegates.WorkspaceGetSymbols, Delegates.WorkspaceGetParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceListCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("list", @"List my workspaces", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceListCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceListCommand.Parameters>(commandInfo, Delegates.WorkspaceListSymbols, Delegates.WorkspaceListParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceStorageCommandGroup(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("storage", @"Manage workspace storage", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceStorageCommandGroup));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new ForwardingCommandGroup(commandInfo);
+            AddCommand(command, Create_WorkspaceStorageGenerateSecureUriCommand(setup));
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceStorageGenerateSecureUriCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("generate-secure-uri", @"Generate secure URI (Azure Storage SAS URI)", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceStorageGenerateSecureUriCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceStorageGenerateSecureUriCommand.Parameters>(commandInfo, Delegates.WorkspaceStorageGenerateSecureUriSymbols, Delegates.WorkspaceStorageGenerateSecureUriParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceUpdateCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("update", @"Update workspace", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceUpdateCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceUpdateCommand.Parameters>(commandInfo, Delegates.WorkspaceUpdateSymbols, Delegates.WorkspaceUpdateParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
+
+        private static global::System.CommandLine.Command? Create_WorkspaceUseCommand(CommandSetup setup)
+        {
+            var commandInfo = new CommandInfo("use", @"Use the workspace as the current one", null, global::System.Array.Empty<string>(), typeof(global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceUseCommand));
+            if (setup.CommandFilter is not null && !setup.CommandFilter(commandInfo))
+            {
+                return null;
+            }
+            var command = new HandlingForwardingCommand<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceUseCommand.Parameters>(commandInfo, Delegates.WorkspaceUseSymbols, Delegates.WorkspaceUseParameters, setup.ArgumentParsers, setup.ServiceProvider, setup.ExceptionHandler, setup.OptionFilter);
+            return command;
+        }
     }
 }
 #pragma warning restore

@@ -3,9 +3,10 @@ using Zenbedex.System.CommandLine.Commands;
 namespace Evvano.IotPlatform.Cli.App.Commands.Instances;
 
 /// <summary>
-/// Only "use" is nested here, so the forget account command is not reachable through this group.
+/// Groups the instance account commands "use" and "forget".
 /// </summary>
 [Name("account")]
 [Desc("Manage instance accounts")]
 [NestedCommand<InstanceAccountUseCommand>()]
+[NestedCommand<InstanceAccountForgetCommand>]
 public class InstanceAccountCommandGroup : ICommandGroup;

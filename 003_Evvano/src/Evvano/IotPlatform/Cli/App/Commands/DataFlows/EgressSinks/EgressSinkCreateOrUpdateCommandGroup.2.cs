@@ -8,7 +8,11 @@ namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks;
 [Name("create-or-update", Alias = "cu")]
 [Desc("Create/Update Egress Sink")]
 [NestedCommand<EgressSinkCreateOrUpdateServiceBusCommand>]
+[NestedCommand<EgressSinkCreateOrUpdateEventHubCommand>]
+[NestedCommand<EgressSinkCreateOrUpdateOtelCommand>]
+[NestedCommand<EgressSinkCreateOrUpdatePlatformStreamCommand>]
 [NestedCommandGroup<EgressSinkCreateOrUpdateSqlCommandGroup>]
+[NestedCommandGroup<EgressSinkCreateOrUpdateDeltaCommandGroup>]
 public class EgressSinkCreateOrUpdateCommandGroup : ICommandGroup
 {
 }

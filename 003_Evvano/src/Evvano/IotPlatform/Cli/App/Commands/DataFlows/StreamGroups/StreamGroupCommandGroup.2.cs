@@ -3,10 +3,13 @@ using Zenbedex.System.CommandLine.Commands;
 namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.StreamGroups;
 
 /// <summary>
-/// Only the get command is nested here, so the other stream group commands are reachable only where
-/// they are registered separately.
+/// Top-level "stream-group" group in the data-flows area, holding the stream group commands.
 /// </summary>
 [Name("stream-group"), Desc("Manage Stream Groups (Logical group of one or more streams.)"), TopLevel(Position = 1), Tag("data-flows")]
 [NestedCommand<StreamGroupGetCommand>]
+[NestedCommand<StreamGroupCreateOrUpdateCommand>]
+[NestedCommand<StreamGroupDeleteCommand>]
+[NestedCommand<StreamGroupGetSecretCommand>]
+[NestedCommand<StreamGroupListCommand>]
 public class StreamGroupCommandGroup : ICommandGroup
 { }

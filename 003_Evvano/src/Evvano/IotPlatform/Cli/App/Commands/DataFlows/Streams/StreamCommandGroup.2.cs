@@ -9,6 +9,10 @@ namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams
     /// </summary>
     [ Name("stream"), Desc("Manage Streams (Sequence of batches containing messages.)"), TopLevel(Position = 2), Tag("data-flows")]
     [ NestedCommand<StreamGetCommand>]
+    [ NestedCommand<StreamCreateOrUpdateCommand>]
+    [ NestedCommand<StreamDeleteCommand>]
+    [ NestedCommand<StreamGetSecretCommand>]
+    [ NestedCommand<StreamListCommand>]
     [ NestedCommandGroup<StreamEgressRouteCommandGroup>]
     public class StreamCommandGroup: ICommandGroup
     {

@@ -16,4 +16,7 @@ namespace Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningOpe
 [TopLevel(Position = 1)]
 [Tag("device-provisioning")]
 [NestedCommand<ProvisioningOperationListCommand>]
+[NestedCommand<ProvisioningOperationApproveCommand>]
+[NestedCommand<ProvisioningOperationCancelCommand>]
+[NestedCommand<ProvisioningOperationGetCommand>]
 public class ProvisioningOperationCommandGroup : ICommandGroup;

@@ -14,6 +14,9 @@ namespace Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.ProvisioningTok
 [TopLevel(Position = 1)]
 [Tag("device-provisioning")]
 [NestedCommand<ProvisioningTokenCreateCommand>]
+[NestedCommand<ProvisioningTokenGetCommand>]
+[NestedCommand<ProvisioningTokenListCommand>]
+[NestedCommand<ProvisioningTokenRegenerateCommand>]
 public class ProvisioningTokenCommandGroup : ICommandGroup
 {
 }

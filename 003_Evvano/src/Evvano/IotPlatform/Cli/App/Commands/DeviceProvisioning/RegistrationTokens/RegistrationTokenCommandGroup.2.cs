@@ -14,6 +14,7 @@ namespace Evvano.IotPlatform.Cli.App.Commands.DeviceProvisioning.RegistrationTok
 [TopLevel(Position = 3)]
 [Tag("device-provisioning")]
 [NestedCommand<RegistrationTokenCreateCommand>]
+[NestedCommand<RegistrationTokenRevokeCommand>]
 public class RegistrationTokenCommandGroup : ICommandGroup
 {
 }

@@ -14,6 +14,28 @@ using static Evvano.IotPlatform.IngressManagement.Protocols.Egress.Otel.OtelEgre
 namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes;
 
 [Name("open-telemetry", Alias = "otel")]
+[Desc(
+"""
+Create/Update OpenTelemetry Egress Route.
+
+The Egress Route can be configured to add labels for logs, metrics and traces signals.
+Tha available labels are:
+
+- deviceId
+- siteId
+- streamGroupName
+- streamName
+
+To specify the label that should be added to the signal, use the corresponding parameter
+with value adhering to the following syntax: '(labelName):(bool)'.
+
+Example: '--log-labels deviceId:true'.
+
+Multiple labels per signal can be specified by using the corresponding parameter multiple times.
+
+If the label is not specified, existing configuration is not changed. To remove previously added label, set the value to 'false'.
+
+""")]
 public class StreamEgressRouteCreateOrUpdateOtelCommand : IAsyncHandlingCommand<StreamEgressRouteCreateOrUpdateOtelCommand.Parameters>
 {
     private readonly IServiceClientFactory _serviceClientFactory;

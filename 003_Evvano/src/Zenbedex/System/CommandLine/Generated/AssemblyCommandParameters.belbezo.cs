@@ -16,7 +16,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --stream-group-name
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--stream-group-name", "Stream Group name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--stream-group-name", "Stream Group name");
                     // When an option filter is supplied, it can drop the option entirely. The
                     // option is then neither added to the command nor stored in the result array.
                     if (optionFilter is null || optionFilter(optionInfo))
@@ -61,7 +61,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --stream-name
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--stream-name", "Stream name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--stream-name", "Stream name");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -89,7 +89,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --egress-route-name
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--egress-route-name", "Egress Route name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--egress-route-name", "Egress Route name");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -117,7 +117,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --instance-label
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--instance-label", "Label for IoT Platform instance", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--instance-label", "Label for IoT Platform instance");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -143,7 +143,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --workspace
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--workspace", "Workspace ID / Name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--workspace", "Workspace ID / Name");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -251,7 +251,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --show-details
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--show-details", "Show Egress Routes details", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--show-details", "Show Egress Routes details");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         // The help name is set on string options only. A bool option is normally
@@ -311,7 +311,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --instance-label
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--instance-label", "Label for IoT Platform instance", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--instance-label", "Label for IoT Platform instance");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -334,7 +334,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --workspace
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--workspace", "Workspace ID / Name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--workspace", "Workspace ID / Name");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -390,7 +390,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --stream-group-name
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--stream-group-name", "Stream Group name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--stream-group-name", "Stream Group name");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -420,7 +420,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --stream-name
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--stream-name", "Stream name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--stream-name", "Stream name");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -448,7 +448,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --egress-route-name
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--egress-route-name", "Egress Route name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--egress-route-name", "Egress Route name");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -476,7 +476,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --instance-label
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--instance-label", "Label for IoT Platform instance", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--instance-label", "Label for IoT Platform instance");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;
@@ -499,7 +499,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 // --workspace
                 {
-                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--workspace", "Workspace ID / Name", aliases: default);
+                    var optionInfo = new global::Zenbedex.System.CommandLine.Commands.Parameters.OptionInfo("--workspace", "Workspace ID / Name");
                     if (optionFilter is null || optionFilter(optionInfo))
                     {
                         global::System.CommandLine.Option<string> option;

@@ -390,16 +390,16 @@ namespace Zenbedex.System.CommandLine.Generated
                         if (argumentParsers?.TryGet<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(out var argumentParser) == true)
                         {
                             global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer resolvedDefaultValue = default;
-                            if (argumentParser.TryResolveDefaultValue<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(default, out resolvedDefaultValue))
+                            if (argumentParser.TryResolveDefaultValue<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer.Messages, out resolvedDefaultValue))
                             {
                                 defaultValue = resolvedDefaultValue;
                                 option = new global::System.CommandLine.Option<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(optionInfo.Name, argumentParser.ParseArgumentAdapted, isDefault: false, description: optionInfo.Description);
                             }
                             else
                             {
-                                // The parser could not turn the enum's default into a value, so no
+                                // The parser could not turn the default member into a value, so no
                                 // default is set and the option is made required instead.
-                                AssemblyCommandParameters_belbezo.LogIncompatibleDefaultValue<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceStorageGenerateSecureUriCommand.Parameters>(serviceProvider, "Container", default(global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer));
+                                AssemblyCommandParameters_belbezo.LogIncompatibleDefaultValue<global::Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceStorageGenerateSecureUriCommand.Parameters>(serviceProvider, "Container", global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer.Messages);
                                 defaultValue = default;
                                 option = new global::System.CommandLine.Option<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(optionInfo.Name, argumentParser.ParseArgumentAdapted, isDefault: false, description: optionInfo.Description);
                                 // A required option makes parsing fail when the option is left
@@ -410,10 +410,10 @@ namespace Zenbedex.System.CommandLine.Generated
                         else
                         {
                             option = new global::System.CommandLine.Option<global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer>(optionInfo.Name, optionInfo.Description);
-                            // Without a custom parser the option keeps the enum's default member
-                            // as its default, because a boxed enum is never null and so passes the
-                            // check further down.
-                            defaultValue = default(global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer);
+                            // Without a custom parser the option keeps the declared default member,
+                            // because a boxed enum is never null and so passes the check further
+                            // down.
+                            defaultValue = global::Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces.WorkspaceStorageContainer.Messages;
                         }
                         // Input is limited to these three names. Any other value is reported as a
                         // parse error before the command runs.

@@ -57,13 +57,13 @@ namespace Zenbedex.System.CommandLine.Generated
               // The third argument is false, so the custom parser is not used to produce a default
               // value. An omitted option therefore stays null and is not parsed from an empty
               // token list.
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], "Enable or disable this stream on the data gateway. Accepts true or false. Omit to leave unchanged.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, "Enable or disable this stream on the data gateway. Accepts true or false. Omit to leave unchanged.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -85,13 +85,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "IoT Hub access path used by the data gateway.";
-              optionBuilder = new global::System.CommandLine.Option<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.IotHubAccessPath?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.IotHubAccessPath?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.IotHubAccessPath?>(optionInfo.Names[0], "IoT Hub access path used by the data gateway.");
+              optionBuilder = new global::System.CommandLine.Option<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.IotHubAccessPath?>(optionInfo.Name, "IoT Hub access path used by the data gateway.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -117,13 +117,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Data gateway stream priority, from 0 to 10.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Names[0], "Data gateway stream priority, from 0 to 10.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Name, "Data gateway stream priority, from 0 to 10.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -143,13 +143,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Message compression used by the data gateway.";
-              optionBuilder = new global::System.CommandLine.Option<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.MessageCompression?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.MessageCompression?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.MessageCompression?>(optionInfo.Names[0], "Message compression used by the data gateway.");
+              optionBuilder = new global::System.CommandLine.Option<global::Evvano.IotPlatform.IngressManagement.Protocols.Streams.DataGateway.MessageCompression?>(optionInfo.Name, "Message compression used by the data gateway.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -173,13 +173,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Enable or disable durable buffering on the data gateway. Accepts true or false.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], "Enable or disable durable buffering on the data gateway. Accepts true or false.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, "Enable or disable durable buffering on the data gateway. Accepts true or false.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -201,13 +201,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Enable the data gateway buffer size limit and set its size in MiB. Cannot be combined with a dedicated device stream buffer.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Names[0], "Enable the data gateway buffer size limit and set its size in MiB. Cannot be combined with a dedicated device stream buffer.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Name, "Enable the data gateway buffer size limit and set its size in MiB. Cannot be combined with a dedicated device stream buffer.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -230,13 +230,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Disable the data gateway buffer size limit.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], "Disable the data gateway buffer size limit.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, "Disable the data gateway buffer size limit.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -259,13 +259,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Enable data gateway message time-to-live and set its duration, e.g. 1h or 2d3h.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Names[0], "Enable data gateway message time-to-live and set its duration, e.g. 1h or 2d3h.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Name, "Enable data gateway message time-to-live and set its duration, e.g. 1h or 2d3h.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -285,13 +285,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Disable data gateway message time-to-live.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], "Disable data gateway message time-to-live.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, "Disable data gateway message time-to-live.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -312,13 +312,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Enable a dedicated device stream buffer and set its maximum size in MiB. Cannot be combined with a gateway buffer size limit.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Names[0], "Enable a dedicated device stream buffer and set its maximum size in MiB. Cannot be combined with a gateway buffer size limit.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Name, "Enable a dedicated device stream buffer and set its maximum size in MiB. Cannot be combined with a gateway buffer size limit.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -338,13 +338,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Disable the dedicated device stream buffer.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], "Disable the dedicated device stream buffer.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, "Disable the dedicated device stream buffer.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -366,13 +366,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Enable gateway message packaging and set its maximum batch interval, e.g. 5m. Requires the maximum batch size. Supported with Auto or File access paths.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Names[0], "Enable gateway message packaging and set its maximum batch interval, e.g. 5m. Requires the maximum batch size. Supported with Auto or File access paths.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.TimeSpan?>(optionInfo.Name, "Enable gateway message packaging and set its maximum batch interval, e.g. 5m. Requires the maximum batch size. Supported with Auto or File access paths.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -394,13 +394,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Maximum packaged batch size in MiB. Requires the maximum batch interval.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Names[0], "Maximum packaged batch size in MiB. Requires the maximum batch interval.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Int32?>(optionInfo.Name, "Maximum packaged batch size in MiB. Requires the maximum batch interval.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -420,13 +420,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Disable data gateway message packaging.";
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Names[0], "Disable data gateway message packaging.");
+              optionBuilder = new global::System.CommandLine.Option<global::System.Boolean?>(optionInfo.Name, "Disable data gateway message packaging.");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -448,13 +448,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Label for IoT Platform instance";
-              optionBuilder = new global::System.CommandLine.Option<global::System.String?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.String?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.String?>(optionInfo.Names[0], "Label for IoT Platform instance");
+              optionBuilder = new global::System.CommandLine.Option<global::System.String?>(optionInfo.Name, "Label for IoT Platform instance");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
@@ -477,13 +477,13 @@ namespace Zenbedex.System.CommandLine.Generated
             {
               bool? isRequired = false;
               string? description = "Workspace ID / Name";
-              optionBuilder = new global::System.CommandLine.Option<global::System.String?>(optionInfo.Names[0], argumentParser.ParseArgumentAdapted!, false, description);
+              optionBuilder = new global::System.CommandLine.Option<global::System.String?>(optionInfo.Name, argumentParser.ParseArgumentAdapted!, false, description);
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;
             }
             else
             {
-              optionBuilder = new global::System.CommandLine.Option<global::System.String?>(optionInfo.Names[0], "Workspace ID / Name");
+              optionBuilder = new global::System.CommandLine.Option<global::System.String?>(optionInfo.Name, "Workspace ID / Name");
               bool? isRequired = false;
               if (isRequired!=null)
                 optionBuilder.IsRequired = (bool)isRequired;

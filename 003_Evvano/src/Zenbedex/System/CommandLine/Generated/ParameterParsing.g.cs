@@ -104,7 +104,7 @@ internal static partial class AssemblyCommandParameters_belbezo
                 command.Add(arg);
             }
             {
-                var option = new OptionInfo(Name: "--instance-label", Description: "Label for IoT Platform instance", Aliases: new string[] {"-i"});
+                var option = new OptionInfo("--instance-label", "Label for IoT Platform instance");
                 if (optionFilter == null || optionFilter(option))
                 {
                     var opt = argumentParsers is not null && argumentParsers.TryGet<string>(out var parser)
@@ -119,7 +119,7 @@ internal static partial class AssemblyCommandParameters_belbezo
                 }
             }
             {
-                var option = new OptionInfo(Name: "--workspace", Description: "Workspace ID / Name", Aliases: Array.Empty<string>());
+                var option = new OptionInfo("--workspace", "Workspace ID / Name");
                 if (optionFilter == null || optionFilter(option))
                 {
                     var opt = argumentParsers is not null && argumentParsers.TryGet<string>(out var parser)
@@ -184,7 +184,7 @@ internal static partial class AssemblyCommandParameters_belbezo
                 command.Add(arg);
             }
             {
-                var option = new OptionInfo(Name: "--instance-label", Description: "Label for IoT Platform instance", Aliases: new string[] {"-i"});
+                var option = new OptionInfo("--instance-label", "Label for IoT Platform instance");
                 if (optionFilter == null || optionFilter(option))
                 {
                     var opt = argumentParsers is not null && argumentParsers.TryGet<string>(out var parser)
@@ -199,7 +199,7 @@ internal static partial class AssemblyCommandParameters_belbezo
                 }
             }
             {
-                var option = new OptionInfo(Name: "--workspace", Description: "Workspace ID / Name", Aliases: Array.Empty<string>());
+                var option = new OptionInfo("--workspace", "Workspace ID / Name");
                 if (optionFilter == null || optionFilter(option))
                 {
                     var opt = argumentParsers is not null && argumentParsers.TryGet<string>(out var parser)
@@ -264,7 +264,7 @@ internal static partial class AssemblyCommandParameters_belbezo
                 command.Add(arg);
             }
             {
-                var option = new OptionInfo(Name: "--instance-label", Description: "Label for IoT Platform instance", Aliases: new string[] {"-i"});
+                var option = new OptionInfo("--instance-label", "Label for IoT Platform instance");
                 if (optionFilter == null || optionFilter(option))
                 {
                     var opt = argumentParsers is not null && argumentParsers.TryGet<string>(out var parser)
@@ -279,7 +279,7 @@ internal static partial class AssemblyCommandParameters_belbezo
                 }
             }
             {
-                var option = new OptionInfo(Name: "--workspace", Description: "Workspace ID / Name", Aliases: Array.Empty<string>());
+                var option = new OptionInfo("--workspace", "Workspace ID / Name");
                 if (optionFilter == null || optionFilter(option))
                 {
                     var opt = argumentParsers is not null && argumentParsers.TryGet<string>(out var parser)

@@ -109,7 +109,7 @@ namespace Zenbedex.System.CommandLine.Generated
                 // hiddenAliases is null. When the filter rejects the option, it is neither added
                 // nor stored. Both -x and the long form are then unknown tokens, and slot 3 stays
                 // null.
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--disable-payload-embedding", description: "If set, the payload of messages routed to the Event Hub will never be embedded, even if it would fit. Instead, the payload will be always sent in the a form of a link to a blob within stream storage. Thanks to that, the volume of data sent through the Event Hub can be significantly reduced.", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--disable-payload-embedding", description: "If set, the payload of messages routed to the Event Hub will never be embedded, even if it would fit. Instead, the payload will be always sent in the a form of a link to a blob within stream storage. Thanks to that, the volume of data sent through the Event Hub can be significantly reduced.")))
                 {
                     symbols[3] = symbolo0;
                     command.Add(symbolo0);
@@ -123,7 +123,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 symbolo1.ArgumentHelpName = "string";
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--with-partition-key-pattern", description: "Custom partition key pattern. You can customize the partition key that will be used for each notification sent to the Event Hub egress. It's an interpolated string. Example: '{WorkspaceId}_{streamGroupName}_{deviceId}'.", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--with-partition-key-pattern", description: "Custom partition key pattern. You can customize the partition key that will be used for each notification sent to the Event Hub egress. It's an interpolated string. Example: '{WorkspaceId}_{streamGroupName}_{deviceId}'.")))
                 {
                     symbols[4] = symbolo1;
                     command.Add(symbolo1);
@@ -134,7 +134,7 @@ namespace Zenbedex.System.CommandLine.Generated
                     ? new global::System.CommandLine.Option<bool?>(new[] { "--without-p", "--without-partition-key-pattern" }, parsero2.ParseArgumentAdapted, false, "Do not use custom partition key pattern.")
                     : new global::System.CommandLine.Option<bool?>(aliases: new[] { "--without-p", "--without-partition-key-pattern" }, description: "Do not use custom partition key pattern.");
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--without-partition-key-pattern", description: "Do not use custom partition key pattern.", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--without-partition-key-pattern", description: "Do not use custom partition key pattern.")))
                 {
                     symbols[5] = symbolo2;
                     command.Add(symbolo2);
@@ -148,7 +148,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 symbolo3.ArgumentHelpName = "string";
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--egress-sink-name", description: "Egress Sink name. (Must be provided for a new Egress Route.)", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--egress-sink-name", description: "Egress Sink name. (Must be provided for a new Egress Route.)")))
                 {
                     symbols[6] = symbolo3;
                     command.Add(symbolo3);
@@ -164,7 +164,7 @@ namespace Zenbedex.System.CommandLine.Generated
                 symbolo4.FromAmong("Messages", "BatchCompletions", "Raw");
                 symbolo4.ArgumentHelpName = "Messages|BatchCompletions|Raw";
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--notification-input", description: "Notification input type. Message notifications - Contains payload and metadata of individual messages. Batch completion notification - Contains a link to the blob prefix in the stream storage where all messages from the batch are stored. Raw - Contains raw payload and metadata as they are coming into the platform. ", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--notification-input", description: "Notification input type. Message notifications - Contains payload and metadata of individual messages. Batch completion notification - Contains a link to the blob prefix in the stream storage where all messages from the batch are stored. Raw - Contains raw payload and metadata as they are coming into the platform. ")))
                 {
                     symbols[7] = symbolo4;
                     command.Add(symbolo4);
@@ -177,7 +177,7 @@ namespace Zenbedex.System.CommandLine.Generated
                     ? new global::System.CommandLine.Option<bool?>(new[] { "-e", "--is-enabled" }, parsero5.ParseArgumentAdapted, false, "Specifies whether to enable or disable the routing of notifications to the Egress Sink. By default, the routing of notifications to the Egress Sink is enabled when creating a new Egress Route.To disable it, use the option '--is-enabled false'.")
                     : new global::System.CommandLine.Option<bool?>(aliases: new[] { "-e", "--is-enabled" }, description: "Specifies whether to enable or disable the routing of notifications to the Egress Sink. By default, the routing of notifications to the Egress Sink is enabled when creating a new Egress Route.To disable it, use the option '--is-enabled false'.");
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--is-enabled", description: "Specifies whether to enable or disable the routing of notifications to the Egress Sink. By default, the routing of notifications to the Egress Sink is enabled when creating a new Egress Route.To disable it, use the option '--is-enabled false'.", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--is-enabled", description: "Specifies whether to enable or disable the routing of notifications to the Egress Sink. By default, the routing of notifications to the Egress Sink is enabled when creating a new Egress Route.To disable it, use the option '--is-enabled false'.")))
                 {
                     symbols[8] = symbolo5;
                     command.Add(symbolo5);
@@ -191,7 +191,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 symbolo6.ArgumentHelpName = "string";
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--with-filter", description: "Specifies the condition to filter notifications sent to the Egress Sink. For example, by enabling the next condition 'starts_with(metadata.deviceId, 'test_') OR metadata.deviceId = 'my_awesome_device'', the platform will send to Egress Sink only those notifications, which coming from devices with IDs like 'test_device_1', 'my_awesome_device' etc. By default, the filtering is disabled for new routes. To disable already enabled one, use the option '--without-filter'.", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--with-filter", description: "Specifies the condition to filter notifications sent to the Egress Sink. For example, by enabling the next condition 'starts_with(metadata.deviceId, 'test_') OR metadata.deviceId = 'my_awesome_device'', the platform will send to Egress Sink only those notifications, which coming from devices with IDs like 'test_device_1', 'my_awesome_device' etc. By default, the filtering is disabled for new routes. To disable already enabled one, use the option '--without-filter'.")))
                 {
                     symbols[9] = symbolo6;
                     command.Add(symbolo6);
@@ -201,7 +201,7 @@ namespace Zenbedex.System.CommandLine.Generated
                     ? new global::System.CommandLine.Option<bool?>(new[] { "--without-f", "--without-filter" }, parsero7.ParseArgumentAdapted, false, "Do not use filtering.")
                     : new global::System.CommandLine.Option<bool?>(aliases: new[] { "--without-f", "--without-filter" }, description: "Do not use filtering.");
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--without-filter", description: "Do not use filtering.", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--without-filter", description: "Do not use filtering.")))
                 {
                     symbols[10] = symbolo7;
                     command.Add(symbolo7);
@@ -215,7 +215,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 symbolo8.ArgumentHelpName = "integer";
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--partition-count", description: "Number of partitions for this egress route, where supported by the sink type. Must be greater than 0. Omit to leave unchanged.", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--partition-count", description: "Number of partitions for this egress route, where supported by the sink type. Must be greater than 0. Omit to leave unchanged.")))
                 {
                     symbols[11] = symbolo8;
                     command.Add(symbolo8);
@@ -229,7 +229,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 symbolo9.ArgumentHelpName = "string";
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--instance-label", description: "Label for IoT Platform instance", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--instance-label", description: "Label for IoT Platform instance")))
                 {
                     symbols[12] = symbolo9;
                     command.Add(symbolo9);
@@ -241,7 +241,7 @@ namespace Zenbedex.System.CommandLine.Generated
 
                 symbolo10.ArgumentHelpName = "string";
 
-                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--workspace", description: "Workspace ID / Name", hiddenAliases: null)))
+                if ((optionFilter is null) || optionFilter(new CliParametersGeneration::OptionInfo(name: "--workspace", description: "Workspace ID / Name")))
                 {
                     symbols[13] = symbolo10;
                     command.Add(symbolo10);

@@ -50,7 +50,7 @@ public class EntraIdAuthorizationClient(DirectoryInfo cacheDirectory)
 
             // Each check throws, so the first match wins and the order decides which exception the
             // caller sees.
-            if (e.Classification == UiRequiredExceptionClassification.AccountUnusable)
+            if (e.Classification == UiRequiredExceptionClassification.AcquireTokenSilentFailed)
             {
                 throw new AccountNotFoundEvvanoAuthException();
             }

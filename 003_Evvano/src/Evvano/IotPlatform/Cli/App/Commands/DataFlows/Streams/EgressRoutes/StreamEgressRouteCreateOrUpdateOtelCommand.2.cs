@@ -74,15 +74,15 @@ public class StreamEgressRouteCreateOrUpdateOtelCommand : IAsyncHandlingCommand<
         {
             if (!TryGetSignalConfig(parameters.LogLabels, out var logConfig, out var logError))
             {
-                return CommandResponse.BadParameters(logError, p => p.LogLabels);
+                return CommandResponse.BadParameters<Parameters>(logError, p => p.LogLabels);
             }
             if (!TryGetSignalConfig(parameters.MetricsLabels, out var metricsConfig, out var metricsError))
             {
-                return CommandResponse.BadParameters(metricsError, p => p.MetricsLabels);
+                return CommandResponse.BadParameters<Parameters>(metricsError, p => p.MetricsLabels);
             }
             if (!TryGetSignalConfig(parameters.TracesLabels, out var tracesConfig, out var tracesError))
             {
-                return CommandResponse.BadParameters(tracesError, p => p.TracesLabels);
+                return CommandResponse.BadParameters<Parameters>(tracesError, p => p.TracesLabels);
             }
 
             // When only some signals were given, the others are passed as null.

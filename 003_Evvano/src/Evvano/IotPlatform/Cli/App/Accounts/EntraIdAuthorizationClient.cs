@@ -4,7 +4,7 @@ using Microsoft.Identity.Client;
 using Microsoft.Identity.Client.Extensions.Msal;
 using Evvano.IotPlatform.Cli.App.Accounts.Models;
 using Evvano.IotPlatform.Cli.App.Exceptions;
-using Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
+using static Evvano.IotPlatform.Cli.App.Instances.Models.InstanceMetadata;
 
 namespace Evvano.IotPlatform.Cli.App.Accounts;
 
@@ -50,7 +50,7 @@ public class EntraIdAuthorizationClient(DirectoryInfo cacheDirectory)
 
             // Each check throws, so the first match wins and the order decides which exception the
             // caller sees.
-            if (e.Classification == UiRequiredExceptionClassification.AccountUnusable)
+            if (e.Classification == UiRequiredExceptionClassification.AcquireTokenSilentFailed)
             {
                 throw new AccountNotFoundEvvanoAuthException();
             }

@@ -1,6 +1,6 @@
 using Zenbedex.System.CommandLine.Commands;
 using Zenbedex.System.CommandLine.Commands.Parameters;
-using Zenbedex.System.CommandLine.Output.Console;
+using Zenbedex.System.CommandLine.Output;
 using Microsoft.Extensions.Logging;
 using Evvano.IotPlatform.Cli.App.Context;
 using Evvano.IotPlatform.Cli.App.Utils;
@@ -14,6 +14,28 @@ using static Evvano.IotPlatform.IngressManagement.Protocols.Egress.Otel.OtelEgre
 namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.Streams.EgressRoutes;
 
 [Name("open-telemetry", Alias = "otel")]
+[Desc(
+"""
+Create/Update OpenTelemetry Egress Route.
+
+The Egress Route can be configured to add labels for logs, metrics and traces signals.
+Tha available labels are:
+
+- deviceId
+- siteId
+- streamGroupName
+- streamName
+
+To specify the label that should be added to the signal, use the corresponding parameter
+with value adhering to the following syntax: '(labelName):(bool)'.
+
+Example: '--log-labels deviceId:true'.
+
+Multiple labels per signal can be specified by using the corresponding parameter multiple times.
+
+If the label is not specified, existing configuration is not changed. To remove previously added label, set the value to 'false'.
+
+""")]
 public class StreamEgressRouteCreateOrUpdateOtelCommand : IAsyncHandlingCommand<StreamEgressRouteCreateOrUpdateOtelCommand.Parameters>
 {
     private readonly IServiceClientFactory _serviceClientFactory;
@@ -52,15 +74,15 @@ public class StreamEgressRouteCreateOrUpdateOtelCommand : IAsyncHandlingCommand<
         {
             if (!TryGetSignalConfig(parameters.LogLabels, out var logConfig, out var logError))
             {
-                return CommandResponse.BadParameters(logError, p => p.LogLabels);
+                return CommandResponse.BadParameters<Parameters>(logError, p => p.LogLabels);
             }
             if (!TryGetSignalConfig(parameters.MetricsLabels, out var metricsConfig, out var metricsError))
             {
-                return CommandResponse.BadParameters(metricsError, p => p.MetricsLabels);
+                return CommandResponse.BadParameters<Parameters>(metricsError, p => p.MetricsLabels);
             }
             if (!TryGetSignalConfig(parameters.TracesLabels, out var tracesConfig, out var tracesError))
             {
-                return CommandResponse.BadParameters(tracesError, p => p.TracesLabels);
+                return CommandResponse.BadParameters<Parameters>(tracesError, p => p.TracesLabels);
             }
 
             // When only some signals were given, the others are passed as null.
@@ -215,7 +237,7 @@ public class StreamEgressRouteCreateOrUpdateOtelCommand : IAsyncHandlingCommand<
 
         public void Validate(Validator<Parameters> validator)
         {
-            validator.ValidatePartitionCount();
+            this.ValidatePartitionCount(validator);
             // Filter and WithoutFilter are checked together by ValueXorFlag, so the mapping call
             // in the handler receives the pair only after this check.
             validator.ValueXorFlag(p => p.Filter, p => p.WithoutFilter);

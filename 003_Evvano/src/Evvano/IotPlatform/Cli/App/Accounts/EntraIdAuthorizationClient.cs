@@ -71,8 +71,8 @@ public class EntraIdAuthorizationClient(DirectoryInfo cacheDirectory)
         // wrapped form.
         var clientSecretObfuscated = ClientSecret.FromDecryptedValue(clientSecret);
 
-        // Guid.Parse throws if the result's unique id is not a GUID.
-        var accountId = Guid.Parse(result.UniqueId);
+        // Client credentials give no id token (UniqueId is null), so the object id is the oid claim of the access token.
+        var accountId = System.Text.Json.JsonDocument.Parse(System.Buffers.Text.Base64Url.DecodeFromChars(result.AccessToken.Split('.')[1])).RootElement.GetProperty("oid").GetGuid();
 
         return new AzureServicePrincipalnfo(clientId, accountId, clientSecretObfuscated);
     }
@@ -111,7 +111,10 @@ public class EntraIdAuthorizationClient(DirectoryInfo cacheDirectory)
             scopes,
             cachedAccount);
 
-        var tokenResult = await tokenSilentBuilder.ExecuteAsync(cancellationToken);
+        // A service principal has no account in the cache: its tokens come from the client credentials flow.
+        var tokenResult = client is IConfidentialClientApplication confidentialClient
+            ? await confidentialClient.AcquireTokenForClient(scopes).ExecuteAsync(cancellationToken)
+            : await tokenSilentBuilder.ExecuteAsync(cancellationToken);
 
         var accessTokenValue = tokenResult.AccessToken;
         // A blank token is treated as failure, and the correlation id is kept in the message so

@@ -1,6 +1,7 @@
 // Stands in for the platform's HTTP front: one web server answering every service's routes under the instance URI.
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json.Serialization;
+using Belbezo.Stubs.SignIn;
 using Evvano.IotPlatform.Iam.Protocols.Subjects;
 
 namespace Evvano.Platform.Stub;
@@ -37,10 +38,13 @@ public static class PlatformStub
         // Bodies as the SDK clients write and read them: camelCase, enums by name.
         builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.Converters.Add(new JsonStringEnumConverter()));
         builder.Services.AddProblemDetails();
+        // The sign-in and Graph stand-ins start and stop with this one.
+        SignInStandIn.AddTo(builder.Services);
 
         var app = builder.Build();
         var settings = app.Configuration.GetSection("Platform").Get<PlatformSettings>() ?? new();
         var store = new Store();
+        var signingKey = app.Configuration["SignIn:SigningKey"] ?? "";
         foreach (var subject in settings.Subjects)
         {
             store.Subjects[subject.SubjectId] = subject;
@@ -52,7 +56,7 @@ public static class PlatformStub
         {
             if (!StubAuth.IsAnonymous(ctx.Request.Path))
             {
-                var caller = StubAuth.ReadCaller(ctx.Request.Headers.Authorization);
+                var caller = StubAuth.ReadCaller(ctx.Request.Headers.Authorization, signingKey);
                 if (caller is null)
                 {
                     ctx.Response.Headers.WWWAuthenticate = "Bearer";

@@ -1,6 +1,6 @@
 // Stands in for the platform's bearer-token check: takes the caller's subject from the JWT the sign-in stand-in issues.
-using System.Text;
 using System.Text.Json;
+using Belbezo.Stubs.SignIn;
 
 namespace Evvano.Platform.Stub;
 
@@ -10,9 +10,8 @@ namespace Evvano.Platform.Stub;
 public sealed record Caller(Guid SubjectId, string? Name, string? Email, bool IsService);
 
 /// <summary>
-/// The one place that reads tokens. It does not check signatures yet: any well-formed JWT whose
-/// "oid" (else "sub") is a GUID is accepted, so the sign-in stand-in can later add its issuer and
-/// key here.
+/// The one place that reads tokens: a JWT signed by the sign-in stand-in (key "SignIn:SigningKey"),
+/// not expired, whose "oid" (else "sub") is a GUID.
 /// </summary>
 public static class StubAuth
 {
@@ -22,9 +21,9 @@ public static class StubAuth
     public static bool IsAnonymous(PathString path)
         => path.Equals("/metadata/public", StringComparison.OrdinalIgnoreCase) || path.StartsWithSegments("/device");
 
-    public static Caller? ReadCaller(string? authorization)
+    public static Caller? ReadCaller(string? authorization, string signingKey)
     {
-        var claims = ReadClaims(authorization);
+        var claims = Jwt.Read(signingKey, Bearer(authorization) ?? "");
         if (claims is null)
         {
             return null;
@@ -40,26 +39,6 @@ public static class StubAuth
     /// </summary>
     public static string? Bearer(string? authorization)
         => authorization is not null && authorization.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) ? authorization[7..].Trim() : null;
-
-    private static JsonElement? ReadClaims(string? authorization)
-    {
-        var parts = Bearer(authorization)?.Split('.');
-        if (parts is not { Length: 3 })
-        {
-            return null;
-        }
-        try
-        {
-            var payload = parts[1].Replace('-', '+').Replace('_', '/');
-            payload = payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '=');
-            using var doc = JsonDocument.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(payload)));
-            return doc.RootElement.ValueKind == JsonValueKind.Object ? doc.RootElement.Clone() : null;
-        }
-        catch (Exception e) when (e is FormatException or JsonException)
-        {
-            return null;
-        }
-    }
 
     private static string? Claim(JsonElement claims, string name)
         => claims.TryGetProperty(name, out var value) && value.ValueKind == JsonValueKind.String ? value.GetString() : null;

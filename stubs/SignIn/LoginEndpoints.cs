@@ -55,7 +55,7 @@ internal static class LoginEndpoints
                     return Error(401, "invalid_client", $"AADSTS7000215: Invalid client secret provided. Ensure the secret being sent in the request is the client secret value, not the client secret ID, for a secret added to app '{clientId}'.");
                 }
 
-                return Results.Json(new { token_type = "Bearer", expires_in = 3600, ext_expires_in = 3600, access_token = AccessToken(key, tid, scope, clientId, principal.ObjectId) });
+                return Results.Json(new { token_type = "Bearer", expires_in = 3600, ext_expires_in = 3600, access_token = AccessToken(key, tid, scope, clientId, principal.ObjectId, null) });
             }
 
             var grant = grantType switch
@@ -78,7 +78,7 @@ internal static class LoginEndpoints
                 scope,
                 expires_in = 3600,
                 ext_expires_in = 3600,
-                access_token = AccessToken(key, tid, scope, clientId, user.ObjectId),
+                access_token = AccessToken(key, tid, scope, clientId, user.ObjectId, user),
                 refresh_token = Jwt.Create(key, new { typ = "refresh", oid = user.ObjectId, exp = ExpiresIn(90 * 24 * 3600) }),
                 id_token = Jwt.Create(key, new
                 {
@@ -92,10 +92,11 @@ internal static class LoginEndpoints
     }
 
     // The audience is the scope less its last segment: "https://iam.host/All" is for "https://iam.host".
-    private static string AccessToken(string key, string tid, string scope, string clientId, Guid objectId) => Jwt.Create(key, new
+    // A token without a user is an app-only token (idtyp "app"), as client credentials give.
+    private static string AccessToken(string key, string tid, string scope, string clientId, Guid objectId, DirectoryUser? user) => Jwt.Create(key, new
     {
         iss = Issuer(tid), aud = scope[..Math.Max(0, scope.LastIndexOf('/'))], scp = scope[(scope.LastIndexOf('/') + 1)..],
-        tid, oid = objectId, sub = objectId, azp = clientId,
+        tid, oid = objectId, sub = objectId, azp = clientId, idtyp = user is null ? "app" : "user", name = user?.Name, preferred_username = user?.Email,
         iat = ExpiresIn(0), nbf = ExpiresIn(0), exp = ExpiresIn(3600),
     });
 

@@ -1,12 +1,15 @@
 using System.Text.Json;
+using Belbezo.Stubs.SignIn;
 using Evvano.Platform.Stub;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Belbezo.Tests.Stubs;
 
 /// <summary>
-/// Starts the platform stand-in in the test process on a free loopback port, for tests that
-/// reach the platform through the SDK clients or the program.
+/// Starts the platform stand-in in the test process on a free loopback port, with the sign-in and
+/// Graph stand-ins and their proxy, for tests that reach the platform through the SDK clients or
+/// the program.
 /// </summary>
 public sealed class PlatformFixture : IAsyncLifetime
 {
@@ -17,11 +20,14 @@ public sealed class PlatformFixture : IAsyncLifetime
     /// </summary>
     public Uri BaseUri { get; private set; } = null!;
 
+    public SignInStandIn SignIn { get; private set; } = null!;
+
     public async Task InitializeAsync()
     {
         _app = PlatformStub.Build(["--urls", "http://127.0.0.1:0"]);
         await _app.StartAsync();
         BaseUri = new Uri(_app.Urls.Single());
+        SignIn = _app.Services.GetRequiredService<SignInStandIn>();
     }
 
     public async Task DisposeAsync()
@@ -33,11 +39,12 @@ public sealed class PlatformFixture : IAsyncLifetime
     }
 
     /// <summary>
-    /// A bearer token naming the subject in its "oid" claim, as the stand-in reads it.
+    /// A bearer token naming the subject in its "oid" claim, signed with the key of the stand-in's
+    /// settings as the sign-in stand-in signs it.
     /// </summary>
     public static string Token(Guid subjectId, string name = "Test User")
-    {
-        static string Part(object value) => Convert.ToBase64String(JsonSerializer.SerializeToUtf8Bytes(value)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
-        return $"{Part(new { alg = "none", typ = "JWT" })}.{Part(new { oid = subjectId, name, preferred_username = $"{subjectId:N}@example.com" })}.";
-    }
+        => Jwt.Create(
+            JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "appsettings.json")), new() { CommentHandling = JsonCommentHandling.Skip })
+                .RootElement.GetProperty("SignIn").GetProperty("SigningKey").GetString()!,
+            new { oid = subjectId, name, preferred_username = $"{subjectId:N}@example.com", exp = DateTimeOffset.UtcNow.AddHours(1).ToUnixTimeSeconds() });
 }

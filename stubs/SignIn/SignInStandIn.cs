@@ -12,7 +12,7 @@ using Microsoft.Extensions.Logging;
 
 namespace Belbezo.Stubs.SignIn;
 
-public sealed class SignInStandIn(IConfiguration configuration, ILogger<SignInStandIn> logger) : IHostedService
+public sealed class SignInStandIn(IConfiguration configuration, ILogger<SignInStandIn> logger) : IHostedService, IAsyncDisposable
 {
     private static readonly string[] _hosts = ["login.microsoftonline.com", "graph.microsoft.com"];
     private WebApplication? _app;
@@ -57,7 +57,10 @@ public sealed class SignInStandIn(IConfiguration configuration, ILogger<SignInSt
             ProxyUri, CaBundlePath, BrowserDirectory);
     }
 
-    public async Task StopAsync(CancellationToken cancellationToken)
+    public Task StopAsync(CancellationToken cancellationToken) => DisposeAsync().AsTask();
+
+    // Also run when the host is disposed without being stopped, as the test fixture does.
+    public async ValueTask DisposeAsync()
     {
         _proxy?.Dispose();
         if (_app is not null)
@@ -66,5 +69,6 @@ public sealed class SignInStandIn(IConfiguration configuration, ILogger<SignInSt
         }
 
         _folder?.Delete(true);
+        (_proxy, _app, _folder) = (null, null, null);
     }
 }

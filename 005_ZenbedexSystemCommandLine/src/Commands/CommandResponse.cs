@@ -77,14 +77,13 @@ public readonly struct CommandResponse : IDisposable
 	/// </summary>
 	public static CommandResponse BadParameters<TParameters>(string message, params Expression<Func<TParameters, object?>>[] messageArguments)
 	{
-		// Each expression resolves to an option name that fills a {0}, {1}… placeholder, so the
-		// message must have as many placeholders as there are expressions, or string.Format
-		// throws.
+		// Each expression resolves to an option name that fills its {0}, {1}… placeholder; other
+		// braces in the message (e.g. from an exception message or a user-given name) are kept.
 		var messageArgumentNames = messageArguments
 			.Select(exp => NamingUtils.ResolveOptionName(exp))
 			.ToArray();
 
-		var errorMessage = string.Format(message, messageArgumentNames);
+		var errorMessage = messageArgumentNames.Select((name, i) => (name, i)).Aggregate(message, (text, arg) => text.Replace($"{{{arg.i}}}", arg.name));
 
 		return new CommandResponse(1)
 		{

@@ -76,6 +76,23 @@ public class ProgramTests
     }
 
     /// <summary>
+    /// A label the user gave is shown as typed, braces included, with and without option names
+    /// filled into the message.
+    /// </summary>
+    [Theory]
+    [InlineData("workspace get -i {x}", "Instance '{x}' not configured. See 'belbezo login --help' to configure it.")]
+    [InlineData("login -i {x}", "Instance '{x}' not configured. Specify parameter '--instance-uri' to configure it.")]
+    public async Task A_label_with_braces_is_shown_in_the_parameter_error(string args, string error)
+    {
+        using var belbezo = new BelbezoRun();
+
+        var (exitCode, _, stderr) = await belbezo.RunAsync(args.Split(' '));
+
+        Assert.Equal(1, exitCode);
+        Assert.Equal(error, Regex.Replace(Regex.Replace(stderr, @"\e\[[\d;]*m", ""), @"\s+", " ").Trim());
+    }
+
+    /// <summary>
     /// The "Commands:" section of a help text as "name" or "Category: name" items, aliases left out.
     /// </summary>
     private static string ListedCommands(string help)

@@ -32,6 +32,7 @@ namespace Zenbedex.System.CommandLine.Generated
                     }
                     // Shown in help output in place of the argument name.
                     argument.HelpName = "string";
+                    argument.Arity = new global::System.CommandLine.ArgumentArity(0, 1);
                     symbols[0] = argument;
                     command.Add(argument);
                 }
@@ -79,9 +80,6 @@ namespace Zenbedex.System.CommandLine.Generated
                             option = new global::System.CommandLine.Option<bool?>(optionInfo.Name, optionInfo.Description);
                         }
                         option.AllowMultipleArgumentsPerToken = false;
-                        // -h is taken by the hard-delete flag here. Keep that in mind where other
-                        // commands expect -h to mean help.
-                        option.AddAlias("-h");
                         symbols[2] = option;
                         command.Add(option);
                     }
@@ -131,6 +129,7 @@ namespace Zenbedex.System.CommandLine.Generated
                         argument = new global::System.CommandLine.Argument<string?>("workspace", description: "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.");
                     }
                     argument.HelpName = "string";
+                    argument.Arity = new global::System.CommandLine.ArgumentArity(0, 1);
                     symbols[0] = argument;
                     command.Add(argument);
                 }
@@ -194,6 +193,7 @@ namespace Zenbedex.System.CommandLine.Generated
                         argument = new global::System.CommandLine.Argument<string?>("workspace", description: "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.");
                     }
                     argument.HelpName = "string";
+                    argument.Arity = new global::System.CommandLine.ArgumentArity(0, 1);
                     symbols[0] = argument;
                     command.Add(argument);
                 }
@@ -258,6 +258,7 @@ namespace Zenbedex.System.CommandLine.Generated
                         argument = new global::System.CommandLine.Argument<string?>("workspace", description: "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.");
                     }
                     argument.HelpName = "string";
+                    argument.Arity = new global::System.CommandLine.ArgumentArity(0, 1);
                     symbols[0] = argument;
                     command.Add(argument);
                 }

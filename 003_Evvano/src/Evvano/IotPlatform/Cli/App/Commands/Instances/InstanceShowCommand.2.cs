@@ -37,7 +37,7 @@ public class InstanceShowCommand(ConfigService instanceService, IServiceClientFa
         // management.
         if (resolvedInstance.DefaultAccount is null)
         {
-            return CommandResponse.BadParameters<Parameters>("No default account configured for instance '{0}'.", p => p.InstanceLabel);
+            return CommandResponse.BadParameters<Parameters>($"No default account configured for instance '{resolvedInstance.InstanceLabel}'.");
         }
 
         var commandContext = new CommandContext(resolvedInstance, resolvedInstance.DefaultAccount);

@@ -53,9 +53,7 @@ public class RbacEntraIdAssignCommand : IAsyncHandlingCommand<RbacEntraIdAssignC
 
             if (!hasEmails && !hasObjectIds)
             {
-                // The message names the options as --emails and --object-ids, while the declared
-                // option names are email and object-id.
-                validator.AddError("Either --emails or --object-ids must be specified.");
+                validator.AddError("Either --email or --object-id must be specified.");
             }
         }
     }

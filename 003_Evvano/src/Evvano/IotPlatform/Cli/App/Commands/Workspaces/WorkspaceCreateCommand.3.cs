@@ -11,7 +11,7 @@ namespace Evvano.IotPlatform.Cli.App.Commands.Workspaces;
 
 /// <summary>
 /// Creates a workspace and, when the caller had none before, makes the new one current for the
-/// default instance.
+/// instance it was created on.
 /// </summary>
 [Name("create")]
 [Desc("Create workspace")]
@@ -57,9 +57,7 @@ public class WorkspaceCreateCommand : IAsyncHandlingCommand<WorkspaceCreateComma
         if (myWorkspace.Value.Count == 0)
         {
             var transaction = _configService.BeginTransaction();
-            // The default instance is used here, not the one resolved from the instance-label
-            // option, so with -i the current workspace is written to the default instance.
-            var instance = _configService.FindDefaultInstance();
+            var instance = _configService.FindInstance(context.Instance.InstanceLabel);
             if (instance is null)
             {
                 // The workspace already exists on the server at this point; this error only means
@@ -74,7 +72,7 @@ public class WorkspaceCreateCommand : IAsyncHandlingCommand<WorkspaceCreateComma
         }
         else
         {
-            _logger.LogInformation("Run '{CommandSignature} -w \"{Name}\"' to select the workspace as the current.", "belbezo workspace use", parameters.Name);
+            _logger.LogInformation("Run '{CommandSignature} \"{Name}\"' to select the workspace as the current.", WorkspaceUseCommand.CommandSignature, parameters.Name);
         }
 
 

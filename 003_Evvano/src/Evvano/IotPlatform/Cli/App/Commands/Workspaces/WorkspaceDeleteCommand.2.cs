@@ -8,8 +8,8 @@ using Evvano.IotPlatform.Cli.App.Utils;
 namespace Evvano.IotPlatform.Cli.App.Commands.Workspaces;
 
 /// <summary>
-/// Deletes a workspace (soft by default, immediately with --hard) and then clears the current
-/// workspace of its instance.
+/// Deletes a workspace (soft by default, immediately with --hard) and then, if it was the current
+/// workspace of its instance, clears the current workspace.
 /// </summary>
 [Name("delete")]
 [Desc("Delete workspace")]
@@ -68,8 +68,8 @@ public class WorkspaceDeleteCommand : IAsyncHandlingCommand<WorkspaceDeleteComma
     }
 
     /// <summary>
-    /// Clears the current workspace of the context's instance; error is non-null exactly when false
-    /// is returned.
+    /// Clears the current workspace of the context's instance when it is the deleted one; error is
+    /// non-null exactly when false is returned.
     /// </summary>
     private bool TryForgetWorkspace(CommandContextWithWorkspace context, [NotNullWhen(false)] out string? error)
     {
@@ -82,9 +82,11 @@ public class WorkspaceDeleteCommand : IAsyncHandlingCommand<WorkspaceDeleteComma
             return false;
         }
 
-        // The current workspace is forgotten whether or not it was the deleted one.
-        transaction.ForgetCurrentWorkspace(instance.InstanceLabel);
-        transaction.Commit();
+        if (Guid.TryParse(instance.CurrentWorkspace, out var current) && current == context.WorkspaceId)
+        {
+            transaction.ForgetCurrentWorkspace(instance.InstanceLabel);
+            transaction.Commit();
+        }
 
         error = null;
         return true;
@@ -93,13 +95,13 @@ public class WorkspaceDeleteCommand : IAsyncHandlingCommand<WorkspaceDeleteComma
     [CommandParameters]
     public class Parameters
     {
-        [Argument("workspace", "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.")]
+        [Argument("workspace", "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.", MinArity = 0, MaxArity = 1)]
         public string? Workspace { get; init; }
 
         [Option("instance-label", Alias = "-i", Description = "Label for IoT Platform instance")]
         public string? InstanceLabel { get; init; }
 
-        [Option("hard", Alias = "-h", Description = "Delete the workspace immediately.")]
+        [Option("hard", Description = "Delete the workspace immediately.")]
         public bool? IsHardDelete { get; init; }
     }
 }

@@ -48,7 +48,7 @@ public class WorkspaceDisableCommand : IAsyncHandlingCommand<WorkspaceDisableCom
     [CommandParameters]
     public class Parameters
     {
-        [Argument("workspace", "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.")]
+        [Argument("workspace", "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.", MinArity = 0, MaxArity = 1)]
         public string? Workspace { get; init; }
 
         [Option("instance-label", Alias = "-i", Description = "Label for IoT Platform instance")]

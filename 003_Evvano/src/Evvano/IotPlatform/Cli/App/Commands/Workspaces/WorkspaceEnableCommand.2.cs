@@ -46,7 +46,7 @@ public class WorkspaceEnableCommand : IAsyncHandlingCommand<WorkspaceEnableComma
     [CommandParameters]
     public class Parameters
     {
-        [Argument("workspace", "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.")]
+        [Argument("workspace", "Workspace ID / Name. If the workspace is not specified, the current workspace will be used.", MinArity = 0, MaxArity = 1)]
         public string? Workspace { get; init; }
 
         [Option("instance-label", Alias = "-i", Description = "Label for IoT Platform instance")]

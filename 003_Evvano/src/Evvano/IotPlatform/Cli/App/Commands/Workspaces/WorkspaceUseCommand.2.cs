@@ -7,7 +7,7 @@ using System.Linq.Expressions;
 namespace Evvano.IotPlatform.Cli.App.Commands.Workspaces;
 
 /// <summary>
-/// Stores the resolved workspace ID as the current workspace for the default instance in the
+/// Stores the resolved workspace ID as the current workspace for the resolved instance in the
 /// configuration.
 /// </summary>
 [Name("use"), Desc("Use the workspace as the current one")]
@@ -34,7 +34,7 @@ public class WorkspaceUseCommand(
         // The transaction is opened before the instance lookup; on the no-instance path it is left
         // uncommitted, so nothing is written.
         var transaction = _configService.BeginTransaction();
-        var instance = _configService.FindDefaultInstance();
+        var instance = _configService.FindInstance(context.Instance.InstanceLabel);
 
         if (instance == null)
         {

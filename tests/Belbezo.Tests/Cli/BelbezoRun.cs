@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Text.Json;
 
 namespace Belbezo.Tests.Cli;
 
@@ -40,6 +41,16 @@ public sealed class BelbezoRun : IDisposable
         var stderr = process.StandardError.ReadToEndAsync();
         await process.WaitForExitAsync();
         return (process.ExitCode, await stdout, await stderr);
+    }
+
+    public string ConfigPath => Path.Combine(Home, ".evvano-cli", "config.json");
+
+    /// <summary>Runs with <c>-o json</c>, asserts exit code 0 and returns the parsed output.</summary>
+    public async Task<JsonElement> RunJsonAsync(params string[] args)
+    {
+        var (exitCode, stdout, stderr) = await RunAsync([.. args, "-o", "json"]).WaitAsync(TimeSpan.FromMinutes(2));
+        Assert.True(exitCode == 0, stdout + stderr);
+        return JsonDocument.Parse(stdout).RootElement;
     }
 
     public void Dispose() => Directory.Delete(Home, recursive: true);

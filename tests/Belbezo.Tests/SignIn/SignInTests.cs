@@ -12,34 +12,14 @@ public class SignInTests(PlatformFixture platform) : IClassFixture<PlatformFixtu
 {
     private const string ServicePrincipalId = "e4b8d1f6-2a7c-4d93-b5e0-8c3f1a6d9b27";
 
-    private BelbezoRun NewRun()
-    {
-        var run = new BelbezoRun();
-        run.Environment["HTTPS_PROXY"] = platform.SignIn.ProxyUri;
-        run.Environment["SSL_CERT_FILE"] = platform.SignIn.CaBundlePath;
-        run.Environment["NO_PROXY"] = "127.0.0.1,localhost";
-        run.Environment["PATH"] = $"{Belbezo.Stubs.SignIn.SignInStandIn.BrowserDirectory}:{Environment.GetEnvironmentVariable("PATH")}";
-        run.Environment["EVVANO_SDK_ALLOW_NO_TLS"] = "1";
-        return run;
-    }
-
-    private static async Task<JsonElement> RunJsonAsync(BelbezoRun run, params string[] args)
-    {
-        var (exitCode, stdout, stderr) = await run.RunAsync([.. args, "-o", "json"]).WaitAsync(TimeSpan.FromMinutes(2));
-        Assert.True(exitCode == 0, stdout + stderr);
-        return JsonDocument.Parse(stdout).RootElement;
-    }
-
-    private static string ConfigPath(BelbezoRun run) => Path.Combine(run.Home, ".evvano-cli", "config.json");
-
     private static JsonElement StoredInstance(BelbezoRun run)
-        => JsonDocument.Parse(File.ReadAllText(ConfigPath(run))).RootElement.GetProperty("app").GetProperty("instances").GetProperty("items").EnumerateArray().Single();
+        => JsonDocument.Parse(File.ReadAllText(run.ConfigPath)).RootElement.GetProperty("app").GetProperty("instances").GetProperty("items").EnumerateArray().Single();
 
     [Fact]
     public async Task UserLoginThroughTheBrowserStoresTheAccount()
     {
-        using var run = NewRun();
-        var view = await RunJsonAsync(run, "login", "-u", platform.BaseUri.ToString());
+        using var run = platform.NewRun();
+        var view = await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString());
 
         Assert.Equal("0.0.1", view.GetProperty("instance").GetString());
         Assert.Equal("test.user@example.com (a1f4c2e8-6b3d-4f7a-9e21-5c8d0b7a3f64)", view.GetProperty("email").GetString());
@@ -53,8 +33,8 @@ public class SignInTests(PlatformFixture platform) : IClassFixture<PlatformFixtu
     [Fact]
     public async Task ServicePrincipalLoginStoresThePrincipalWithItsObjectId()
     {
-        using var run = NewRun();
-        var view = await RunJsonAsync(run, "login", "-u", platform.BaseUri.ToString(), "--sa-id", ServicePrincipalId, "--sa-secret", "stand-in-secret");
+        using var run = platform.NewRun();
+        var view = await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString(), "--sa-id", ServicePrincipalId, "--sa-secret", "stand-in-secret");
 
         Assert.Equal("f2c9a7e3-8d1b-4c6f-9a05-3e7b2d4c8f16", view.GetProperty("default").GetProperty("subjectId").GetString());
         var instance = StoredInstance(run);
@@ -67,9 +47,9 @@ public class SignInTests(PlatformFixture platform) : IClassFixture<PlatformFixtu
     [Fact]
     public async Task LoginWithAStoredInstanceLabelSignsInAgain()
     {
-        using var run = NewRun();
-        await RunJsonAsync(run, "login", "-u", platform.BaseUri.ToString(), "-i", "local");
-        var view = await RunJsonAsync(run, "login", "-i", "local");
+        using var run = platform.NewRun();
+        await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString(), "-i", "local");
+        var view = await run.RunJsonAsync("login", "-i", "local");
 
         Assert.Equal("local", view.GetProperty("instance").GetString());
         Assert.Equal(platform.BaseUri.ToString().TrimEnd('/'), StoredInstance(run).GetProperty("metadata").GetProperty("instanceUri").GetString()!.TrimEnd('/'));
@@ -78,12 +58,12 @@ public class SignInTests(PlatformFixture platform) : IClassFixture<PlatformFixtu
     [Fact]
     public async Task LoginWithAWorkspaceNameMakesItCurrent()
     {
-        using var run = NewRun();
-        await RunJsonAsync(run, "login", "-u", platform.BaseUri.ToString());
+        using var run = platform.NewRun();
+        await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString());
         var name = $"plant-{Guid.NewGuid():N}";
-        var workspaceId = (await RunJsonAsync(run, "workspace", "create", name)).GetProperty("workspaceId").GetString();
+        var workspaceId = (await run.RunJsonAsync("workspace", "create", name)).GetProperty("workspaceId").GetString();
 
-        var view = await RunJsonAsync(run, "login", "-w", name);
+        var view = await run.RunJsonAsync("login", "-w", name);
 
         Assert.Equal($"{name} ({workspaceId})", view.GetProperty("default").GetProperty("workspace").GetString());
         Assert.Equal(workspaceId, StoredInstance(run).GetProperty("currentWorkspaceId").GetString());
@@ -92,12 +72,12 @@ public class SignInTests(PlatformFixture platform) : IClassFixture<PlatformFixtu
     [Fact]
     public async Task TokenForAnotherServiceIsRefreshedFromTheCacheInALaterRun()
     {
-        using var run = NewRun();
-        await RunJsonAsync(run, "login", "-u", platform.BaseUri.ToString());
-        var workspaceId = (await RunJsonAsync(run, "workspace", "create", $"plant-{Guid.NewGuid():N}")).GetProperty("workspaceId").GetString()!;
+        using var run = platform.NewRun();
+        await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString());
+        var workspaceId = (await run.RunJsonAsync("workspace", "create", $"plant-{Guid.NewGuid():N}")).GetProperty("workspaceId").GetString()!;
         run.Environment["PATH"] = Environment.GetEnvironmentVariable("PATH");
 
-        var streamGroups = await RunJsonAsync(run, "stream-group", "list", "-w", workspaceId);
+        var streamGroups = await run.RunJsonAsync("stream-group", "list", "-w", workspaceId);
 
         Assert.Equal("default", streamGroups.EnumerateArray().Single().GetProperty("name").GetString());
     }
@@ -107,36 +87,36 @@ public class SignInTests(PlatformFixture platform) : IClassFixture<PlatformFixtu
     [InlineData(true)]
     public async Task LogoutRemovesTheTokenCacheAndWithDeleteConfigTheConfigFile(bool deleteConfig)
     {
-        using var run = NewRun();
-        await RunJsonAsync(run, "login", "-u", platform.BaseUri.ToString());
+        using var run = platform.NewRun();
+        await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString());
 
         var (exitCode, stdout, _) = await run.RunAsync(deleteConfig ? ["logout", "-d"] : ["logout"]);
 
         Assert.Equal(0, exitCode);
         Assert.StartsWith("Logout successful.", stdout);
         Assert.False(Directory.Exists(Path.Combine(run.Home, ".evvano-cli", "token-cache")));
-        Assert.Equal(!deleteConfig, File.Exists(ConfigPath(run)));
+        Assert.Equal(!deleteConfig, File.Exists(run.ConfigPath));
     }
 
     [Fact]
     public async Task WrongSecretIsRefusedAndNothingIsStored()
     {
-        using var run = NewRun();
+        using var run = platform.NewRun();
         var (exitCode, stdout, stderr) = await run.RunAsync("login", "-u", platform.BaseUri.ToString(), "--sa-id", ServicePrincipalId, "--sa-secret", "wrong");
 
         Assert.NotEqual(0, exitCode);
         Assert.Contains("AADSTS7000215", stdout + stderr);
-        Assert.False(File.Exists(ConfigPath(run)));
+        Assert.False(File.Exists(run.ConfigPath));
     }
 
     [Fact]
     public async Task UnreachableInstanceIsRefusedAndNothingIsStored()
     {
-        using var run = NewRun();
+        using var run = platform.NewRun();
         var (exitCode, stdout, stderr) = await run.RunAsync("login", "-u", "http://127.0.0.1:1");
 
         Assert.Equal(1, exitCode);
         Assert.Contains("unavailable", stdout + stderr);
-        Assert.False(File.Exists(ConfigPath(run)));
+        Assert.False(File.Exists(run.ConfigPath));
     }
 }

@@ -1,4 +1,5 @@
 using System.Text.Json;
+using Belbezo.Tests.Cli;
 using Belbezo.Stubs.SignIn;
 using Evvano.Platform.Stub;
 using Microsoft.AspNetCore.Builder;
@@ -47,4 +48,16 @@ public sealed class PlatformFixture : IAsyncLifetime
             JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "appsettings.json")), new() { CommentHandling = JsonCommentHandling.Skip })
                 .RootElement.GetProperty("SignIn").GetProperty("SigningKey").GetString()!,
             new { oid = subjectId, name, preferred_username = $"{subjectId:N}@example.com", exp = DateTimeOffset.UtcNow.AddHours(1).ToUnixTimeSeconds() });
+
+    /// <summary>A run of the built program that reaches both stand-ins as a person's shell would.</summary>
+    public BelbezoRun NewRun()
+    {
+        var run = new BelbezoRun();
+        run.Environment["HTTPS_PROXY"] = SignIn.ProxyUri;
+        run.Environment["SSL_CERT_FILE"] = SignIn.CaBundlePath;
+        run.Environment["NO_PROXY"] = "127.0.0.1,localhost";
+        run.Environment["PATH"] = $"{SignInStandIn.BrowserDirectory}:{Environment.GetEnvironmentVariable("PATH")}";
+        run.Environment["EVVANO_SDK_ALLOW_NO_TLS"] = "1";
+        return run;
+    }
 }

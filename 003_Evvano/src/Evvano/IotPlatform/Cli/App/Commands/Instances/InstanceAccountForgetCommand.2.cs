@@ -30,7 +30,7 @@ public class InstanceAccountForgetCommand(ConfigService instanceService) : IHand
         {
             // The doubled braces keep a literal {0} through interpolation, for BadParameters to
             // fill with the option name.
-            return CommandResponse.BadParameters<Parameters>($"Account defined by '{{0}}' not found. Run 'instance show --instance-label {instance.InstanceLabel}' to obtain IDs of available accounts.", p => p.SubjectId);
+            return CommandResponse.BadParameters<Parameters>($"Account defined by '{{0}}' not found. Run 'belbezo instance show {instance.InstanceLabel}' to obtain IDs of available accounts.", p => p.SubjectId);
         }
 
         // The account's own subject id and label are used rather than the raw input, so the delete

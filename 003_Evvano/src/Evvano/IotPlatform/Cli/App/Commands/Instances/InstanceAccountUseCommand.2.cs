@@ -27,7 +27,7 @@ public class InstanceAccountUseCommand(ConfigService instanceService) : IHandlin
         // is missing.
         if (instance.FindAccount(parameters.SubjectId) is not { } account)
         {
-            return CommandResponse.BadParameters<Parameters>($"Account defined by '{{0}}' not found. Run 'instance show --instance-label {instance.InstanceLabel}' to obtain IDs of available accounts.", p => p.SubjectId);
+            return CommandResponse.BadParameters<Parameters>($"Account defined by '{{0}}' not found. Run 'belbezo instance show {instance.InstanceLabel}' to obtain IDs of available accounts.", p => p.SubjectId);
         }
 
         configTransaction.SetDefaultAccount(instance.InstanceLabel, account.SubjectId);

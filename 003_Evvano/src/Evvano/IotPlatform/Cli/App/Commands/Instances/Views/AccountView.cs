@@ -4,8 +4,10 @@ namespace Evvano.IotPlatform.Cli.App.Commands.Instances.Views
 {
     /// <summary>
     /// SubjectId carries the subject's ObjectId, so both view kinds share one identifier field next
-    /// to their Kind tag.
+    /// to their Kind tag. The derived views are named so that output writes each view's own fields.
     /// </summary>
+    [System.Text.Json.Serialization.JsonDerivedType(typeof(AzureUserView))]
+    [System.Text.Json.Serialization.JsonDerivedType(typeof(AzureServicePrincipalView))]
     internal abstract record AccountView(string Kind, Guid SubjectId)
     {
         public static AccountView FromDomainModel(Evvano.IotPlatform.Cli.App.Accounts.Models.Account account)

@@ -2,6 +2,7 @@
 using Evvano.IotPlatform.Iam.Protocols;
 using Evvano.IotPlatform.Iam.Protocols.RoleAssignments;
 using Evvano.IotPlatform.Iam.Protocols.Subjects;
+using Belbezo.Stubs.SignIn;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Evvano.Platform.Stub;
@@ -10,6 +11,16 @@ public static class IamRoutes
 {
     public static void Map(WebApplication app, Store store)
     {
+        // IAM resolves the directory's users and service principals (the sign-in stand-in's) before
+        // they first call, as it resolves any Entra ID object.
+        var directory = app.Configuration.GetSection("SignIn").Get<SignInSettings>() ?? new();
+        foreach (var caller in directory.Users.Select(u => new Caller(u.ObjectId, u.Name, u.Email, false))
+            .Concat(directory.ServicePrincipals.Select(p => new Caller(p.ObjectId, p.Name, null, true)))
+            .Where(c => !store.Subjects.ContainsKey(c.SubjectId)))
+        {
+            store.Remember(caller);
+        }
+
         app.MapGet("/subjects/{subjectId:guid}", (Guid subjectId) =>
         {
             lock (store.Gate)

@@ -1,6 +1,7 @@
 // Stands in for Microsoft Graph at https://graph.microsoft.com (reached through the proxy): the three v1.0
 // calls of `rbac entra-id assign` (users by mail, directory objects by id, app role assignments of a service
-// principal) over the users and service principals of the settings. Assignments are kept in memory.
+// principal) over the users and service principals of the settings. Assignments are kept in memory
+// (SignInStandIn.AppRoleAssignments), with whatever app role id they name.
 using System.Collections.Concurrent;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Builder;
@@ -8,13 +9,13 @@ using Microsoft.AspNetCore.Http;
 
 namespace Belbezo.Stubs.SignIn;
 
+/// <summary>An app role assignment as Graph holds it; the app role id is kept as given.</summary>
+public sealed record AppRoleAssignment(Guid PrincipalId, Guid ResourceId, string AppRoleId);
+
 internal static class GraphEndpoints
 {
-    private sealed record AppRoleAssignment(Guid PrincipalId, Guid ResourceId, Guid AppRoleId);
-
-    public static void MapGraph(this WebApplication app, SignInSettings settings)
+    public static void MapGraph(this WebApplication app, SignInSettings settings, ConcurrentDictionary<AppRoleAssignment, bool> assignments)
     {
-        var assignments = new ConcurrentDictionary<AppRoleAssignment, bool>();
         var graph = app.MapGroup("/v1.0").RequireHost("graph.microsoft.com").AddEndpointFilter(async (context, next) =>
             Jwt.Read(settings.SigningKey, context.HttpContext.Request.Headers.Authorization.ToString().Replace("Bearer ", "")) is null
                 ? Error(401, "InvalidAuthenticationToken", "Access token validation failure.")

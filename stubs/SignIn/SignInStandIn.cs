@@ -2,6 +2,7 @@
 // (graph.microsoft.com) beside the platform stand-in: a test CA and a server certificate for both hosts, an
 // HTTPS endpoint on 127.0.0.1 serving both, the CONNECT proxy in front of it and the CA bundle (system CAs +
 // test CA) for SSL_CERT_FILE. The program reaches them unchanged through HTTPS_PROXY and SSL_CERT_FILE.
+using System.Collections.Concurrent;
 using System.Net;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -20,6 +21,9 @@ public sealed class SignInStandIn(IConfiguration configuration, ILogger<SignInSt
     private DirectoryInfo? _folder;
 
     public SignInSettings Settings { get; } = configuration.GetSection("SignIn").Get<SignInSettings>() ?? new();
+
+    /// <summary>The app role assignments Graph holds.</summary>
+    public ConcurrentDictionary<AppRoleAssignment, bool> AppRoleAssignments { get; } = new();
 
     /// <summary>The value for HTTPS_PROXY.</summary>
     public string ProxyUri => $"http://127.0.0.1:{_proxy!.Port}";
@@ -48,7 +52,7 @@ public sealed class SignInStandIn(IConfiguration configuration, ILogger<SignInSt
         builder.Services.AddRoutingCore();
         _app = builder.Build();
         _app.MapLogin(Settings);
-        _app.MapGraph(Settings);
+        _app.MapGraph(Settings, AppRoleAssignments);
         await _app.StartAsync(cancellationToken);
 
         _proxy = new ConnectProxy(Settings.ProxyPort, new Uri(_app.Urls.First()).Port, _hosts);

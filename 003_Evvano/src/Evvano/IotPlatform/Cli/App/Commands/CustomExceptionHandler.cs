@@ -20,7 +20,7 @@ public class CustomExceptionHandler(ILogger<CustomExceptionHandler> logger) : IE
         var response = exception switch
         {
             EvvanoAuthException or MsalException => CommandResponse.Error(exception.Message, (int)ErrorReturnCode.AuthenticationError),
-            PlatformRequestFailedException => CommandResponse.Error(exception.Message, (int)ErrorReturnCode.ServiceError),
+            PlatformRequestFailedException or Zenbedex.DataPlatform.Sdk.Core.PlatformRequestFailedException => CommandResponse.Error(exception.Message, (int)ErrorReturnCode.ServiceError),
             _ => CommandResponse.Error(exception, exitCode: (int)ErrorReturnCode.UnexpectedError),
         };
         return Task.FromResult(response);

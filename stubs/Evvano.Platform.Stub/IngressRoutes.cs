@@ -817,7 +817,8 @@ public static class IngressRoutes
     static DeltaEgressRouteConfig DeltaRoute(DeltaEgressRouteConfigCommand? c, DeltaEgressRouteConfig? o) => new()
     {
         DirectoryPath = Http.Need(c?.DirectoryPath ?? o?.DirectoryPath, "A Delta egress route needs a directory path."),
-        Schema = c?.Schema is not { } s ? Http.Need(o?.Schema, "A Delta egress route needs a schema.") : new()
+        // A new route without a schema gets TextLines, as the route command's --schema says.
+        Schema = c?.Schema is not { } s ? o?.Schema ?? new() { TextLines = new() { UseModuleId = false, UseCommandFeedback = false } } : new()
         {
             Binary = s.Binary is { } b ? new() { ContentType = b.ContentType ?? "application/octet-stream", UseModuleId = b.UseModuleId ?? false, UseCommandFeedback = b.UseCommandFeedback ?? false, UseValidationResult = b.UseValidationResult ?? false } : null,
             TextLines = s.TextLines is { } t ? new() { UseModuleId = t.UseModuleId ?? false, UseCommandFeedback = t.UseCommandFeedback ?? false, UseValidationResult = t.UseValidationResult ?? false } : null,

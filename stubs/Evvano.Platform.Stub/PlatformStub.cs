@@ -40,10 +40,11 @@ public static class PlatformStub
         builder.Services.AddProblemDetails();
         // The sign-in and Graph stand-ins start and stop with this one.
         SignInStandIn.AddTo(builder.Services);
+        builder.Services.AddSingleton<Store>();
 
         var app = builder.Build();
         var settings = app.Configuration.GetSection("Platform").Get<PlatformSettings>() ?? new();
-        var store = new Store();
+        var store = app.Services.GetRequiredService<Store>();
         var signingKey = app.Configuration["SignIn:SigningKey"] ?? "";
         foreach (var subject in settings.Subjects)
         {

@@ -23,6 +23,9 @@ public sealed class PlatformFixture : IAsyncLifetime
 
     public SignInStandIn SignIn { get; private set; } = null!;
 
+    /// <summary>What the platform stand-in holds; read under its Gate.</summary>
+    public Store Store => _app!.Services.GetRequiredService<Store>();
+
     public async Task InitializeAsync()
     {
         _app = PlatformStub.Build(["--urls", "http://127.0.0.1:0"]);

@@ -48,14 +48,14 @@ namespace Zenbedex.System.CommandLine.Generated
                             symbol = new global::System.CommandLine.Option<global::Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks.Models.EgressSinkKindRead?>("--kind", "Kind");
                         }
 
-                        // Only these five kind names are accepted, and any other value fails
+                        // Only these six kind names are accepted, and any other value fails
                         // parsing. The help name on the next lines lists the same set, so a kind
                         // added here must also be added there.
-                        global::System.CommandLine.OptionExtensions.FromAmong(symbol, "AzureEventHub", "AzureServiceBus", "Sql", "Otel", "Delta");
+                        global::System.CommandLine.OptionExtensions.FromAmong(symbol, "AzureEventHub", "AzureServiceBus", "Sql", "Otel", "Delta", "PlatformStream");
 						
 						// The help text shows the allowed kinds in place of a type name, and this
 						// list must stay in step with FromAmong above.
-						symbol.ArgumentHelpName = "AzureEventHub|AzureServiceBus|Sql|Otel|Delta";
+						symbol.ArgumentHelpName = "AzureEventHub|AzureServiceBus|Sql|Otel|Delta|PlatformStream";
 						// Each token after the option supplies at most one value, so a single
 						// token cannot pack several values.
 						symbol.AllowMultipleArgumentsPerToken = false;

@@ -19,6 +19,7 @@ static class EnumsMapper
             EgressSinkKindRead.Sql => EgressSinkKind.Sql,
             EgressSinkKindRead.Otel => EgressSinkKind.Otel,
             EgressSinkKindRead.Delta => EgressSinkKind.Delta,
+            EgressSinkKindRead.PlatformStream => EgressSinkKind.PlatformStream,
         };
     }
 }

@@ -9,5 +9,6 @@ public enum EgressSinkKindRead
     AzureServiceBus,
     Sql,
     Otel,
-    Delta
+    Delta,
+    PlatformStream
 }

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 
 namespace Belbezo.Tests.Cli;
 
@@ -51,6 +52,25 @@ public sealed class BelbezoRun : IDisposable
         var (exitCode, stdout, stderr) = await RunAsync([.. args, "-o", "json"]).WaitAsync(TimeSpan.FromMinutes(2));
         Assert.True(exitCode == 0, stdout + stderr);
         return JsonDocument.Parse(stdout).RootElement;
+    }
+
+    /// <summary>Plain output as one line: colours dropped, the console's line wrapping undone.</summary>
+    public static string Flat(string text) => Regex.Replace(Regex.Replace(text, @"\e\[[0-9;]*m", ""), @"\s+", " ");
+
+    /// <summary>Runs a command that must succeed and returns its plain output as one line.</summary>
+    public async Task<string> SaysAsync(params string[] args)
+    {
+        var (exitCode, stdout, stderr) = await RunAsync(args);
+        Assert.True(exitCode == 0, stdout + stderr);
+        return Flat(stdout);
+    }
+
+    /// <summary>Runs a command that must fail and returns its output as one line.</summary>
+    public async Task<string> FailsAsync(params string[] args)
+    {
+        var (exitCode, stdout, stderr) = await RunAsync(args);
+        Assert.NotEqual(0, exitCode);
+        return Flat(stdout + stderr);
     }
 
     public void Dispose() => Directory.Delete(Home, recursive: true);

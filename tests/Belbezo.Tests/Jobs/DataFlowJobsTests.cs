@@ -1,5 +1,4 @@
 using System.Text.Json;
-using System.Text.RegularExpressions;
 using Belbezo.Tests.Cli;
 using Belbezo.Tests.Stubs;
 using Evvano.IotPlatform.IngressManagement.Protocols.Egress;
@@ -29,23 +28,6 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
         ["sql", "postgre", "pg", "-c", PostgreSql],
     ];
 
-    /// <summary>Plain output as one line: colours dropped, the console's line wrapping undone.</summary>
-    private static string Flat(string text) => Regex.Replace(Regex.Replace(text, @"\e\[[0-9;]*m", ""), @"\s+", " ");
-
-    private static async Task<string> Says(BelbezoRun run, params string[] args)
-    {
-        var (exitCode, stdout, stderr) = await run.RunAsync(args);
-        Assert.True(exitCode == 0, stdout + stderr);
-        return Flat(stdout);
-    }
-
-    private static async Task<string> Fails(BelbezoRun run, params string[] args)
-    {
-        var (exitCode, stdout, stderr) = await run.RunAsync(args);
-        Assert.NotEqual(0, exitCode);
-        return Flat(stdout + stderr);
-    }
-
     private static IEnumerable<string?> Names(JsonElement list, string property = "name")
         => list.EnumerateArray().Select(i => i.ValueKind == JsonValueKind.String ? i.GetString() : i.GetProperty(property).GetString());
 
@@ -57,7 +39,7 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
     {
         await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString());
         var id = (await run.RunJsonAsync("workspace", "create", $"flows-{Guid.NewGuid():N}")).GetProperty("workspaceId").GetGuid();
-        await Says(run, "workspace", "use", id.ToString());
+        await run.SaysAsync("workspace", "use", id.ToString());
         return id;
     }
 
@@ -79,21 +61,21 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
         await run.RunJsonAsync("stream-group", "create-or-update", "plant", "--default-stream", "main", "--connection-string", Storage);
         var lab = await run.RunJsonAsync("stream-group", "cu", "lab", "--blob-service-uri", "https://lab.blob.core.windows.net/", "--without-default-stream");
         Assert.True(lab.GetProperty("properties").GetProperty("storage").GetProperty("custom").GetProperty("microsoftEntraId").TryGetProperty("identityClientId", out _));
-        Assert.Contains("noStorage : true", await Says(run, "stream-group", "cu", "cold", "--no-storage"));
+        Assert.Contains("noStorage : true", await run.SaysAsync("stream-group", "cu", "cold", "--no-storage"));
         Assert.Equal(Storage, (await run.RunJsonAsync("stream-group", "get-secret", "plant")).GetProperty("storageAccountConnectionString").GetString());
         // An update without --default-stream keeps the default stream.
         await run.RunJsonAsync("stream-group", "cu", "plant", "--use-workspace-storage");
 
-        var plain = await Says(run, "stream-group", "list");
+        var plain = await run.SaysAsync("stream-group", "list");
         Assert.All(["default", "plant", "lab", "cold"], name => Assert.Contains($"{name} ", plain));
         Assert.Equal(["default", "plant", "lab", "cold"], Names(await run.RunJsonAsync("stream-group", "list")));
         var plant = (await run.RunJsonAsync("stream-group", "get", "plant")).GetProperty("properties");
         Assert.Equal("main", plant.GetProperty("defaultStream").GetProperty("streamName").GetString());
         Assert.True(plant.GetProperty("storage").GetProperty("isWorkspaceStorage").GetBoolean());
-        Assert.Contains("Stream group 'cold' deleted successfully.", await Says(run, "stream-group", "delete", "cold"));
+        Assert.Contains("Stream group 'cold' deleted successfully.", await run.SaysAsync("stream-group", "delete", "cold"));
 
-        Assert.Contains("Only one of --default-stream and --without-default-stream can be specified.", await Fails(run, "stream-group", "cu", "x", "--default-stream", "a", "--without-default-stream"));
-        Assert.Contains("Only one storage option should be provided.", await Fails(run, "stream-group", "cu", "x", "--no-storage", "--use-workspace-storage"));
+        Assert.Contains("Only one of --default-stream and --without-default-stream can be specified.", await run.FailsAsync("stream-group", "cu", "x", "--default-stream", "a", "--without-default-stream"));
+        Assert.Contains("Only one storage option should be provided.", await run.FailsAsync("stream-group", "cu", "x", "--no-storage", "--use-workspace-storage"));
         Held(ws, w =>
         {
             Assert.Equal(["default", "plant", "lab"], w.StreamGroups.Keys);
@@ -118,22 +100,22 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
             "-b", "{dateTime:yyyy-MM-dd}", "-m", "id_{uuid}", "--with-validation", "Discard", "--validation-json-schema-path", schema,
             "--connection-string", Storage, "--partition-count", "3");
         Assert.Equal("1h", s1.GetProperty("properties").GetProperty("dataGateway").GetProperty("messageTtl").GetProperty("duration").GetString());
-        Assert.Contains("maxStaleness : 5m", await Says(run, "stream", "cu", "line", "s2", "-e", "-c", "WithNewLines", "--concatenation-max-staleness", "5m", "-t", "10s", "--blob-service-uri", "https://a.blob.core.windows.net/"));
+        Assert.Contains("maxStaleness : 5m", await run.SaysAsync("stream", "cu", "line", "s2", "-e", "-c", "WithNewLines", "--concatenation-max-staleness", "5m", "-t", "10s", "--blob-service-uri", "https://a.blob.core.windows.net/"));
         Assert.Equal(Storage, (await run.RunJsonAsync("stream", "get-secret", "line", "s1")).GetProperty("customStorageAccountConnectionString").GetString());
         // The "without" flags turn off what was on; what is left out keeps its value.
         await run.RunJsonAsync("stream", "cu", "line", "s1", "--without-b", "--gateway-enabled", "false", "--without-gateway-buffer-max-size",
             "--gateway-dedicated-buffer-max-size-mib", "16", "--without-validation", "--storage-skipping");
 
-        Assert.Equal("s1 s2", (await Says(run, "stream", "list", "line")).Trim());
+        Assert.Equal("s1 s2", (await run.SaysAsync("stream", "list", "line")).Trim());
         Assert.Equal(["s1", "s2"], Names(await run.RunJsonAsync("stream", "list", "line")));
         var read = (await run.RunJsonAsync("stream", "get", "line", "s2")).GetProperty("properties");
         Assert.Equal("10s", read.GetProperty("batchCompletionTimeout").GetProperty("timeout").GetString());
         Assert.True(read.GetProperty("isSiteIdEnabled").GetBoolean());
-        Assert.Contains("Stream 's2' in Stream Group 'line' deleted successfully.", await Says(run, "stream", "delete", "line", "s2"));
+        Assert.Contains("Stream 's2' in Stream Group 'line' deleted successfully.", await run.SaysAsync("stream", "delete", "line", "s2"));
 
-        Assert.Contains("Only one of --with-batch-id-autofill-pattern and --without-batch-id-autofill-pattern can be specified.", await Fails(run, "stream", "cu", "line", "x", "-b", "a", "--without-b"));
-        Assert.Contains("Validation JSON schema must be provided when validation is enabled.", await Fails(run, "stream", "cu", "line", "x", "--with-validation", "Discard"));
-        Assert.Contains("Gateway buffer size limit and dedicated device stream buffer cannot both be enabled.", await Fails(run, "stream", "cu", "line", "x", "--gateway-buffer-max-size-mib", "1", "--gateway-dedicated-buffer-max-size-mib", "1"));
+        Assert.Contains("Only one of --with-batch-id-autofill-pattern and --without-batch-id-autofill-pattern can be specified.", await run.FailsAsync("stream", "cu", "line", "x", "-b", "a", "--without-b"));
+        Assert.Contains("Validation JSON schema must be provided when validation is enabled.", await run.FailsAsync("stream", "cu", "line", "x", "--with-validation", "Discard"));
+        Assert.Contains("Gateway buffer size limit and dedicated device stream buffer cannot both be enabled.", await run.FailsAsync("stream", "cu", "line", "x", "--gateway-buffer-max-size-mib", "1", "--gateway-dedicated-buffer-max-size-mib", "1"));
         Held(ws, w =>
         {
             var streams = w.StreamGroups["line"].Streams;
@@ -156,21 +138,21 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
             await run.RunJsonAsync(["egress-sink", "create-or-update", .. sink]);
         }
 
-        var plain = await Says(run, "egress-sink", "list");
+        var plain = await run.SaysAsync("egress-sink", "list");
         Assert.All(["lake Delta", "hub AzureEventHub", "tel Otel", "fwd PlatformStream", "bus AzureServiceBus", "pg Sql"], row => Assert.Contains(row, plain));
         Assert.Equal(["lake", "hub", "tel", "fwd", "bus", "pg"], Names(await run.RunJsonAsync("egress-sink", "list")));
         Assert.Equal(["fwd"], Names(await run.RunJsonAsync("egress-sink", "list", "--kind", "PlatformStream")));
         Assert.Equal(["hub"], Names(await run.RunJsonAsync("egress-sink", "list", "-k", "AzureEventHub")));
         var pg = (await run.RunJsonAsync("egress-sink", "get", "-n", "pg")).GetProperty("properties").GetProperty("config").GetProperty("sql").GetProperty("postgreSql");
         Assert.Equal("db.example.com iot writer", $"{pg.GetProperty("host")} {pg.GetProperty("database")} {pg.GetProperty("username")}");
-        Assert.Contains("isEnabled : false", await Says(run, "egress-sink", "get", "-n", "bus"));
+        Assert.Contains("isEnabled : false", await run.SaysAsync("egress-sink", "get", "-n", "bus"));
         Assert.Equal(PostgreSql, (await run.RunJsonAsync("egress-sink", "get-secret", "-n", "pg")).GetProperty("sql").GetProperty("postgreSql").GetProperty("connectionString").GetString());
-        Assert.Contains("password : pw", await Says(run, "egress-sink", "get-secret", "-n", "tel"));
+        Assert.Contains("password : pw", await run.SaysAsync("egress-sink", "get-secret", "-n", "tel"));
 
         await run.RunJsonAsync("stream", "egress-route", "create-or-update", "sql", "default", "default", "to-db", "-k", "pg", "-c", "{}");
-        Assert.Contains("default default to-db Messages", await Says(run, "egress-sink", "list-routes", "-n", "pg"));
+        Assert.Contains("default default to-db Messages", await run.SaysAsync("egress-sink", "list-routes", "-n", "pg"));
         Assert.Empty((await run.RunJsonAsync("egress-sink", "list-routes", "-n", "hub")).EnumerateArray());
-        Assert.Contains("Egress Sink 'hub' deleted successfully.", await Says(run, "egress-sink", "delete", "-n", "hub"));
+        Assert.Contains("Egress Sink 'hub' deleted successfully.", await run.SaysAsync("egress-sink", "delete", "-n", "hub"));
 
         Held(ws, w =>
         {
@@ -200,19 +182,19 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
         Assert.Equal("{deviceId}", eh.GetProperty("properties").GetProperty("config").GetProperty("azureEventHub").GetProperty("partitionKeyPattern").GetProperty("pattern").GetString());
         await run.RunJsonAsync(["stream", "route", "cu", "open-telemetry", .. on, "r-otel", "-k", "tel", "--log-labels", "deviceId:true", "--traces-labels", "streamName:true"]);
         await run.RunJsonAsync(["stream", "route", "cu", "platform-stream", .. on, "r-ps", "-k", "fwd", "--tsg", "default", "--ts", "target"]);
-        Assert.Contains("input : BatchCompletions", await Says(run, ["stream", "route", "cu", "service-bus", .. on, "r-sb", "-k", "bus", "-t", "BatchCompletions"]));
+        Assert.Contains("input : BatchCompletions", await run.SaysAsync(["stream", "route", "cu", "service-bus", .. on, "r-sb", "-k", "bus", "-t", "BatchCompletions"]));
         await run.RunJsonAsync(["stream", "route", "cu", "sql", .. on, "r-sql", "-k", "pg", "--cp", mapping, "-f", "metadata.deviceId = 'a'"]);
 
-        Assert.Equal("r-delta r-eh r-otel r-ps r-sb r-sql", (await Says(run, ["stream", "egress-route", "list", .. on])).Trim());
+        Assert.Equal("r-delta r-eh r-otel r-ps r-sb r-sql", (await run.SaysAsync(["stream", "egress-route", "list", .. on])).Trim());
         Assert.Equal(["lake", "hub", "tel", "fwd", "bus", "pg"], (await run.RunJsonAsync(["stream", "route", "list", .. on, "-d"])).EnumerateArray().Select(r => r.GetProperty("properties").GetProperty("egressSinkName").GetString()));
         var sql = (await run.RunJsonAsync("stream", "route", "get", "-g", "default", "-s", "default", "-n", "r-sql")).GetProperty("properties");
         Assert.Equal("readings", sql.GetProperty("config").GetProperty("sql").GetProperty("egressMapping").GetProperty("table").GetString());
         Assert.Equal("metadata.deviceId = 'a'", sql.GetProperty("filter").GetProperty("condition").GetString());
-        Assert.Contains("Egress Route 'r-sb' for Stream 'default' in Stream Group 'default' deleted successfully.", await Says(run, "stream", "route", "delete", "-g", "default", "-s", "default", "-n", "r-sb"));
+        Assert.Contains("Egress Route 'r-sb' for Stream 'default' in Stream Group 'default' deleted successfully.", await run.SaysAsync("stream", "route", "delete", "-g", "default", "-s", "default", "-n", "r-sb"));
 
-        Assert.Contains("Egress sink 'bus' is of kind AzureServiceBus, the route config is for AzureEventHub.", await Fails(run, [.. "stream route cu event-hub".Split(' '), .. on, "rx", "-k", "bus"]));
-        Assert.Contains("Egress sink 'lake' is of kind Delta, the route config is for AzureServiceBus.", await Fails(run, [.. "stream route cu service-bus".Split(' '), .. on, "r-delta"]));
-        Assert.Contains("Only one of --with-filter and --without-filter can be specified.", await Fails(run, [.. "stream route cu event-hub".Split(' '), .. on, "r-eh", "-f", "a", "--without-f"]));
+        Assert.Contains("Egress sink 'bus' is of kind AzureServiceBus, the route config is for AzureEventHub.", await run.FailsAsync([.. "stream route cu event-hub".Split(' '), .. on, "rx", "-k", "bus"]));
+        Assert.Contains("Egress sink 'lake' is of kind Delta, the route config is for AzureServiceBus.", await run.FailsAsync([.. "stream route cu service-bus".Split(' '), .. on, "r-delta"]));
+        Assert.Contains("Only one of --with-filter and --without-filter can be specified.", await run.FailsAsync([.. "stream route cu event-hub".Split(' '), .. on, "r-eh", "-f", "a", "--without-f"]));
         Held(ws, w =>
         {
             var routes = w.StreamGroups["default"].Streams["default"].Routes;

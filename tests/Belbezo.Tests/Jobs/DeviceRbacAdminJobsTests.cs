@@ -1,6 +1,5 @@
 using System.Net.Http.Json;
 using System.Text.Json;
-using System.Text.RegularExpressions;
 using Belbezo.Stubs.SignIn;
 using Belbezo.Tests.Cli;
 using Belbezo.Tests.Stubs;
@@ -24,7 +23,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString());
         var id = (await run.RunJsonAsync("workspace", "create", $"ws-{Guid.NewGuid():N}")).GetProperty("workspaceId").GetGuid();
         // Made current (login chose the user's default workspace, made by an earlier test).
-        await Says(run, "workspace", "use", id.ToString());
+        await run.SaysAsync("workspace", "use", id.ToString());
         return (run, id);
     }
 
@@ -46,23 +45,13 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         return await response.Content.ReadFromJsonAsync<JsonElement>();
     }
 
-    /// <summary>Plain output as one line: colours dropped, the console's line wrapping undone.</summary>
-    private static string Flat(string text) => Regex.Replace(Regex.Replace(text, @"\e\[[0-9;]*m", ""), @"\s+", " ");
-
-    private static async Task<string> Says(BelbezoRun run, params string[] args)
-    {
-        var (exitCode, stdout, stderr) = await run.RunAsync(args);
-        Assert.True(exitCode == 0, stdout + stderr);
-        return Flat(stdout);
-    }
-
     /// <summary>Runs a command that must fail with the given exit code, without a stack trace.</summary>
     private static async Task<string> Fails(int exitCode, BelbezoRun run, params string[] args)
     {
         var (code, stdout, stderr) = await run.RunAsync(args);
         Assert.True(code == exitCode, $"{code}: {stdout}{stderr}");
         Assert.DoesNotContain("Exception", stdout + stderr);
-        return Flat(stdout + stderr);
+        return BelbezoRun.Flat(stdout + stderr);
     }
 
     private static string[] Strings(JsonElement array, string property) => array.EnumerateArray().Select(e => e.GetProperty(property).ToString()).ToArray();
@@ -82,9 +71,9 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Equal("Disabled Disable True", $"{fixedId.GetProperty("registrationTokenLifetimeOverrideMode")} {fixedId.GetProperty("deviceIdOverrideMode")} {fixedId.GetProperty("allowInfiniteRegistrationTokenLifetime")}");
         Assert.Equal("pump-7", Held(ws, w => w.ProvisioningTokens[fixedId.GetProperty("provisioningTokenId").GetGuid()].DeviceId));
 
-        Assert.Contains("fixed", await Says(run, "provisioning-token", "list"));
+        Assert.Contains("fixed", await run.SaysAsync("provisioning-token", "list"));
         Assert.Equal(["plain", "enforced", "fixed"], Strings(await run.RunJsonAsync("provisioning-token", "list", "-s", "Active"), "displayName"));
-        Assert.Contains("List is empty.", await Says(run, "provisioning-token", "list", "-s", "Revoked"));
+        Assert.Contains("List is empty.", await run.SaysAsync("provisioning-token", "list", "-s", "Revoked"));
         Assert.Equal("enforced", (await run.RunJsonAsync("provisioning-token", "get", "-t", enforced.GetProperty("provisioningTokenId").ToString())).GetProperty("displayName").GetString());
 
         var id = plain.GetProperty("provisioningTokenId").GetGuid();
@@ -108,8 +97,8 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Contains("Invalid expiration time format for parameter --expiration-time.", await Fails(1, run, "registration-token", "create", "-d", "pump-3", "-e", "soon"));
 
         var id = bound.GetProperty("registrationTokenId").ToString();
-        Assert.Contains($"Token '{id}' was successfully revoked.", await Says(run, "registration-token", "revoke", "-t", id));
-        Assert.Contains($"Token '{id}' has already been revoked.", await Says(run, "registration-token", "revoke", "-t", id));
+        Assert.Contains($"Token '{id}' was successfully revoked.", await run.SaysAsync("registration-token", "revoke", "-t", id));
+        Assert.Contains($"Token '{id}' has already been revoked.", await run.SaysAsync("registration-token", "revoke", "-t", id));
         Assert.Equal("True False", Held(ws, w => $"{w.RegistrationTokens[Guid.Parse(id)].Revoked} {w.RegistrationTokens[open.GetProperty("registrationTokenId").GetGuid()].Revoked}"));
     }
 
@@ -126,23 +115,23 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         string Id(JsonElement op) => op.GetProperty("provisioningOperationId").ToString();
         string Code(JsonElement op) => op.GetProperty("verificationCode").ToString();
 
-        Assert.Contains(Code(second), await Says(run, "provisioning-operation", "list"));
+        Assert.Contains(Code(second), await run.SaysAsync("provisioning-operation", "list"));
         Assert.Equal([Id(first), Id(second), Id(third)], Strings(await run.RunJsonAsync("provisioning-operation", "list", "-s", "Pending"), "provisioningOperationId"));
         var read = await run.RunJsonAsync("provisioning-operation", "get", "-c", Code(first));
         Assert.Equal("pump-a x1", $"{read.GetProperty("deviceId")} {read.GetProperty("attributes").GetProperty("model")}");
         Assert.Equal(Code(second), (await run.RunJsonAsync("provisioning-operation", "get", "-p", Id(second))).GetProperty("verificationCode").GetString());
 
-        Assert.Contains($"Provisioning operation '{Id(first)}' approved successfully.", await Says(run, "provisioning-operation", "approve", "-c", Code(first), "-d", "pump-a1", "-l", "12h"));
-        Assert.Contains("is already approved or completed.", await Says(run, "provisioning-operation", "approve", "-p", Id(first)));
+        Assert.Contains($"Provisioning operation '{Id(first)}' approved successfully.", await run.SaysAsync("provisioning-operation", "approve", "-c", Code(first), "-d", "pump-a1", "-l", "12h"));
+        Assert.Contains("is already approved or completed.", await run.SaysAsync("provisioning-operation", "approve", "-p", Id(first)));
         Assert.Equal("pump-a1 12:00:00", Held(ws, w => $"{w.Operations[Guid.Parse(Id(first))].DeviceId} {w.Operations[Guid.Parse(Id(first))].RegistrationTokenLifetime}"));
         Assert.Contains("The registration token lifetime must be given.", await Fails(2, run, "provisioning-operation", "approve", "-p", Id(third), "-d", "bench-1"));
-        await Says(run, "provisioning-operation", "approve", "-c", Code(third), "-d", "bench-1", "-l", "1d");
+        await run.SaysAsync("provisioning-operation", "approve", "-c", Code(third), "-d", "bench-1", "-l", "1d");
         await DeviceAsync(token, "complete", new { provisioningOperationId = Id(first) });
         Assert.Equal([Id(first)], Strings(await run.RunJsonAsync("provisioning-operation", "list", "-s", "Completed"), "provisioningOperationId"));
         Assert.Equal(["bench-1"], Strings(await run.RunJsonAsync("provisioning-operation", "list", "-s", "Approved"), "deviceId"));
 
-        Assert.Contains($"Provisioning operation '{Id(second)}' cancelled successfully.", await Says(run, "provisioning-operation", "cancel", "-p", Id(second)));
-        Assert.Contains("is already cancelled.", await Says(run, "provisioning-operation", "cancel", "-p", Id(second)));
+        Assert.Contains($"Provisioning operation '{Id(second)}' cancelled successfully.", await run.SaysAsync("provisioning-operation", "cancel", "-p", Id(second)));
+        Assert.Contains("is already cancelled.", await run.SaysAsync("provisioning-operation", "cancel", "-p", Id(second)));
         Assert.Contains("Provisioning operation is closed.", await Fails(2, run, "provisioning-operation", "approve", "-p", Id(second)));
         Assert.Equal(["Closed Cancelled"], (await run.RunJsonAsync("provisioning-operation", "list", "-s", "Closed")).EnumerateArray().Select(o => $"{o.GetProperty("state")} {Held(ws, w => w.Operations[o.GetProperty("provisioningOperationId").GetGuid()].CloseReason)}"));
     }
@@ -154,11 +143,11 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         using var _ = run;
         var token = (await run.RunJsonAsync("provisioning-token", "create", "-n", "line")).GetProperty("provisioningToken").GetString()!;
         var op = (await DeviceAsync(token, "init", new { deviceId = "pump-9" })).GetProperty("provisioningOperationId").ToString();
-        await Says(run, "provisioning-operation", "approve", "-p", op);
+        await run.SaysAsync("provisioning-operation", "approve", "-p", op);
         await DeviceAsync(token, "complete", new { provisioningOperationId = op });
         Assert.True(Held(ws, w => w.Devices.ContainsKey("pump-9")));
 
-        Assert.Contains("Device 'pump-9' deleted successfully.", await Says(run, "device", "delete", "pump-9"));
+        Assert.Contains("Device 'pump-9' deleted successfully.", await run.SaysAsync("device", "delete", "pump-9"));
         Assert.Equal("False True", Held(ws, w => $"{w.Devices.ContainsKey("pump-9")} {w.RegistrationTokens.Values.Single().Revoked}"));
         Assert.Contains("Device not found.", await Fails(2, run, "device", "delete", "pump-9"));
     }
@@ -179,7 +168,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
             [PrincipalId, "/egress-sinks/owner", "--egress-sink", "alerts"],
         ];
 
-        Assert.Contains("asset : Workspace message : Role assignment created successfully.", await Says(run, "rbac", "create", "--subject-id", SecondUserId, "--role", "/workspaces/reader"));
+        Assert.Contains("asset : Workspace message : Role assignment created successfully.", await run.SaysAsync("rbac", "create", "--subject-id", SecondUserId, "--role", "/workspaces/reader"));
         var assets = new List<string>();
         foreach (var a in assignments[1..])
         {
@@ -190,7 +179,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Contains("Role '/workspaces/boss' is not supported.", await Fails(1, run, "rbac", "create", "--subject-id", SecondUserId, "--role", "/workspaces/boss"));
 
         async Task<string[]> List(params string[] args) => (await run.RunJsonAsync(["rbac", "list", .. args])).EnumerateArray().Select(r => $"{r.GetProperty("subjectDisplayName")} {r.GetProperty("role")}").ToArray();
-        Assert.Contains("Second User", await Says(run, "rbac", "list"));
+        Assert.Contains("Second User", await run.SaysAsync("rbac", "list"));
         Assert.Equal(["Second User /workspaces/reader", "Second User /stream-groups/contributor"], await List("--subject", "second"));
         Assert.Equal(["ci-automation /egress-sinks/owner", "ci-automation /streams/reader"], await List("--subject-type", "Service"));
         Assert.Equal(["Test User /workspaces/owner"], await List("--role", "/workspaces/owner"));
@@ -214,7 +203,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         using var __ = run;
         ICollection<AppRoleAssignment> Assigned() => platform.SignIn.AppRoleAssignments.Keys;
 
-        Assert.Contains("Second User", await Says(run, "rbac", "entra-id", "assign", "--email", "second.user@example.com"));
+        Assert.Contains("Second User", await run.SaysAsync("rbac", "entra-id", "assign", "--email", "second.user@example.com"));
         var both = await run.RunJsonAsync("rbac", "entra-id", "assign", "--email", "second.user@example.com", "--object-id", PrincipalId);
 
         Assert.Equal([$"Second User {SecondUserId} True", $"ci-automation {PrincipalId} True"], both.EnumerateArray().Select(r => $"{r.GetProperty("principal")} {r.GetProperty("objectId")} {r.GetProperty("status")}"));
@@ -237,7 +226,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
 
         Assert.Equal(ids[1], $"{partition.GetProperty("locator").GetProperty("eventHubNamespace")}/{partition.GetProperty("locator").GetProperty("eventHub")}/{partition.GetProperty("locator").GetProperty("partitionId")}");
         Assert.Equal("telemetry 2", $"{partition.GetProperty("stream").GetProperty("name")} {partition.GetProperty("resourceContext").GetProperty("totalPartitionCountForResource")}");
-        Assert.Contains("state : Processing", await Says(run, "admin", "ingress-partitioning", "partition", "get", ids[0]));
+        Assert.Contains("state : Processing", await run.SaysAsync("admin", "ingress-partitioning", "partition", "get", ids[0]));
         Assert.Contains("Partition not found.", await Fails(2, run, "admin", "ingress-partitioning", "partition", "get", ids[0][..^1] + "9"));
     }
 }

@@ -1,5 +1,4 @@
 using System.Text.Json;
-using System.Text.RegularExpressions;
 using System.Web;
 using Belbezo.Tests.Cli;
 using Belbezo.Tests.Stubs;
@@ -33,23 +32,6 @@ public class InstanceWorkspaceJobsTests(PlatformFixture platform) : IClassFixtur
 
     private static Task<string> WorkspaceId(BelbezoRun run, params string[] args) => Field(run, "$.workspaceId", args);
 
-    /// <summary>Plain output as one line: colours dropped, the console's line wrapping undone.</summary>
-    private static string Flat(string text) => Regex.Replace(Regex.Replace(text, @"\e\[[0-9;]*m", ""), @"\s+", " ");
-
-    private static async Task<string> Says(BelbezoRun run, params string[] args)
-    {
-        var (exitCode, stdout, stderr) = await run.RunAsync(args);
-        Assert.True(exitCode == 0, stdout + stderr);
-        return Flat(stdout);
-    }
-
-    private static async Task<string> Fails(BelbezoRun run, params string[] args)
-    {
-        var (exitCode, stdout, stderr) = await run.RunAsync(args);
-        Assert.NotEqual(0, exitCode);
-        return Flat(stdout + stderr);
-    }
-
     [Fact]
     public async Task InstanceCommandsListShowChooseAndForgetInstancesAndAccounts()
     {
@@ -64,7 +46,7 @@ public class InstanceWorkspaceJobsTests(PlatformFixture platform) : IClassFixtur
         Assert.Equal(["one", "two"], (await run.RunJsonAsync("instance", "list")).EnumerateArray().Select(i => i.GetProperty("instanceLabel").GetString()));
 
         // The account chosen is the one the platform then sees as the caller (the principal was).
-        Assert.Contains("sucessfully set as default for instance 'one'", await Says(run, "instance", "account", "use", "-i", "one", "-s", UserId));
+        Assert.Contains("sucessfully set as default for instance 'one'", await run.SaysAsync("instance", "account", "use", "-i", "one", "-s", UserId));
         Assert.Equal(UserId, Stored(run, "one").GetProperty("defaultAccountId").GetString());
         Assert.Equal(UserId, await Field(run, "$.createdBy", "workspace", "create", "chosen", "-i", "one"));
         var shown = await run.RunJsonAsync("instance", "show");
@@ -72,17 +54,17 @@ public class InstanceWorkspaceJobsTests(PlatformFixture platform) : IClassFixtur
         Assert.Equal([$"{UserId} True", $"{PrincipalId} False"], shown.GetProperty("accounts").EnumerateArray().Select(a => $"{a.GetProperty("subjectId")} {a.GetProperty("isDefault")}"));
         Assert.Equal(second, await Field(run, "$.instanceUri", "instance", "show", "two"));
 
-        Assert.Contains("Instance 'two' successfully set as default instance.", await Says(run, "instance", "use", "two"));
+        Assert.Contains("Instance 'two' successfully set as default instance.", await run.SaysAsync("instance", "use", "two"));
         Assert.Equal("two", Instances(run).GetProperty("defaultInstanceLabel").GetString());
-        Assert.Contains("Instance not configured.", await Fails(run, "instance", "use", "nope"));
-        Assert.Contains("Instance defined by 'instance-label' not found.", await Fails(run, "instance", "show", "nope"));
+        Assert.Contains("Instance not configured.", await run.FailsAsync("instance", "use", "nope"));
+        Assert.Contains("Instance defined by 'instance-label' not found.", await run.FailsAsync("instance", "show", "nope"));
 
-        Assert.Contains($"Account '{PrincipalId}' sucessfully deleted from instance 'one'.", await Says(run, "instance", "account", "forget", "-i", "one", "-s", PrincipalId));
+        Assert.Contains($"Account '{PrincipalId}' sucessfully deleted from instance 'one'.", await run.SaysAsync("instance", "account", "forget", "-i", "one", "-s", PrincipalId));
         Assert.Equal(UserId, Stored(run, "one").GetProperty("accounts").EnumerateArray().Single().GetProperty("objectId").GetString());
-        Assert.Contains("Run 'belbezo instance show one'", await Fails(run, "instance", "account", "use", "-i", "one", "-s", PrincipalId));
-        Assert.Contains("Instance defined by '--instance-label' not found.", await Fails(run, "instance", "account", "forget", "-i", "nope", "-s", UserId));
+        Assert.Contains("Run 'belbezo instance show one'", await run.FailsAsync("instance", "account", "use", "-i", "one", "-s", PrincipalId));
+        Assert.Contains("Instance defined by '--instance-label' not found.", await run.FailsAsync("instance", "account", "forget", "-i", "nope", "-s", UserId));
 
-        Assert.Contains("Instance 'one' deleted including associated 1 accounts.", await Says(run, "instance", "forget", "one"));
+        Assert.Contains("Instance 'one' deleted including associated 1 accounts.", await run.SaysAsync("instance", "forget", "one"));
         Assert.Equal("two", Instances(run).GetProperty("items").EnumerateArray().Single().GetProperty("instanceLabel").GetString());
     }
 
@@ -96,18 +78,18 @@ public class InstanceWorkspaceJobsTests(PlatformFixture platform) : IClassFixtur
         var second = await WorkspaceId(run, "workspace", "create", "second");
         Assert.Equal(first, Stored(run, "0.0.1").GetProperty("currentWorkspaceId").GetString());
 
-        Assert.Contains("second", await Says(run, "workspace", "list"));
+        Assert.Contains("second", await run.SaysAsync("workspace", "list"));
         Assert.Equal([first, second], (await run.RunJsonAsync("workspace", "list")).EnumerateArray().Select(w => w.GetProperty("workspaceId").GetString()));
-        Assert.Contains("first", await Says(run, "workspace", "get"));
+        Assert.Contains("first", await run.SaysAsync("workspace", "get"));
         Assert.Equal(second, await WorkspaceId(run, "workspace", "get", "second"));
         Assert.Equal("second", await Field(run, "$.displayName", "workspace", "get", second));
 
-        Assert.Contains($"Workspace 'second' ('{second}') successfully selected as the current for instance '0.0.1'.", await Says(run, "workspace", "use", "second"));
+        Assert.Contains($"Workspace 'second' ('{second}') successfully selected as the current for instance '0.0.1'.", await run.SaysAsync("workspace", "use", "second"));
         Assert.Equal(second, Stored(run, "0.0.1").GetProperty("currentWorkspaceId").GetString());
         Assert.Equal(second, await WorkspaceId(run, "workspace", "get"));
-        Assert.Contains("Workspace 'none-such' not found.", await Fails(run, "workspace", "use", "none-such"));
-        Assert.Contains("Workspace 'none-such' not found.", await Fails(run, "workspace", "get", "none-such"));
-        Assert.Contains("Instance 'nope' not configured.", await Fails(run, "workspace", "list", "-i", "nope"));
+        Assert.Contains("Workspace 'none-such' not found.", await run.FailsAsync("workspace", "use", "none-such"));
+        Assert.Contains("Workspace 'none-such' not found.", await run.FailsAsync("workspace", "get", "none-such"));
+        Assert.Contains("Instance 'nope' not configured.", await run.FailsAsync("workspace", "list", "-i", "nope"));
     }
 
     [Fact]
@@ -152,15 +134,15 @@ public class InstanceWorkspaceJobsTests(PlatformFixture platform) : IClassFixtur
         await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString());
         var soft = await WorkspaceId(run, "workspace", "create", $"soft-{Guid.NewGuid():N}");
         var hard = await WorkspaceId(run, "workspace", "create", $"hard-{Guid.NewGuid():N}");
-        await Says(run, "workspace", "use", soft);
+        await run.SaysAsync("workspace", "use", soft);
 
-        Assert.Contains($"Workspace '{soft}' was deleted.", await Says(run, "workspace", "delete"));
+        Assert.Contains($"Workspace '{soft}' was deleted.", await run.SaysAsync("workspace", "delete"));
         Assert.Equal(JsonValueKind.Null, Stored(run, "0.0.1").GetProperty("currentWorkspaceId").ValueKind);
         Assert.Equal("WorkspaceDeletion", await Field(run, "$.stateChangeReason", "workspace", "get", soft));
-        Assert.DoesNotContain(soft, await Says(run, "workspace", "list", "-o", "json"));
+        Assert.DoesNotContain(soft, await run.SaysAsync("workspace", "list", "-o", "json"));
 
-        Assert.Contains($"Workspace '{hard}' was hard deleted.", await Says(run, "workspace", "delete", hard, "--hard"));
-        Assert.Contains("Workspace not found.", await Fails(run, "workspace", "get", hard));
+        Assert.Contains($"Workspace '{hard}' was hard deleted.", await run.SaysAsync("workspace", "delete", hard, "--hard"));
+        Assert.Contains("Workspace not found.", await run.FailsAsync("workspace", "get", hard));
     }
 
     [Fact]
@@ -172,15 +154,15 @@ public class InstanceWorkspaceJobsTests(PlatformFixture platform) : IClassFixtur
         var id = await WorkspaceId(run, "workspace", "create", name);
 
         var (_, plain, quiet) = await run.RunAsync("workspace", "get", id);
-        Assert.Contains($"displayName : {name}", Flat(plain));
+        Assert.Contains($"displayName : {name}", BelbezoRun.Flat(plain));
         Assert.DoesNotContain("{", plain);
         Assert.Equal("", quiet);
-        Assert.Equal(name, (await Says(run, "workspace", "get", id, "--query", "$.displayName")).Trim());
-        Assert.Contains("Query expression 'displayName[' is invalid", await Fails(run, "workspace", "get", id, "--query", "displayName["));
+        Assert.Equal(name, (await run.SaysAsync("workspace", "get", id, "--query", "$.displayName")).Trim());
+        Assert.Contains("Query expression 'displayName[' is invalid", await run.FailsAsync("workspace", "get", id, "--query", "displayName["));
 
         var missing = Guid.NewGuid();
-        Assert.DoesNotContain("dbug:", await Fails(run, "workspace", "get", missing.ToString()));
-        Assert.Contains($"GET {platform.BaseUri}workspaces/{missing} => NotFound", await Fails(run, "workspace", "get", missing.ToString(), "--debug"));
+        Assert.DoesNotContain("dbug:", await run.FailsAsync("workspace", "get", missing.ToString()));
+        Assert.Contains($"GET {platform.BaseUri}workspaces/{missing} => NotFound", await run.FailsAsync("workspace", "get", missing.ToString(), "--debug"));
         run.Environment["DEBUG"] = "1";
         var (_, _, logged) = await run.RunAsync("workspace", "create", $"out-{Guid.NewGuid():N}");
         Assert.Contains("info: Evvano.IotPlatform.Cli.App.Commands.Workspaces.WorkspaceCreateCommand", logged);

@@ -47,7 +47,7 @@ internal static class JsonPathParser
             if (position == start)
             {
                 char actual = CharAt(jsonPath.Span, position);
-                throw new JsonPathFormatException($"Expected property name but found '{actual}'.", actual, position);
+                throw new JsonPathFormatException($"Expected property name but found {Found(jsonPath.Span, position)}.", actual, position);
             }
 
             yield return JsonPathComponent.ForProperty(jsonPath[start..position]);
@@ -78,7 +78,7 @@ internal static class JsonPathParser
             if (!int.TryParse(path[start..position], out int value))
             {
                 char actual = CharAt(path, start);
-                throw new JsonPathFormatException($"Expected array index or '{JsonPath.IndexWildcard}' but found '{actual}'.", actual, start);
+                throw new JsonPathFormatException($"Expected array index or '{JsonPath.IndexWildcard}' but found {Found(path, start)}.", actual, start);
             }
 
             index = JsonPathIndex.WithValue(value);
@@ -87,7 +87,7 @@ internal static class JsonPathParser
         if (CharAt(path, position) != ']')
         {
             char actual = CharAt(path, position);
-            throw new JsonPathFormatException($"Expected ']' but found '{actual}'.", actual, position);
+            throw new JsonPathFormatException($"Expected ']' but found {Found(path, position)}.", actual, position);
         }
 
         position++;
@@ -98,4 +98,9 @@ internal static class JsonPathParser
     /// The character at <paramref name="position"/>, or '\0' past the end of the path.
     /// </summary>
     private static char CharAt(ReadOnlySpan<char> path, int position) => position < path.Length ? path[position] : '\0';
+
+    /// <summary>
+    /// The character at <paramref name="position"/> in quotes, or "the end of the path" past it.
+    /// </summary>
+    private static string Found(ReadOnlySpan<char> path, int position) => position < path.Length ? $"'{path[position]}'" : "the end of the path";
 }

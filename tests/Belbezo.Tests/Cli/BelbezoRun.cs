@@ -54,8 +54,12 @@ public sealed class BelbezoRun : IDisposable
         return JsonDocument.Parse(stdout).RootElement;
     }
 
-    /// <summary>Plain output as one line: colours dropped, the console's line wrapping undone.</summary>
-    public static string Flat(string text) => Regex.Replace(Regex.Replace(text, @"\e\[[0-9;]*m", ""), @"\s+", " ");
+    /// <summary>Plain output as one line, the console's line wrapping undone; redirected output holds no escape codes.</summary>
+    public static string Flat(string text)
+    {
+        Assert.DoesNotContain('\e', text);
+        return Regex.Replace(text, @"\s+", " ");
+    }
 
     /// <summary>Runs a command that must succeed and returns its plain output as one line.</summary>
     public async Task<string> SaysAsync(params string[] args)

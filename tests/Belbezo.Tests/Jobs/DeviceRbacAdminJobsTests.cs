@@ -75,6 +75,8 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Equal(["plain", "enforced", "fixed"], Strings(await run.RunJsonAsync("provisioning-token", "list", "-s", "Active"), "displayName"));
         Assert.Contains("List is empty.", await run.SaysAsync("provisioning-token", "list", "-s", "Revoked"));
         Assert.Equal("enforced", (await run.RunJsonAsync("provisioning-token", "get", "-t", enforced.GetProperty("provisioningTokenId").ToString())).GetProperty("displayName").GetString());
+        var unknown = Guid.NewGuid();
+        Assert.Contains($"Provisioning token not found. Provisioning token '{unknown}' does not exist.", await Fails(2, run, "provisioning-token", "get", "-t", unknown.ToString()));
 
         var id = plain.GetProperty("provisioningTokenId").GetGuid();
         var secret = (await run.RunJsonAsync("provisioning-token", "regenerate", "-t", id.ToString())).GetProperty("provisioningToken").GetString();

@@ -35,6 +35,7 @@ public class JsonPathTests
         Assert.False(JsonPath.TryParse(path, out var instance, out var error));
         Assert.Null(instance);
         Assert.Equal((actualChar, position), (error!.Value.ActualChar, error.Value.Position));
+        Assert.DoesNotContain('\0', error.Value.Description);
     }
 
     [Fact]

@@ -99,14 +99,17 @@ public class SignInTests(PlatformFixture platform) : IClassFixture<PlatformFixtu
     }
 
     [Fact]
-    public async Task WrongSecretIsRefusedAndNothingIsStored()
+    public async Task WrongSecretIsRefusedAfterAGoodLoginAndTheStoredAccountStays()
     {
         using var run = platform.NewRun();
+        await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString(), "--sa-id", ServicePrincipalId, "--sa-secret", "stand-in-secret");
+        var stored = File.ReadAllText(run.ConfigPath);
+
         var (exitCode, stdout, stderr) = await run.RunAsync("login", "-u", platform.BaseUri.ToString(), "--sa-id", ServicePrincipalId, "--sa-secret", "wrong");
 
-        Assert.NotEqual(0, exitCode);
+        Assert.Equal(3, exitCode);
         Assert.Contains("AADSTS7000215", stdout + stderr);
-        Assert.False(File.Exists(run.ConfigPath));
+        Assert.Equal(stored, File.ReadAllText(run.ConfigPath));
     }
 
     [Fact]

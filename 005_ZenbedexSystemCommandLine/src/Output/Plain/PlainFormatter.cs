@@ -28,12 +28,19 @@ public class PlainFormatter : IOutputFormatter
     }
 
     /// <summary>
-    /// A Spectre console writing to the given console's output or error stream.
+    /// A Spectre console writing to the given console's output or error stream, with no escape
+    /// codes when that stream is redirected.
     /// </summary>
     public static IAnsiConsole CreateConsole(IConsole console, bool useStdErr, PlainFormatterOptions? options)
     {
         var writer = StandardStreamWriter.CreateTextWriter(useStdErr ? console.Error : console.Out);
-        return AnsiConsole.Create(new AnsiConsoleSettings { Out = new AnsiConsoleOutput(writer) });
+        var redirected = useStdErr ? console.IsErrorRedirected : console.IsOutputRedirected;
+        return AnsiConsole.Create(new AnsiConsoleSettings
+        {
+            Out = new AnsiConsoleOutput(writer),
+            Ansi = redirected ? AnsiSupport.No : AnsiSupport.Detect,
+            ColorSystem = redirected ? ColorSystemSupport.NoColors : ColorSystemSupport.Detect,
+        });
     }
 
     public void FormatOutput(object model, OutputTransformer transformer, OutputQuery? query, bool useStdErr, ConsoleColor? color)

@@ -1,5 +1,7 @@
+using System.Buffers.Text;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text.Json;
 using Microsoft.Identity.Client;
 using Microsoft.Identity.Client.Extensions.Msal;
 using Evvano.IotPlatform.Cli.App.Accounts.Models;
@@ -65,6 +67,7 @@ public class EntraIdAuthorizationClient(DirectoryInfo cacheDirectory)
 
         var result = await client
             .AcquireTokenForClient([azureAd.GetApiScopeForService()])
+            .WithForceRefresh(true)
             .ExecuteAsync(cancellationToken);
 
         // The secret is wrapped before it goes into the returned record, so what is kept is the
@@ -72,7 +75,8 @@ public class EntraIdAuthorizationClient(DirectoryInfo cacheDirectory)
         var clientSecretObfuscated = ClientSecret.FromDecryptedValue(clientSecret);
 
         // Client credentials give no id token (UniqueId is null), so the object id is the oid claim of the access token.
-        var accountId = System.Text.Json.JsonDocument.Parse(System.Buffers.Text.Base64Url.DecodeFromChars(result.AccessToken.Split('.')[1])).RootElement.GetProperty("oid").GetGuid();
+        using var accessToken = JsonDocument.Parse(Base64Url.DecodeFromChars(result.AccessToken.Split('.')[1]));
+        var accountId = accessToken.RootElement.GetProperty("oid").GetGuid();
 
         return new AzureServicePrincipalnfo(clientId, accountId, clientSecretObfuscated);
     }

@@ -20,6 +20,7 @@ public class CustomExceptionHandler(ILogger<CustomExceptionHandler> logger) : IE
         var response = exception switch
         {
             PlatformProblemDetailsException { Detail: { } detail } => CommandResponse.Error($"{exception.Message} {detail}", (int)ErrorReturnCode.ServiceError),
+            Zenbedex.DataPlatform.Sdk.Core.PlatformProblemDetailsException { Detail: { } detail } => CommandResponse.Error($"{exception.Message} {detail}", (int)ErrorReturnCode.ServiceError),
             EvvanoAuthException or MsalException => CommandResponse.Error(exception.Message, (int)ErrorReturnCode.AuthenticationError),
             PlatformRequestFailedException or Zenbedex.DataPlatform.Sdk.Core.PlatformRequestFailedException => CommandResponse.Error(exception.Message, (int)ErrorReturnCode.ServiceError),
             _ => CommandResponse.Error(exception, exitCode: (int)ErrorReturnCode.UnexpectedError),

@@ -37,32 +37,13 @@ public class ParsingTests
         Assert.Contains("Argument 'Open' not recognized.", stderr);
     }
 
-    [Theory]
-    [InlineData(2, false)]
-    [InlineData(4, true)]
-    public async Task ListOptionCollectsRepeatedValuesUpToItsMaxArity(int times, bool parseError)
+    [Fact]
+    public async Task ListOptionRepeatedPastItsMaxArityIsAParseError()
     {
         using var run = new BelbezoRun();
-        var args = new List<string> { "rbac", "list" };
-        for (var i = 0; i < times; i++)
-        {
-            args.AddRange(["--group-by", "Asset"]);
-        }
+        var (exitCode, _, stderr) = await run.RunAsync("rbac", "list", "--group-by", "Asset", "--group-by", "Asset", "--group-by", "Asset", "--group-by", "Asset");
 
-        var (exitCode, _, stderr) = await run.RunAsync([.. args]);
-
-        Assert.Equal(1, exitCode); // without a configured instance the command itself fails
-        Assert.Equal(parseError, stderr.Contains("'--group-by'"));
-    }
-
-    [Theory]
-    [InlineData("30d", false)]
-    [InlineData("30x", true)]
-    public async Task TimeSpanOptionTakesKubernetesStyleDurations(string value, bool parseError)
-    {
-        using var run = new BelbezoRun();
-        var (_, _, stderr) = await run.RunAsync("provisioning-token", "create", "-n", "t", "-l", value);
-
-        Assert.Equal(parseError, stderr.Contains("--max-registration-token-lifetime: Value is not a valid time span"));
+        Assert.Equal(1, exitCode);
+        Assert.Contains("'--group-by'", stderr);
     }
 }

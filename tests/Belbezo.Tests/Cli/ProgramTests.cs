@@ -1,5 +1,3 @@
-using System.Text.RegularExpressions;
-
 namespace Belbezo.Tests.Cli;
 
 public class ProgramTests
@@ -72,7 +70,7 @@ public class ProgramTests
         Assert.Equal(1, exitCode);
         Assert.Equal(
             "All or none of the following properties must be set: --service-account-id, --service-account-secret. No value found for: --service-account-secret.",
-            Regex.Replace(Regex.Replace(stderr, @"\e\[[\d;]*m", ""), @"\s+", " ").Trim());
+            BelbezoRun.Flat(stderr).Trim());
     }
 
     /// <summary>
@@ -89,7 +87,7 @@ public class ProgramTests
         var (exitCode, _, stderr) = await belbezo.RunAsync(args.Split(' '));
 
         Assert.Equal(1, exitCode);
-        Assert.Equal(error, Regex.Replace(Regex.Replace(stderr, @"\e\[[\d;]*m", ""), @"\s+", " ").Trim());
+        Assert.Equal(error, BelbezoRun.Flat(stderr).Trim());
     }
 
     /// <summary>

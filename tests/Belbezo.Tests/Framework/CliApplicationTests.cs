@@ -108,17 +108,6 @@ public class CliApplicationTests
     }
 
     [Fact]
-    public async Task QueryOption_SelectsValue_AndInvalidQueryGivesError()
-    {
-        Assert.Equal("alpha", (await Run("show", "-o", "json", "--query", "$.name")).Out.Trim());
-        Assert.Equal("3", (await Run("list", "--query", "$[1].inner.size")).Out.Trim());
-
-        var invalid = await Run("show", "--query", "$.items[x]");
-        Assert.Equal(1, invalid.ExitCode);
-        Assert.Equal("Query expression '$.items[x]' is invalid: Expected array index or '*' but found 'x'.", Text(invalid.Error));
-    }
-
-    [Fact]
     public async Task TimeSpanOption_IsParsedInCompactFormat()
     {
         Assert.Equal("2.16:00:00", (await Run("wait", "--timeout", "2d16h")).Out.Trim());

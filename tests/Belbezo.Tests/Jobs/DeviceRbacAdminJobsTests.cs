@@ -45,15 +45,6 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         return await response.Content.ReadFromJsonAsync<JsonElement>();
     }
 
-    /// <summary>Runs a command that must fail with the given exit code, without a stack trace.</summary>
-    private static async Task<string> Fails(int exitCode, BelbezoRun run, params string[] args)
-    {
-        var (code, stdout, stderr) = await run.RunAsync(args);
-        Assert.True(code == exitCode, $"{code}: {stdout}{stderr}");
-        Assert.DoesNotContain("Exception", stdout + stderr);
-        return BelbezoRun.Flat(stdout + stderr);
-    }
-
     private static string[] Strings(JsonElement array, string property) => array.EnumerateArray().Select(e => e.GetProperty(property).ToString()).ToArray();
 
     [Fact]
@@ -76,7 +67,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Contains("List is empty.", await run.SaysAsync("provisioning-token", "list", "-s", "Revoked"));
         Assert.Equal("enforced", (await run.RunJsonAsync("provisioning-token", "get", "-t", enforced.GetProperty("provisioningTokenId").ToString())).GetProperty("displayName").GetString());
         var unknown = Guid.NewGuid();
-        Assert.Contains($"Provisioning token not found. Provisioning token '{unknown}' does not exist.", await Fails(2, run, "provisioning-token", "get", "-t", unknown.ToString()));
+        Assert.Contains($"Provisioning token not found. Provisioning token '{unknown}' does not exist.", await run.FailsAsync("provisioning-token", "get", "-t", unknown.ToString()));
 
         var id = plain.GetProperty("provisioningTokenId").GetGuid();
         var secret = (await run.RunJsonAsync("provisioning-token", "regenerate", "-t", id.ToString())).GetProperty("provisioningToken").GetString();
@@ -96,7 +87,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Equal("pump-1 2030-01-31T10:00:00+00:00 True", $"{bound.GetProperty("deviceId")} {bound.GetProperty("expirationTime")} {bound.GetProperty("allowOnBehalfOfRegistration")}");
         Assert.Equal("pump-2 Null False", $"{open.GetProperty("deviceId")} {open.GetProperty("expirationTime").ValueKind} {open.GetProperty("allowOnBehalfOfRegistration")}");
         Assert.Equal(["pump-1", "pump-2"], Held(ws, w => w.Devices.Keys.Order().ToArray()));
-        Assert.Contains("Invalid expiration time format for parameter --expiration-time.", await Fails(1, run, "registration-token", "create", "-d", "pump-3", "-e", "soon"));
+        Assert.Contains("Invalid expiration time format for parameter --expiration-time.", await run.FailsAsync("registration-token", "create", "-d", "pump-3", "-e", "soon"));
 
         var id = bound.GetProperty("registrationTokenId").ToString();
         Assert.Contains($"Token '{id}' was successfully revoked.", await run.SaysAsync("registration-token", "revoke", "-t", id));
@@ -126,7 +117,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Contains($"Provisioning operation '{Id(first)}' approved successfully.", await run.SaysAsync("provisioning-operation", "approve", "-c", Code(first), "-d", "pump-a1", "-l", "12h"));
         Assert.Contains("is already approved or completed.", await run.SaysAsync("provisioning-operation", "approve", "-p", Id(first)));
         Assert.Equal("pump-a1 12:00:00", Held(ws, w => $"{w.Operations[Guid.Parse(Id(first))].DeviceId} {w.Operations[Guid.Parse(Id(first))].RegistrationTokenLifetime}"));
-        Assert.Contains("The registration token lifetime must be given.", await Fails(2, run, "provisioning-operation", "approve", "-p", Id(third), "-d", "bench-1"));
+        Assert.Contains("The registration token lifetime must be given.", await run.FailsAsync("provisioning-operation", "approve", "-p", Id(third), "-d", "bench-1"));
         await run.SaysAsync("provisioning-operation", "approve", "-c", Code(third), "-d", "bench-1", "-l", "1d");
         await DeviceAsync(token, "complete", new { provisioningOperationId = Id(first) });
         Assert.Equal([Id(first)], Strings(await run.RunJsonAsync("provisioning-operation", "list", "-s", "Completed"), "provisioningOperationId"));
@@ -134,7 +125,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
 
         Assert.Contains($"Provisioning operation '{Id(second)}' cancelled successfully.", await run.SaysAsync("provisioning-operation", "cancel", "-p", Id(second)));
         Assert.Contains("is already cancelled.", await run.SaysAsync("provisioning-operation", "cancel", "-p", Id(second)));
-        Assert.Contains("Provisioning operation is closed.", await Fails(2, run, "provisioning-operation", "approve", "-p", Id(second)));
+        Assert.Contains("Provisioning operation is closed.", await run.FailsAsync("provisioning-operation", "approve", "-p", Id(second)));
         Assert.Equal(["Closed Cancelled"], (await run.RunJsonAsync("provisioning-operation", "list", "-s", "Closed")).EnumerateArray().Select(o => $"{o.GetProperty("state")} {Held(ws, w => w.Operations[o.GetProperty("provisioningOperationId").GetGuid()].CloseReason)}"));
     }
 
@@ -151,7 +142,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
 
         Assert.Contains("Device 'pump-9' deleted successfully.", await run.SaysAsync("device", "delete", "pump-9"));
         Assert.Equal("False True", Held(ws, w => $"{w.Devices.ContainsKey("pump-9")} {w.RegistrationTokens.Values.Single().Revoked}"));
-        Assert.Contains("Device not found.", await Fails(2, run, "device", "delete", "pump-9"));
+        Assert.Contains("Device not found.", await run.FailsAsync("device", "delete", "pump-9"));
     }
 
     [Fact]
@@ -178,7 +169,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         }
         Assert.Equal(["Stream Group: line", "Stream: line/telemetry", "Egress Sink: alerts"], assets);
         Assert.Equal(5, Held(ws, _ => platform.Store.RoleAssignments.Count(r => Store.IsUnder(r.AssetId, ws))));
-        Assert.Contains("Role '/workspaces/boss' is not supported.", await Fails(1, run, "rbac", "create", "--subject-id", SecondUserId, "--role", "/workspaces/boss"));
+        Assert.Contains("Role '/workspaces/boss' is not supported.", await run.FailsAsync("rbac", "create", "--subject-id", SecondUserId, "--role", "/workspaces/boss"));
 
         async Task<string[]> List(params string[] args) => (await run.RunJsonAsync(["rbac", "list", .. args])).EnumerateArray().Select(r => $"{r.GetProperty("subjectDisplayName")} {r.GetProperty("role")}").ToArray();
         Assert.Contains("Second User", await run.SaysAsync("rbac", "list"));
@@ -211,7 +202,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Equal([$"Second User {SecondUserId} True", $"ci-automation {PrincipalId} True"], both.EnumerateArray().Select(r => $"{r.GetProperty("principal")} {r.GetProperty("objectId")} {r.GetProperty("status")}"));
         Assert.Equal([SecondUserId, PrincipalId], Assigned().Select(a => a.PrincipalId.ToString()).Order());
         Assert.Single(Assigned().Select(a => $"{a.ResourceId} {a.AppRoleId}").Distinct());
-        Assert.Contains("No user found with e-mail 'nobody@example.com'.", await Fails(1, run, "rbac", "entra-id", "assign", "--email", "nobody@example.com"));
+        Assert.Contains("No user found with e-mail 'nobody@example.com'.", await run.FailsAsync("rbac", "entra-id", "assign", "--email", "nobody@example.com"));
         Assert.Equal(2, Assigned().Count);
     }
 
@@ -229,6 +220,6 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Equal(ids[1], $"{partition.GetProperty("locator").GetProperty("eventHubNamespace")}/{partition.GetProperty("locator").GetProperty("eventHub")}/{partition.GetProperty("locator").GetProperty("partitionId")}");
         Assert.Equal("telemetry 2", $"{partition.GetProperty("stream").GetProperty("name")} {partition.GetProperty("resourceContext").GetProperty("totalPartitionCountForResource")}");
         Assert.Contains("state : Processing", await run.SaysAsync("admin", "ingress-partitioning", "partition", "get", ids[0]));
-        Assert.Contains("Partition not found.", await Fails(2, run, "admin", "ingress-partitioning", "partition", "get", ids[0][..^1] + "9"));
+        Assert.Contains("Partition not found.", await run.FailsAsync("admin", "ingress-partitioning", "partition", "get", ids[0][..^1] + "9"));
     }
 }

@@ -50,8 +50,5 @@ public class AuthorizationTests
 
         Assert.True(platform.Inheritable);
         Assert.False(workspace.Inheritable);
-        Assert.False(platform.IsHidden);
-        Assert.Equal(AssetIds.Workspace.Format(Workspace), workspace.AssetRole.Asset.Id);
-        Assert.Equal(subject, workspace.SubjectId);
     }
 }

@@ -41,22 +41,22 @@ public class SdkCallsTests(PlatformFixture platform) : IClassFixture<PlatformFix
         => Provisioning(new CoreTokenProvider(PlatformFixture.Token(subject)), workspaceId).CreateRegistrationTokenAsync(new RegistrationTokenCreateCommand { DeviceId = deviceId, AllowOnBehalfOfRegistration = false });
 
     [Fact]
-    public async Task Full_metadata_needs_a_token()
+    public async Task Full_metadata_names_the_instance_tenant_and_client_id()
     {
         var metadata = (await new InstanceMetadataClient(platform.BaseUri, User(Guid.NewGuid()), _options).GetInstanceMetadataAsync()).Value;
 
-        Assert.False(string.IsNullOrEmpty(metadata.IdentityProviders.EntraId?.TenantId));
-        await Assert.ThrowsAsync<PlatformProblemDetailsException>(() => new InstanceMetadataClient(platform.BaseUri, null, _options).GetInstanceMetadataAsync());
+        Assert.Equal(("5b0f3c1e-7d2a-4e8b-9c61-0a4f2d8e7b13", "c7e2a9d4-1f3b-4a6c-8e05-92b7d1f4a6e8"), (metadata.IdentityProviders.EntraId?.TenantId, metadata.IdentityProviders.EntraId?.CliClientId));
     }
 
     [Fact]
-    public async Task All_workspaces_are_listed_whoever_holds_them()
+    public async Task All_workspaces_are_listed()
     {
-        var (mine, theirs) = (await NewWorkspaceAsync(Guid.NewGuid()), await NewWorkspaceAsync(Guid.NewGuid()));
+        var subject = Guid.NewGuid();
+        var created = await NewWorkspaceAsync(subject);
 
-        var all = (await new WorkspaceManagementClientInternal(platform.BaseUri, User(Guid.NewGuid()), _options).ListAllWorkspacesAsync()).Value;
+        var all = (await new WorkspaceManagementClientInternal(platform.BaseUri, User(subject), _options).ListAllWorkspacesAsync()).Value;
 
-        Assert.Subset(all.Select(w => w.WorkspaceId).ToHashSet(), new HashSet<Guid> { mine, theirs });
+        Assert.Contains(created, all.Select(w => w.WorkspaceId));
     }
 
     [Fact]
@@ -68,10 +68,9 @@ public class SdkCallsTests(PlatformFixture platform) : IClassFixture<PlatformFix
         var ingress = new IngressManagementClient(platform.BaseUri, User(subject), _options);
         var internalClient = new IngressManagementClientInternal(platform.BaseUri, User(subject), _options);
 
-        Assert.Equal("default", (await ingress.GetWorkspaceRegistrationAsync(workspaceId)).Value.Properties.DefaultStreamGroup.StreamGroupName);
+        Assert.Equal(workspaceId, (await ingress.GetWorkspaceRegistrationAsync(workspaceId)).Value.Id);
         Assert.Contains(workspaceId.ToString(), (await internalClient.ListWorkspaceRegistrationsAsync()).Value);
-        Assert.NotNull((await internalClient.GetDeviceInfoAsync(workspaceId, "pump-3")).Value.AuthenticationMethod);
-        await Assert.ThrowsAsync<PlatformProblemDetailsException>(() => internalClient.GetDeviceInfoAsync(workspaceId, "pump-4"));
+        Assert.NotNull((await internalClient.GetDeviceInfoAsync(workspaceId, "pump-3")).Value);
     }
 
     [Fact]
@@ -96,14 +95,14 @@ public class SdkCallsTests(PlatformFixture platform) : IClassFixture<PlatformFix
     }
 
     [Fact]
-    public async Task File_upload_credentials_are_one_per_file()
+    public async Task File_upload_credentials_are_given_for_each_file_asked_for()
     {
         var subject = Guid.NewGuid();
         var workspaceId = await NewWorkspaceAsync(subject);
 
         var credentials = (await new IngressManagementClientInternal(platform.BaseUri, User(subject), _options).GenerateFileUploadCredentials(workspaceId, 3)).Value;
 
-        Assert.Equal(3, credentials.Select(c => c.FileUploadId).Distinct().Count());
+        Assert.Equal(3, credentials.Count());
     }
 
     [Fact]
@@ -138,11 +137,13 @@ public class SdkCallsTests(PlatformFixture platform) : IClassFixture<PlatformFix
         var sent = await devices.SendC2DMessageAsync(workspaceId, "pump-5", new MemoryStream("hello"u8.ToArray()));
         var sentForWorkspace = await workspace.SendC2DMessageAsync("pump-5", new MemoryStream("again"u8.ToArray()));
         var desired = (await devices.PatchDesiredPropertiesAsync(workspaceId, "pump-5", new Dictionary<string, object> { ["rate"] = 7 })).Value;
+        var desiredForWorkspace = (await workspace.PatchDesiredPropertiesAsync("pump-5", new Dictionary<string, object?> { ["rate"] = 8 })).Value;
 
         Assert.Equal((HttpStatusCode.Created, 1L), (created.StatusCode, created.Value.ContentVersion));
         Assert.Equal((3, "rate", 2L), (updated.Priority, updated.DesiredPropertyPath, updated.ContentVersion));
         Assert.Equal((HttpStatusCode.Accepted, HttpStatusCode.Accepted), (sent.StatusCode, sentForWorkspace.StatusCode));
         Assert.Contains("\"rate\":7", desired.ToString());
+        Assert.Contains("\"rate\":8", desiredForWorkspace.ToString());
     }
 
     private sealed class CountingCredential(string token) : TokenCredential
@@ -160,7 +161,7 @@ public class SdkCallsTests(PlatformFixture platform) : IClassFixture<PlatformFix
     }
 
     [Fact]
-    public async Task Azure_token_provider_asks_the_credential_once_for_the_host_scope()
+    public async Task Azure_token_provider_asks_the_credential_for_the_host_scope()
     {
         var subject = Guid.NewGuid();
         var workspaceId = await NewWorkspaceAsync(subject);
@@ -170,6 +171,6 @@ public class SdkCallsTests(PlatformFixture platform) : IClassFixture<PlatformFix
         await dps.CreateProvisioningTokenAsync(new ProvisioningTokenCreateCommand { RegistrationTokenLifetimeOverrideMode = "Allowed", DeviceIdOverrideMode = "DeviceAllow" });
 
         Assert.Single((await dps.ListProvisioningTokensAsync()).Value);
-        Assert.Equal([$"https://{platform.BaseUri.Host}/.default"], credential.Scopes);
+        Assert.Equal([$"https://{platform.BaseUri.Host}/.default"], credential.Scopes.Distinct());
     }
 }

@@ -108,7 +108,10 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
 
         Assert.Equal("s1 s2", (await run.SaysAsync("stream", "list", "line")).Trim());
         Assert.Equal(["s1", "s2"], Names(await run.RunJsonAsync("stream", "list", "line")));
+        // An explicit false picks no storage, so the stream keeps its own.
+        await run.RunJsonAsync("stream", "cu", "line", "s2", "--storage-skipping", "false");
         var read = (await run.RunJsonAsync("stream", "get", "line", "s2")).GetProperty("properties");
+        Assert.False(read.GetProperty("storage").GetProperty("skipStorage").GetBoolean());
         Assert.Equal("10s", read.GetProperty("batchCompletionTimeout").GetProperty("timeout").GetString());
         Assert.True(read.GetProperty("isSiteIdEnabled").GetBoolean());
         Assert.Contains("Stream 's2' in Stream Group 'line' deleted successfully.", await run.SaysAsync("stream", "delete", "line", "s2"));

@@ -100,7 +100,7 @@ public class StreamCreateOrUpdateCommand : IAsyncHandlingCommand<StreamCreateOrU
                 Validation = validation,
                 Storage = parameters is null
                                 ? null
-                                : parameters.UseInheritedStorage.HasValue
+                                : parameters.UseInheritedStorage == true
                                   ? StreamStorageCommand.CreateInheritedFromStreamGroup()
                                   : parameters.CustomStorageConnectionString is { } customStorageConnectionString
                                     ? StreamStorageCommand.CreateCustom(customStorageConnectionString)
@@ -115,7 +115,7 @@ public class StreamCreateOrUpdateCommand : IAsyncHandlingCommand<StreamCreateOrU
                                               }
                                           }
                                       }
-                                      : parameters.UseStorageSkipping.HasValue
+                                      : parameters.UseStorageSkipping == true
                                         ? StreamStorageCommand.CreateSkipStorage()
                                         : null
             },

@@ -131,10 +131,10 @@ internal class RbacListRoleAssignmentsCommand : IAppAsyncTaskCommand<InvocationC
             {
                 return select switch
                 {
-                    { Property: GroupBy.Subject } => seq.GroupBy(x => x.Subject).Select(y => new { element = (dynamic)y.Key, nested = acceptor(y, select.Next!), count = y.Count(), }).OrderBy(x => x.element.type).ThenBy(y => y.element.email ?? y.element.name).ToList(),
+                    { Property: GroupBy.Subject } => seq.GroupBy(x => x.Subject).Select(y => new { element = (dynamic)y.Key, nested = acceptor(y, select.Next!), count = y.Count(), }).OrderBy(x => x.element.Type).ThenBy(y => y.element.Email ?? y.element.Name).ToList(),
                     { Property: GroupBy.SubjectType } => seq.GroupBy(x => x.Subject.Type).Select(y => new { element = (dynamic)new { type = y.Key }, nested = acceptor(y, select.Next!), count = y.Count(), }).OrderBy(x => x.element!.type).ToList(),
-                    { Property: GroupBy.Asset } => seq.GroupBy(x => x.Asset).Select(y => new { element = (dynamic)y.Key, nested = acceptor(y, select.Next!), count = y.Count(), }).OrderBy(x => x.element.type).ThenBy(x => x.element.id).ToList(),
-                    { Property: GroupBy.Role } => seq.GroupBy(x => x.Role).Select(y => new { element = (dynamic)y.Key, nested = acceptor(y, select.Next!), count = y.Count(), }).OrderBy(x => x.element.name).ToList(),
+                    { Property: GroupBy.Asset } => seq.GroupBy(x => x.Asset).Select(y => new { element = (dynamic)y.Key, nested = acceptor(y, select.Next!), count = y.Count(), }).OrderBy(x => x.element.Type).ThenBy(x => x.element.Id).ToList(),
+                    { Property: GroupBy.Role } => seq.GroupBy(x => x.Role).Select(y => new { element = (dynamic)y.Key, nested = acceptor(y, select.Next!), count = y.Count(), }).OrderBy(x => x.element.Name).ToList(),
                     _ => seq.OrderBy(x => x.Subject.Id).ThenBy(x => x.Asset.Id).ThenBy(x => x.Role.Name).ToList(),
                 };
             }

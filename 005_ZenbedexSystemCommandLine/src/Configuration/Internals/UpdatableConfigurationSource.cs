@@ -96,7 +96,7 @@ internal class UpdatableConfigurationSource : IConfigurationSource, IUpdatableAp
 		{
 			// Copies into a mutable dictionary because the provider's Data is expected to be
 			// mutable.
-			var data = Source.GetData().ToDictionary(a => a.Key, a => a.Value);
+			var data = Source.GetData().ToDictionary(a => a.Key, a => a.Value, StringComparer.OrdinalIgnoreCase);
 			Data = data!;
 		}
 

@@ -57,7 +57,7 @@ internal static class KubernetesTimeSpan
                 // Is unit
                 char? unit = null;
 
-                // Resumes from the last matched unit instead of restarting. For "1h2d", 'd' is
+                // Resumes after the last matched unit instead of restarting. For "1h2d", 'd' is
                 // never reached again.
                 for (; unitIndex < _units.Length; unitIndex++)
                 {
@@ -85,7 +85,7 @@ internal static class KubernetesTimeSpan
                 }
 
                 // Digit runs that exceed int range make int.Parse throw rather than return false.
-                values[unitIndex] = int.Parse(valueSpan, NumberStyles.Integer);
+                values[unitIndex++] = int.Parse(valueSpan, NumberStyles.Integer);
 
                 valueSpan = ReadOnlySpan<char>.Empty;
                 valueStartIndex = i + 1;

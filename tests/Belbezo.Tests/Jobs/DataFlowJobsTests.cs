@@ -118,6 +118,7 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
 
         Assert.Contains("Only one of --with-batch-id-autofill-pattern and --without-batch-id-autofill-pattern can be specified.", await run.FailsAsync("stream", "cu", "line", "x", "-b", "a", "--without-b"));
         Assert.Contains("Validation JSON schema must be provided when validation is enabled.", await run.FailsAsync("stream", "cu", "line", "x", "--with-validation", "Discard"));
+        Assert.Contains("Unexpected unit 'h' at position 3.", await run.FailsAsync("stream", "cu", "line", "x", "-t", "1h2h"));
         Assert.Contains("Gateway buffer size limit and dedicated device stream buffer cannot both be enabled.", await run.FailsAsync("stream", "cu", "line", "x", "--gateway-buffer-max-size-mib", "1", "--gateway-dedicated-buffer-max-size-mib", "1"));
         Held(ws, w =>
         {

@@ -145,6 +145,10 @@ public static class JsonOutputTransformer
                         }
                     }
                 }
+
+                // Only the first step is handled here. The rest of the path goes with the queued
+                // nodes.
+                break;
             }
         }
     }

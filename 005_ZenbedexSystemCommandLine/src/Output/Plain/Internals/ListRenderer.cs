@@ -115,7 +115,7 @@ internal class ListRenderer
                         columns ??= new(obj.Count);
                         // The selector looks the key up by name on each row, so rows lacking the
                         // key give null and an empty cell.
-                        columns.Add(new ColumnDescriptor(key, jo => jo[key]));
+                        columns.Add(new ColumnDescriptor(key, jo => jo is JsonObject row ? row[key] : null));
                     }
                 }
 

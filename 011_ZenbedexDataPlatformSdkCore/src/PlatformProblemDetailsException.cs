@@ -35,7 +35,7 @@ public class PlatformProblemDetailsException : PlatformRequestFailedException
     internal static PlatformProblemDetailsException FromJson(JsonProblemDetails problemDetails, HttpRequestMessage request, HttpResponseMessage response)
     {
         var extensions = FromJsonExtensionData(problemDetails.ExtensionData);
-        return new PlatformProblemDetailsException(problemDetails.Type, problemDetails.Title, problemDetails.Status, problemDetails.Detail,
+        return new PlatformProblemDetailsException(problemDetails.Type ?? "about:blank", problemDetails.Title ?? response.ReasonPhrase ?? string.Empty, problemDetails.Status, problemDetails.Detail,
             extensions, request, response, null);
     }
 

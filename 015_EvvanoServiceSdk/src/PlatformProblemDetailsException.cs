@@ -41,8 +41,8 @@ public class PlatformProblemDetailsException : PlatformRequestFailedException
     public IReadOnlyDictionary<string, object>? Extensions { get; }
 
     /// <summary>
-    /// Type and Title are passed with the null-forgiving operator, so a report missing either makes
-    /// the constructor throw ArgumentNullException. Content is null because the body is not kept as
+    /// A report missing Type gets "about:blank", and one missing Title gets the response reason
+    /// phrase or an empty string. Content is null because the body is not kept as
     /// text here.
     /// </summary>
     internal static PlatformProblemDetailsException FromJson(JsonProblemDetails problemDetails, HttpRequestMessage request, HttpResponseMessage response)
@@ -50,8 +50,8 @@ public class PlatformProblemDetailsException : PlatformRequestFailedException
         var extensions = FromJsonExtensionData(problemDetails.ExtensionData);
 
         var result = new PlatformProblemDetailsException(
-            problemType: problemDetails.Type!,
-            title: problemDetails.Title!,
+            problemType: problemDetails.Type ?? "about:blank",
+            title: problemDetails.Title ?? response.ReasonPhrase ?? string.Empty,
             status: problemDetails.Status,
             detail: problemDetails.Detail,
             extensions: extensions,

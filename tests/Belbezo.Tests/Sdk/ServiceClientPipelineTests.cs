@@ -57,6 +57,11 @@ public class ServiceClientPipelineTests
         var e = await Assert.ThrowsAsync<PlatformProblemDetailsException>(() => Client(handler).GetWorkspaceAsync(Guid.NewGuid()));
 
         Assert.Equal(("/problems/workspaceManagement/workspaceNotFound", "Workspace not found", 404), (e.ProblemType, e.Title, e.Status));
+
+        // A report may leave out type and title; the service's status and detail still come through.
+        var bare = new StubHandler(() => Reply(HttpStatusCode.Conflict, """{"status":409,"detail":"Name taken"}""", "application/problem+json"));
+        e = await Assert.ThrowsAsync<PlatformProblemDetailsException>(() => Client(bare).GetWorkspaceAsync(Guid.NewGuid()));
+        Assert.Equal(("about:blank", "Conflict", 409, "Name taken"), (e.ProblemType, e.Title, e.Status, e.Detail));
     }
 
     [Fact]

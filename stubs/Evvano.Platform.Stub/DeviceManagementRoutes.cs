@@ -1,4 +1,4 @@
-// Stands in for the device management service (009 IHttpServiceClient.2.cs: /api/v2/workspaces/{id}/devices, twin-configurations).
+// Stands in for the device management service (Zenbedex.DataPlatform.DeviceManagement.Sdk IHttpServiceClient.2.cs: /api/v2/workspaces/{id}/devices, twin-configurations).
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Mvc;

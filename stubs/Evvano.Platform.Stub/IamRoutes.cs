@@ -1,4 +1,4 @@
-// Stands in for the IAM service (004 IHttpServiceClient: /subjects, /role-assignments).
+// Stands in for the IAM service (Evvano.IotPlatform.Iam.Sdk IHttpServiceClient: /subjects, /role-assignments).
 using Evvano.IotPlatform.Iam.Protocols;
 using Evvano.IotPlatform.Iam.Protocols.RoleAssignments;
 using Evvano.IotPlatform.Iam.Protocols.Subjects;

@@ -1,4 +1,4 @@
-// Stands in for the ingress management service (020 IHttpServiceClient: stream groups, streams, egress sinks and routes, snapshots, partitioning).
+// Stands in for the ingress management service (Evvano.IotPlatform.IngressManagement.Sdk IHttpServiceClient: stream groups, streams, egress sinks and routes, snapshots, partitioning).
 using Evvano.IotPlatform.IngressManagement.Protocols;
 using Evvano.IotPlatform.IngressManagement.Protocols.AssetSnapshots;
 using Evvano.IotPlatform.IngressManagement.Protocols.Device;

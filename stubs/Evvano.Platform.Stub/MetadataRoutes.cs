@@ -1,4 +1,4 @@
-// Stands in for the instance metadata service (006 IHttpServiceClient: /metadata, /metadata/public).
+// Stands in for the instance metadata service (Evvano.IotPlatform.InstanceMetadata.Sdk IHttpServiceClient: /metadata, /metadata/public).
 using Evvano.IotPlatform.InstanceMetadata.Protocols;
 
 namespace Evvano.Platform.Stub;

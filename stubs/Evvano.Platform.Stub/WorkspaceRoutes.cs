@@ -1,4 +1,4 @@
-// Stands in for the workspace management service (017 IHttpServiceClient: /workspaces, /users/me/workspaces).
+// Stands in for the workspace management service (Evvano.IotPlatform.WorkspaceManagement.Sdk IHttpServiceClient: /workspaces, /users/me/workspaces).
 using Evvano.IotPlatform.Iam.Protocols.RoleAssignments;
 using Evvano.IotPlatform.WorkspaceManagement.Protocols;
 using Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces;

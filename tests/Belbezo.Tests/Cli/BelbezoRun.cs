@@ -10,9 +10,9 @@ namespace Belbezo.Tests.Cli;
 /// </summary>
 public sealed class BelbezoRun : IDisposable
 {
-    // tests/Belbezo.Tests/bin/<Configuration>/<tfm>/ → 003_Evvano/bin/<Configuration>/<tfm>/belbezo.dll
+    // tests/Belbezo.Tests/bin/<Configuration>/<tfm>/ → belbezo/bin/<Configuration>/<tfm>/belbezo.dll
     private static readonly string ProgramPath = Path.GetFullPath(Path.Combine(
-        AppContext.BaseDirectory, "../../../../../003_Evvano/bin",
+        AppContext.BaseDirectory, "../../../../../belbezo/bin",
         new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name,
         new DirectoryInfo(AppContext.BaseDirectory).Name,
         "belbezo.dll"));

@@ -43,7 +43,7 @@ public class HandlingForwardingCommand<TParameters> : ForwardingCommand where TP
         _exceptionHandler = exceptionHandler;
         // Symbols are registered on this command during construction, so they exist before
         // parsing; a null registerSymbols leaves _symbols null.
-        _symbols = registerSymbols?.Invoke((Command)this, argumentParsers, optionFilter, serviceProvider);
+        _symbols = registerSymbols?.Invoke(this, argumentParsers, optionFilter, serviceProvider);
     }
 
     /// <summary>

@@ -283,8 +283,8 @@ public class StreamCreateOrUpdateCommand : IAsyncHandlingCommand<StreamCreateOrU
             validator.ValueXorFlag(p => p.MessageIdAutofillPattern, p => p.WithoutMessageIdAutofillPattern);
             // The value-type options are boxed to object so they can share the same ValueXorFlag
             // check as the string options.
-            validator.ValueXorFlag(p => (Object?)p.BatchCompletionTimeout, p => p.WithoutBatchCompletionTimeout);
-            validator.ValueXorFlag(p => (Object?)p.WithValidation, p => p.WithoutValidation);
+            validator.ValueXorFlag(p => p.BatchCompletionTimeout, p => p.WithoutBatchCompletionTimeout);
+            validator.ValueXorFlag(p => p.WithValidation, p => p.WithoutValidation);
 
             // A schema is mandatory with a validation mode and forbidden when validation is
             // disabled; with neither option a schema given alone is not rejected here and is

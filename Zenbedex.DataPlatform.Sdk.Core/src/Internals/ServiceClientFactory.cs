@@ -228,8 +228,8 @@ namespace Zenbedex.DataPlatform.Sdk.Core.Internals
                 return await CreateApiExceptionAsync(PlatformProblemDetailsException.FromJson(details, request, response), refitSettings);
             }
 
-            var content2 = await response.Content.ReadAsStringAsync();
-            return await CreateApiExceptionAsync(new PlatformRequestFailedException("Request failed unexpectedly.", request, response, content2), refitSettings);
+            var errorContent = await response.Content.ReadAsStringAsync();
+            return await CreateApiExceptionAsync(new PlatformRequestFailedException("Request failed unexpectedly.", request, response, errorContent), refitSettings);
         }
 
         private static Task<ApiException> CreateApiExceptionAsync(PlatformRequestFailedException platformException, RefitSettings refitSettings)

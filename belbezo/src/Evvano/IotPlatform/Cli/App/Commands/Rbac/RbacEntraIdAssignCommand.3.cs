@@ -87,24 +87,24 @@ public class RbacEntraIdAssignCommand : IAsyncHandlingCommand<RbacEntraIdAssignC
         // E-mail lookups come first, so their principals lead the output order.
         if (parameters.Emails != null && parameters.Emails.Length > 0)
         {
-            var result2 = await entraId.ResolveObjectIdsByEmailAsync(context, parameters.Emails, cancellationToken);
-            if (!result2.IsSuccess)
+            var lookup = await entraId.ResolveObjectIdsByEmailAsync(context, parameters.Emails, cancellationToken);
+            if (!lookup.IsSuccess)
             {
                 // Any failed lookup aborts the whole command before assignments start, so nothing
                 // is assigned on partial resolution.
-                return CommandResponse.Error(result2.ErrorMessage!);
+                return CommandResponse.Error(lookup.ErrorMessage!);
             }
-            principals.AddRange(result2.Principals);
+            principals.AddRange(lookup.Principals);
         }
 
         if (parameters.ObjectIds != null && parameters.ObjectIds.Length > 0)
         {
-            var result2 = await entraId.ResolveDisplayNamesByObjectIdAsync(context, parameters.ObjectIds, cancellationToken);
-            if (!result2.IsSuccess)
+            var lookup = await entraId.ResolveDisplayNamesByObjectIdAsync(context, parameters.ObjectIds, cancellationToken);
+            if (!lookup.IsSuccess)
             {
-                return CommandResponse.Error(result2.ErrorMessage!);
+                return CommandResponse.Error(lookup.ErrorMessage!);
             }
-            principals.AddRange(result2.Principals);
+            principals.AddRange(lookup.Principals);
         }
 
         var results = new List<object>();

@@ -36,12 +36,12 @@ public class WorkspaceCreateCommand : IAsyncHandlingCommand<WorkspaceCreateComma
 
     public async Task<CommandResponse> HandleAsync(Parameters parameters, CancellationToken cancellationToken)
     {
-        var my = _contextService.ResolveContext(parameters.InstanceLabel);
-        if (!my.IsSuccess)
+        var contextResult = _contextService.ResolveContext(parameters.InstanceLabel);
+        if (!contextResult.IsSuccess)
         {
-            return CommandResponse.BadParameters<Parameters>(my.Error);
+            return CommandResponse.BadParameters<Parameters>(contextResult.Error);
         }
-        var context = my.Value;
+        var context = contextResult.Value;
 
         var wmsClient = await _serviceClientFactory.CreateWorkspaceManagementAsync(context, cancellationToken);
 

@@ -28,12 +28,12 @@ public class WorkspaceEnableCommand : IAsyncHandlingCommand<WorkspaceEnableComma
     {
         // Resolving with a workspace means an omitted argument falls back to the current
         // workspace.
-        var my = await _contextService.ResolveContextAsync(parameters.InstanceLabel, parameters.Workspace, cancellationToken);
-        if (!my.IsSuccess)
+        var contextResult = await _contextService.ResolveContextAsync(parameters.InstanceLabel, parameters.Workspace, cancellationToken);
+        if (!contextResult.IsSuccess)
         {
-            return CommandResponse.BadParameters<Parameters>(my.Error);
+            return CommandResponse.BadParameters<Parameters>(contextResult.Error);
         }
-        var context = my.Value;
+        var context = contextResult.Value;
 
         var wmsClient = await _serviceClientFactory.CreateWorkspaceManagementAsync(context, cancellationToken);
 

@@ -32,13 +32,13 @@ public class WorkspaceListCommand : IAsyncHandlingCommand<WorkspaceListCommand.P
     public async Task<CommandResponse> HandleAsync(Parameters parameters, CancellationToken cancellationToken)
     {
         // Only the instance is resolved, so this works before any workspace is selected.
-        var my = _contextService.ResolveContext(parameters.InstanceLabel);
-        if (!my.IsSuccess)
+        var contextResult = _contextService.ResolveContext(parameters.InstanceLabel);
+        if (!contextResult.IsSuccess)
         {
-            return CommandResponse.BadParameters<Parameters>(my.Error);
+            return CommandResponse.BadParameters<Parameters>(contextResult.Error);
         }
 
-        var wmsClient = await _serviceClientFactory.CreateWorkspaceManagementAsync(my.Value, cancellationToken);
+        var wmsClient = await _serviceClientFactory.CreateWorkspaceManagementAsync(contextResult.Value, cancellationToken);
 
         var response = await wmsClient.ListMyWorkspacesAsync(cancellationToken);
 

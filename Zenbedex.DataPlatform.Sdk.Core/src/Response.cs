@@ -75,10 +75,14 @@ public class Response(HttpStatusCode statusCode)
 
         if (apiResponse.Error != null)
         {
-            // A problem-details exception wrapped inside the Refit error is rethrown directly, so
-            // callers catch the typed exception rather than the wrapper.
-            if (apiResponse.Error.InnerException is PlatformProblemDetailsException ex)
+            // A platform exception wrapped inside the Refit error is rethrown directly, so
+            // callers catch the typed exception rather than the wrapper; likewise a transport
+            // failure's HttpRequestException.
+            if (apiResponse.Error.InnerException is PlatformRequestFailedException ex)
                 throw ex;
+
+            if (apiResponse.Error is ApiRequestException { InnerException: HttpRequestException transportError })
+                throw transportError;
 
             throw apiResponse.Error;
         }

@@ -148,13 +148,14 @@ namespace Zenbedex.DataPlatform.Sdk.Core.Internals
 
         private static HttpMessageHandler ResolveHttpHandler<TServiceClient>(ClientAuth auth, ILogger<TServiceClient> logger, RetryPolicyOptions retryPolicyOptions, HttpMessageHandler? handler)
         {
-            // When the caller passes a handler, it is used as given and no authorization handler
-            // is added. The retry and logging handlers always wrap the result.
-            var sdkHandler = handler ?? auth switch
+            // When the caller passes a handler, it takes the place of the shared socket handler
+            // under the authorization handler. The retry and logging handlers always wrap the result.
+            var primaryHandler = handler ?? _socketsHttpHandler;
+            var sdkHandler = auth switch
             {
-                ClientAuth.ServiceToken it => CreateHttpHandlerForTokenAuth(it),
-                ClientAuth.DeviceToken it => CreateHttpHandlerForDeviceTokenAuth(it),
-                ClientAuth.Anonymous _ => _socketsHttpHandler,
+                ClientAuth.ServiceToken it => CreateHttpHandlerForTokenAuth(it, primaryHandler),
+                ClientAuth.DeviceToken it => CreateHttpHandlerForDeviceTokenAuth(it, primaryHandler),
+                ClientAuth.Anonymous _ => primaryHandler,
                 _ => throw new InvalidOperationException($"Unexpected client auth type: {auth}."),
             };
 
@@ -164,11 +165,11 @@ namespace Zenbedex.DataPlatform.Sdk.Core.Internals
             return new LoggingHandler(innerHandler, logger);
         }
 
-        private static HttpMessageHandler CreateHttpHandlerForTokenAuth(ClientAuth.ServiceToken token)
-            => new BearerAuthorizationHeaderHandler(token.TokenProvider, _socketsHttpHandler);
+        private static HttpMessageHandler CreateHttpHandlerForTokenAuth(ClientAuth.ServiceToken token, HttpMessageHandler primaryHandler)
+            => new BearerAuthorizationHeaderHandler(token.TokenProvider, primaryHandler);
 
-        private static HttpMessageHandler CreateHttpHandlerForDeviceTokenAuth(ClientAuth.DeviceToken deviceToken)
-            => new DeviceTokenAuthorizationHeaderHandler(deviceToken.Token, _socketsHttpHandler);
+        private static HttpMessageHandler CreateHttpHandlerForDeviceTokenAuth(ClientAuth.DeviceToken deviceToken, HttpMessageHandler primaryHandler)
+            => new DeviceTokenAuthorizationHeaderHandler(deviceToken.Token, primaryHandler);
 
         private static RefitSettings CreateRefitSettings(IHttpContentSerializer serializer)
         {

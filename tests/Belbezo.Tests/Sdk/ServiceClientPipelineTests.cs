@@ -1,11 +1,16 @@
 using System.Net;
 using System.Text;
+using Evvano.IotPlatform.IngressManagement.Protocols.Streams;
+using Evvano.IotPlatform.IngressManagement.Sdk;
 using Evvano.IotPlatform.InstanceMetadata.Sdk;
 using Evvano.IotPlatform.WorkspaceManagement.Protocols.Workspaces;
 using Evvano.IotPlatform.WorkspaceManagement.Sdk;
 using Evvano.IotPlatform.WorkspaceManagement.Sdk.Models;
 using Evvano.ServiceSdk;
 using Evvano.ServiceSdk.Auth;
+using Zenbedex.DataPlatform.Sdk.DeviceProvisioning;
+using CoreOptions = Zenbedex.DataPlatform.Sdk.Core.PlatformClientOptions;
+using CoreTokenProvider = Zenbedex.DataPlatform.Sdk.Core.TokenProviders.ConstantTokenProvider;
 
 namespace Belbezo.Tests.Sdk;
 
@@ -21,8 +26,11 @@ public class ServiceClientPipelineTests
     {
         public int Calls { get; private set; }
 
+        public string? Authorization { get; private set; }
+
         protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
+            Authorization = request.Headers.Authorization?.ToString();
             var response = replies[Math.Min(Calls++, replies.Length - 1)]();
             response.RequestMessage = request;
             return Task.FromResult(response);
@@ -37,6 +45,13 @@ public class ServiceClientPipelineTests
 
     private static WorkspaceManagementClient Client(HttpMessageHandler handler, Uri? baseUri = null, PlatformClientOptions? options = null)
         => new(baseUri ?? BaseUri, new ConstantTokenProvider("token"), options ?? Options(handler));
+
+    private static DeviceProvisioningClientForWorkspace Provisioning(HttpMessageHandler handler)
+        => new DeviceProvisioningClient(BaseUri, new CoreTokenProvider("token"), new CoreOptions
+        {
+            HttpMessageHandler = handler,
+            RetryPolicyOptions = Zenbedex.DataPlatform.Sdk.Core.RetryPolicyOptions.Default with { MedianFirstRetryDelay = TimeSpan.FromMilliseconds(1) },
+        }).GetWorkspaceClient(Guid.NewGuid());
 
     private static HttpResponseMessage Reply(HttpStatusCode status, string body = "", string mediaType = "application/json")
         => new(status) { Content = new StringContent(body, Encoding.UTF8, mediaType) };
@@ -72,15 +87,23 @@ public class ServiceClientPipelineTests
         var e = await Assert.ThrowsAsync<PlatformRequestFailedException>(() => Client(handler).GetWorkspaceAsync(Guid.NewGuid()));
 
         Assert.Equal((HttpStatusCode.Forbidden, "no access"), (e.StatusCode, e.Content));
+
+        // The device provisioning client's own pipeline unwraps it too.
+        var html = new StubHandler(() => Reply(HttpStatusCode.NotFound, "<html></html>", "text/html"));
+        var coreError = await Assert.ThrowsAsync<Zenbedex.DataPlatform.Sdk.Core.PlatformRequestFailedException>(() => Provisioning(html).ListProvisioningTokensAsync());
+        Assert.Equal(HttpStatusCode.NotFound, coreError.StatusCode);
     }
 
     [Fact]
     public async Task JsonSuccessBecomesResponseWithValueAndETag()
     {
-        var response = await Client(new StubHandler(SecureUriReply)).GetWorkspaceStorageSecureUriAsync(Guid.NewGuid(), UriOptions);
+        var handler = new StubHandler(SecureUriReply);
+        var response = await Client(handler).GetWorkspaceStorageSecureUriAsync(Guid.NewGuid(), UriOptions);
 
         Assert.Equal(new Uri("https://store.example.test/c?sig=s"), response.Value.SecureUri);
         Assert.Equal("\"v1\"", response.ETag?.Tag);
+        // The caller's handler sits under the bearer-token handler.
+        Assert.Equal("Bearer token", handler.Authorization);
     }
 
     [Fact]
@@ -91,6 +114,13 @@ public class ServiceClientPipelineTests
         var response = await Client(handler).GetWorkspaceStorageSecureUriAsync(Guid.NewGuid(), UriOptions);
 
         Assert.Equal((HttpStatusCode.OK, 2), (response.StatusCode, handler.Calls));
+
+        // A workspace client made by the parent keeps the parent's stream create/update retries.
+        var unavailable = new StubHandler(() => Reply(HttpStatusCode.ServiceUnavailable));
+        var retryOnce = RetryPolicyOptions.Default with { RetryCount = 1, MedianFirstRetryDelay = TimeSpan.FromMilliseconds(1) };
+        var ingress = new IngressManagementClient(BaseUri, new ConstantTokenProvider("token"), Options(unavailable), retryOnce).GetWorkspaceClient(Guid.NewGuid());
+        await Assert.ThrowsAsync<PlatformRequestFailedException>(() => ingress.CreateOrUpdateStreamAsync("sg", "s", new StreamCommand()));
+        Assert.Equal(2, unavailable.Calls);
     }
 
     [Fact]
@@ -121,5 +151,6 @@ public class ServiceClientPipelineTests
         var client = new InstanceMetadataClient(BaseUri, tokenProvider: null, Options(handler));
 
         await Assert.ThrowsAsync<HttpRequestException>(() => client.GetInstanceMetadataPublicAsync());
+        await Assert.ThrowsAsync<HttpRequestException>(() => Provisioning(handler).ListProvisioningTokensAsync());
     }
 }

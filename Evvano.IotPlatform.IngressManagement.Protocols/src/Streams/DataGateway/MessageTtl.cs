@@ -34,11 +34,11 @@ public record MessageTtlCommand : IValidatableObject
     {
         if (IsEnabled && Duration is null)
         {
-            yield return new ValidationResult("Duration must be specified when dedicated device stream buffer is enabled.");
+            yield return new ValidationResult("Duration must be specified when message TTL is enabled.");
         }
         if (!IsEnabled && Duration is not null)
         {
-            yield return new ValidationResult("Duration must not be specified when dedicated device stream buffer is not enabled.");
+            yield return new ValidationResult("Duration must not be specified when message TTL is not enabled.");
         }
     }
 }

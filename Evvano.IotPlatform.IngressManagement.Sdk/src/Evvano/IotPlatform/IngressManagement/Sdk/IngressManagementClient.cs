@@ -25,6 +25,8 @@ public class IngressManagementClient
 
     internal PlatformClientOptions? Options { get; }
 
+    internal RetryPolicyOptions? StreamCreateOrUpdateRetryOptions { get; }
+
     private readonly Microsoft.Extensions.Logging.ILogger<IngressManagementClientForWorkspace> _logger;
 
     private readonly IHttpServiceClient _service;
@@ -55,6 +57,7 @@ public class IngressManagementClient
         BaseUri = baseUri ?? throw new ArgumentNullException(nameof(baseUri));
         TokenProvider = tokenProvider ?? throw new ArgumentNullException(nameof(tokenProvider));
         Options = options;
+        StreamCreateOrUpdateRetryOptions = streamCreateOrUpdateRetryOptions;
 
         (_service, var factory) = ServiceClientFactory.CreateServiceClient<IHttpServiceClient>(baseUri, tokenProvider, options);
         // The logger category is IngressManagementClientForWorkspace, not this class, so log

@@ -71,16 +71,16 @@ public class IngressManagementClientForWorkspace
     }
 
     /// <summary>
-    /// Builds the client from the parent client's base URI, token provider and options. It passes
-    /// no stream retry options, so stream create/update always uses
-    /// _defaultStreamCreateOrUpdateRetryPolicyOptions here.
+    /// Builds the client from the parent client's base URI, token provider, options and stream
+    /// retry options.
     /// </summary>
     internal IngressManagementClientForWorkspace(IngressManagementClient parentClient, Guid workspaceId)
         : this(
               parentClient.BaseUri,
               parentClient.TokenProvider,
               workspaceId,
-              parentClient.Options)
+              parentClient.Options,
+              parentClient.StreamCreateOrUpdateRetryOptions)
     {
     }
 

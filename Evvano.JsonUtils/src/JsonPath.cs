@@ -286,7 +286,7 @@ public static class JsonPath
                     }
 
                     // The root marker is written as given; if the first path has no "$", the
-                    // result starts with "." instead, for example "a" and "[0]" give ".a[0]".
+                    // result starts with the first name instead, for example "a" and "[0]" give "a[0]".
                     builder.Append(PathRoot);
                     continue;
                 }
@@ -294,8 +294,8 @@ public static class JsonPath
                 if (pathComponent.PropertyName.HasValue)
                 {
                     // Names are written without quotes or escaping, so a name holding "." or "["
-                    // will not parse back the same way.
-                    builder.Append($".{pathComponent.PropertyName}");
+                    // will not parse back the same way. A leading name has no "." before it.
+                    builder.Append(builder.Length == 0 ? $"{pathComponent.PropertyName}" : $".{pathComponent.PropertyName}");
                     continue;
                 }
 

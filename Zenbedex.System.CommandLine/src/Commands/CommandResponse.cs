@@ -144,11 +144,12 @@ public readonly struct CommandResponse : IDisposable
 	/// </summary>
 	internal void Process(InvocationContext context, ILogger logger, IOutputFormatter outputFormatter, OutputQuery? outputQuery)
 	{
-		// Write output object to a given output (if given)
+		// Write output object to a given output (if given); error output is written whole, the
+		// query applies to a command's result only.
 		if (OutputModel != null)
 		{
 			var startTimestamp = global::System.Diagnostics.Stopwatch.GetTimestamp();
-			outputFormatter.FormatOutput(OutputModel, OutputTransformer, outputQuery, UseStandardError, Color);
+			outputFormatter.FormatOutput(OutputModel, OutputTransformer, UseStandardError ? null : outputQuery, UseStandardError, Color);
 			logger.LogDebug("Output formatting duration: {duration} ms", global::System.Diagnostics.Stopwatch.GetElapsedTime(startTimestamp).TotalMilliseconds);
 		}
 

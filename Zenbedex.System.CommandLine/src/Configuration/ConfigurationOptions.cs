@@ -37,12 +37,12 @@ public class ConfigurationOptions
     }
     
     /// <summary>
-    /// The second argument is passed as the file extension, so the default results in a file named
-    /// "config.config.json" when ConfigLocation is used.
+    /// Only the extension of the second argument reaches the format, so the default results in a
+    /// file named "config.json" when ConfigLocation is used.
     /// </summary>
     public void UseJsonFormat(JsonSerializerOptions? options = null, string configFileName = "config.json")
     {
-        var format = new JsonConfigFormat(options, configFileName);
+        var format = new JsonConfigFormat(options, global::System.IO.Path.GetExtension(configFileName));
         UseFormat(format);
     }
 }

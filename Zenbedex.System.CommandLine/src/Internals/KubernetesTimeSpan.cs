@@ -84,8 +84,13 @@ internal static class KubernetesTimeSpan
                     return false;
                 }
 
-                // Digit runs that exceed int range make int.Parse throw rather than return false.
-                values[unitIndex++] = int.Parse(valueSpan, NumberStyles.Integer);
+                // Digit runs that exceed int range are rejected.
+                if (!int.TryParse(valueSpan, NumberStyles.Integer, null, out values[unitIndex++]))
+                {
+                    error = $"Value for unit '{unit}' at position {i} is too large.";
+                    result = null;
+                    return false;
+                }
 
                 valueSpan = ReadOnlySpan<char>.Empty;
                 valueStartIndex = i + 1;
@@ -100,9 +105,20 @@ internal static class KubernetesTimeSpan
             return false;
         }
         
+        // Hours, minutes and seconds are not limited, so "90m" gives 1 h 30 min; a sum beyond
+        // TimeSpan's range is rejected.
+        try
+        {
+            result = new TimeSpan(days: values[0], hours: values[1], minutes: values[2], seconds: values[3]);
+        }
+        catch (ArgumentOutOfRangeException)
+        {
+            error = "Value is too large for a time span.";
+            result = null;
+            return false;
+        }
+
         error = null;
-        // Hours, minutes and seconds are not limited, so "90m" gives 1 h 30 min.
-        result = new TimeSpan(days: values[0], hours: values[1], minutes: values[2], seconds: values[3]);
         return true;
     }
 

@@ -65,12 +65,13 @@ public class ProgramTests
     {
         using var belbezo = new BelbezoRun();
 
+        const string error = "All or none of the following properties must be set: --service-account-id, --service-account-secret. No value found for: --service-account-secret.";
         var (exitCode, _, stderr) = await belbezo.RunAsync("login", "--sa-id", "X");
 
         Assert.Equal(1, exitCode);
-        Assert.Equal(
-            "All or none of the following properties must be set: --service-account-id, --service-account-secret. No value found for: --service-account-secret.",
-            BelbezoRun.Flat(stderr).Trim());
+        Assert.Equal(error, BelbezoRun.Flat(stderr).Trim());
+        // A query applies to a command's result, never to its error.
+        Assert.Equal(error, (await belbezo.FailsAsync("login", "--sa-id", "X", "--query", "$.x")).Trim());
     }
 
     /// <summary>

@@ -21,6 +21,12 @@ public class CliApplicationTests
             transformer: OutputTransformer.For(Sample).HideProperty(v => v.Secret).HideProperty(v => v.Inner.Secret));
     }
 
+    class BareCommand : IHandlingCommand
+    {
+        public CommandResponse Handle(CancellationToken cancellationToken) => CommandResponse.Output(Sample,
+            transformer: OutputTransformer.For(Sample).HideProperty(v => v.Secret).HideProperty(v => v.Inner.Size).HideProperty(v => v.Inner.Secret));
+    }
+
     class ListCommand : IHandlingCommand
     {
         public CommandResponse Handle(CancellationToken cancellationToken)
@@ -46,6 +52,7 @@ public class CliApplicationTests
         {
             rootCommand.AddCommand(Create<object>("show", typeof(ShowCommand), null!, null!, setup));
             rootCommand.AddCommand(Create<object>("list", typeof(ListCommand), null!, null!, setup));
+            rootCommand.AddCommand(Create<object>("bare", typeof(BareCommand), null!, null!, setup));
             rootCommand.AddCommand(Create<WaitCommand.Parameters>("wait", typeof(WaitCommand),
                 (command, parsers, _, _) =>
                 {
@@ -95,6 +102,10 @@ public class CliApplicationTests
 
         var json = await Run("show", "-o", "json");
         Assert.True(JsonNode.DeepEquals(JsonNode.Parse("""{"name":"alpha","inner":{"size":3}}"""), JsonNode.Parse(json.Out)));
+
+        // A parent left empty by hiding goes too, found under its JSON name.
+        var bare = await Run("bare", "-o", "json");
+        Assert.True(JsonNode.DeepEquals(JsonNode.Parse("""{"name":"alpha"}"""), JsonNode.Parse(bare.Out)));
     }
 
     [Fact]
@@ -115,5 +126,50 @@ public class CliApplicationTests
         var invalid = await Run("wait", "--timeout", "soon");
         Assert.Equal(1, invalid.ExitCode);
         Assert.Contains("--timeout: Value is not a valid time span", invalid.Error);
+
+        // Values beyond the range of a number or of a time span are refused the same way.
+        foreach (var tooLarge in new[] { "99999999999d", "20000000d" })
+        {
+            var refused = await Run("wait", "--timeout", tooLarge);
+            Assert.Equal(1, refused.ExitCode);
+            Assert.Contains("--timeout: Value is not a valid time span", refused.Error);
+        }
+    }
+
+    [NestedCommand<NestedCommand>]
+    class GroupCommand : ICommandGroup;
+
+    class NestedCommand : IHandlingCommand
+    {
+        public CommandResponse Handle(CancellationToken cancellationToken) => 0;
+    }
+
+    /// <summary>
+    /// Stands for this assembly's generated discovery: adds each top-level command by its type name.
+    /// </summary>
+    class AssemblyDefaultCommandDiscovery_Belbezo_Tests
+    {
+        public static void ConfigureCommands(RootCommand rootCommand, CommandSetup setup)
+        {
+            foreach (var type in setup.TopLevelCommands)
+            {
+                rootCommand.AddCommand(new Command(type.Name));
+            }
+        }
+    }
+
+    [Fact]
+    public async Task ExplicitCommand_IsTopLevel_WhetherAddedBeforeOrAfterItsGroup()
+    {
+        foreach (Action<CommandsOptions> add in new Action<CommandsOptions>[]
+        {
+            options => options.AddCommand<NestedCommand>().AddCommandGroup<GroupCommand>(),
+            options => options.AddCommandGroup<GroupCommand>().AddCommand<NestedCommand>(),
+        })
+        {
+            var console = new TestConsole();
+            await CliApplication.Create().ConfigureCommands(add).InvokeAsync(["--help"], console);
+            Assert.Contains(nameof(NestedCommand), console.Out.ToString());
+        }
     }
 }

@@ -14,10 +14,13 @@ public class ConfigManagerTests
         try
         {
             var location = ConfigLocation.FromDirectoryPath(directory.FullName);
-            var manager = new ConfigManager(location, new JsonConfigFormat());
+            var options = new ConfigurationOptions();
+            options.UseJsonFormat();
+            var manager = new ConfigManager(location, options.Format);
 
             (manager.Update() with { AppModel = new AppModel("first") }).Commit();
             Assert.Equal("first", manager.GetAppModel<AppModel>()?.Name);
+            Assert.True(File.Exists(Path.Combine(directory.FullName, "config.json")));
 
             (manager.Update() with { AppModel = new AppModel("second") }).Commit();
             Assert.Equal("second", manager.GetAppModel<AppModel>()?.Name);

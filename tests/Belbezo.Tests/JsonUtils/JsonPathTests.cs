@@ -42,6 +42,7 @@ public class JsonPathTests
     public void Concatenate_JoinsPathsAndKeepsRootOnlyFirst()
     {
         Assert.Equal("$.a.b[*][2]", JsonPath.Concatenate("$.a", "b[*]", "[2]"));
+        Assert.Equal("a[0]", JsonPath.Concatenate("a", "[0]"));
         Assert.Throws<FormatException>(() => JsonPath.Concatenate("$.a", "$.b"));
     }
 }

@@ -154,19 +154,17 @@ internal class CommandsBuildContext
                 _inner.Add(assembly, value);
             }
 
-            // Stops when a type is already recorded, so a type reached twice does not repeat its
-            // nested scan. If it was first reached as nested, a later top-level Add does not mark
-            // it top-level.
-            if (value.AllCommands.Contains(commandType))
-            {
-                return;
-            }
-
-            value.AllCommands.Add(commandType);
-
+            // A top-level Add marks the type top-level even when it was first reached as nested.
             if (isTopLevel)
             {
                 value.TopLevelCommands.Add(commandType);
+            }
+
+            // Stops when a type is already recorded, so a type reached twice does not repeat its
+            // nested scan.
+            if (!value.AllCommands.Add(commandType))
+            {
+                return;
             }
 
             AddNestedCommands(commandType);

@@ -52,7 +52,7 @@ public static class JsonOutputTransformer
                 currentObject.Remove(propertyName);
                 // The walk started at the root, so for path ["A","B","C"] the parents to purge are
                 // named ["A","B"].
-                PurgeEmptyParentObjects(currentObject, propertyPath[..i]);
+                PurgeEmptyParentObjects(currentObject, propertyPath[..i], options);
             }
             else
             {
@@ -159,7 +159,8 @@ public static class JsonOutputTransformer
     /// </summary>
     /// <param name="leaf">The element from which the property was removed.</param>
     /// <param name="path">The relative path to the element from <paramref name="leaf"/>.</param>
-    private static void PurgeEmptyParentObjects(JsonObject leaf, ArraySegment<string> path)
+    /// <param name="options">Its naming policy converts the names in <paramref name="path"/>, as in RemoveProperty.</param>
+    private static void PurgeEmptyParentObjects(JsonObject leaf, ArraySegment<string> path, JsonSerializerOptions options)
     {
         // The parent names are taken from the end of the path, so the entry at index i names the
         // current object within its parent.
@@ -179,7 +180,7 @@ public static class JsonOutputTransformer
                 continue;
             }
 
-            var propertyName = path[i];
+            var propertyName = options.PropertyNamingPolicy?.ConvertName(path[i]) ?? path[i];
             parent.Remove(propertyName);
 
             current = parent;

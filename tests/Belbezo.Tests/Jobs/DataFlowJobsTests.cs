@@ -118,6 +118,7 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
 
         Assert.Contains("Only one of --with-batch-id-autofill-pattern and --without-batch-id-autofill-pattern can be specified.", await run.FailsAsync("stream", "cu", "line", "x", "-b", "a", "--without-b"));
         Assert.Contains("Validation JSON schema must be provided when validation is enabled.", await run.FailsAsync("stream", "cu", "line", "x", "--with-validation", "Discard"));
+        Assert.Contains("Validation can be configured only when it is enabled.", await run.FailsAsync("stream", "cu", "line", "x", "--validation-json-schema", """{"type":"string"}"""));
         Assert.Contains("Unexpected unit 'h' at position 3.", await run.FailsAsync("stream", "cu", "line", "x", "-t", "1h2h"));
         Assert.Contains("Gateway buffer size limit and dedicated device stream buffer cannot both be enabled.", await run.FailsAsync("stream", "cu", "line", "x", "--gateway-buffer-max-size-mib", "1", "--gateway-dedicated-buffer-max-size-mib", "1"));
         Held(ws, w =>
@@ -139,7 +140,8 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
         var ws = await SignInAsync(run);
         foreach (var sink in Sinks)
         {
-            await run.RunJsonAsync(["egress-sink", "create-or-update", .. sink]);
+            // Each kind prints the sink without its ingress version.
+            Assert.False((await run.RunJsonAsync(["egress-sink", "create-or-update", .. sink])).TryGetProperty("ingressVersion", out _), sink[0]);
         }
 
         var plain = await run.SaysAsync("egress-sink", "list");
@@ -199,6 +201,7 @@ public class DataFlowJobsTests(PlatformFixture platform) : IClassFixture<Platfor
         Assert.Contains("Egress sink 'bus' is of kind AzureServiceBus, the route config is for AzureEventHub.", await run.FailsAsync([.. "stream route cu event-hub".Split(' '), .. on, "rx", "-k", "bus"]));
         Assert.Contains("Egress sink 'lake' is of kind Delta, the route config is for AzureServiceBus.", await run.FailsAsync([.. "stream route cu service-bus".Split(' '), .. on, "r-delta"]));
         Assert.Contains("Only one of --with-filter and --without-filter can be specified.", await run.FailsAsync([.. "stream route cu event-hub".Split(' '), .. on, "r-eh", "-f", "a", "--without-f"]));
+        Assert.Contains("Label 'devId' is not known. Known labels are: deviceId, siteId, streamGroupName, streamName.", await run.FailsAsync([.. "stream route cu otel".Split(' '), .. on, "r-otel", "-k", "tel", "--log-labels", "devId:true"]));
         Held(ws, w =>
         {
             var routes = w.StreamGroups["default"].Streams["default"].Routes;

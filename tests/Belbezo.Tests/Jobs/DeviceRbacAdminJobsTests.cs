@@ -3,6 +3,7 @@ using System.Text.Json;
 using Belbezo.Stubs.SignIn;
 using Belbezo.Tests.Cli;
 using Belbezo.Tests.Stubs;
+using Evvano.IotPlatform.Iam.Protocols.RoleAssignments;
 using Evvano.Platform.Stub;
 
 namespace Belbezo.Tests.Jobs;
@@ -174,6 +175,7 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         async Task<string[]> List(params string[] args) => (await run.RunJsonAsync(["rbac", "list", .. args])).EnumerateArray().Select(r => $"{r.GetProperty("subjectDisplayName")} {r.GetProperty("role")}").ToArray();
         Assert.Contains("Second User", await run.SaysAsync("rbac", "list"));
         Assert.Equal(["Second User /workspaces/reader", "Second User /stream-groups/contributor"], await List("--subject", "second"));
+        Assert.Equal(["Second User /workspaces/reader", "Second User /stream-groups/contributor"], await List("--subject", SecondUserId.ToUpperInvariant()));
         Assert.Equal(["ci-automation /egress-sinks/owner", "ci-automation /streams/reader"], await List("--subject-type", "Service"));
         Assert.Equal(["Test User /workspaces/owner"], await List("--role", "/workspaces/owner"));
         Assert.Equal(["Second User /stream-groups/contributor", "ci-automation /streams/reader"], await List("--stream-group", "line"));
@@ -187,6 +189,13 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
             Assert.Equal("Role assignment deleted successfully.", (await run.RunJsonAsync(["rbac", "delete", "--subject-id", a[0], "--role", a[1], .. a[2..]])).GetProperty("message").GetString());
         }
         Assert.Equal(["Test User /workspaces/owner"], await List());
+
+        // A subject that can't be resolved has no type, and so matches no type filter.
+        lock (platform.Store.Gate)
+        {
+            platform.Store.RoleAssignments.Add(new RoleAssignment { SubjectId = Guid.NewGuid(), AssetId = $"/workspaces/{ws}", Role = "/workspaces/reader" });
+        }
+        Assert.Empty(await List("--subject-type", "Service"));
     }
 
     [Fact]
@@ -203,6 +212,8 @@ public class DeviceRbacAdminJobsTests(PlatformFixture platform) : IClassFixture<
         Assert.Equal([SecondUserId, PrincipalId], Assigned().Select(a => a.PrincipalId.ToString()).Order());
         Assert.Single(Assigned().Select(a => $"{a.ResourceId} {a.AppRoleId}").Distinct());
         Assert.Contains("No user found with e-mail 'nobody@example.com'.", await run.FailsAsync("rbac", "entra-id", "assign", "--email", "nobody@example.com"));
+        var (exitCode, _, stderr) = await run.RunAsync("rbac", "entra-id", "assign", "--object-id", "not-a-guid");
+        Assert.Equal((1, "Cannot parse argument 'not-a-guid' for option '--object-id' as expected type 'System.Guid'."), (exitCode, stderr.Trim()));
         Assert.Equal(2, Assigned().Count);
     }
 

@@ -1,6 +1,7 @@
 using System.Text.Json;
 using Belbezo.Tests.Cli;
 using Belbezo.Tests.Stubs;
+using Evvano.Platform.Stub;
 
 namespace Belbezo.Tests.SignIn;
 
@@ -53,6 +54,23 @@ public class SignInTests(PlatformFixture platform) : IClassFixture<PlatformFixtu
 
         Assert.Equal("local", view.GetProperty("instance").GetString());
         Assert.Equal(platform.BaseUri.ToString().TrimEnd('/'), StoredInstance(run).GetProperty("metadata").GetProperty("instanceUri").GetString()!.TrimEnd('/'));
+        // The label in another case is the same instance, not another one with the same URI.
+        var (_, stdout, stderr) = await run.RunAsync("login", "-i", "LOCAL", "-u", platform.BaseUri.ToString(), "--debug");
+        Assert.DoesNotContain("is already configured", stdout + stderr);
+    }
+
+    [Fact]
+    public async Task AnAccountOfAnotherTenantInTheTokenCacheIsPassedOver()
+    {
+        await using var other = PlatformStub.Build(["--urls", "http://127.0.0.1:0", "--Platform:TenantId=9c3e7a1d-4b2f-4e6a-8d05-7f1b3c9e2a48"]);
+        await other.StartAsync();
+        using var run = platform.NewRun();
+        await run.RunJsonAsync("login", "-u", platform.BaseUri.ToString(), "-i", "first");
+        await run.RunJsonAsync("login", "-u", other.Urls.Single(), "-i", "second");
+
+        // Both accounts share the CLI client id's cache; each instance finds its own.
+        await run.RunJsonAsync("workspace", "list", "-i", "first");
+        await run.RunJsonAsync("workspace", "list", "-i", "second");
     }
 
     [Fact]

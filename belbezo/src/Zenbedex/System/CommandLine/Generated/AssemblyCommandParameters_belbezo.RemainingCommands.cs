@@ -1160,7 +1160,21 @@ namespace Zenbedex.System.CommandLine.Generated {
                         }
                         else
                         {
-                            option = new global::System.CommandLine.Option<global::System.Guid[]>(name, description);
+                            // Each value is parsed here, so a value that is not a GUID is a parse
+                            // error (the built-in conversion of an array reports it only when read).
+                            option = new global::System.CommandLine.Option<global::System.Guid[]>(name, result =>
+                            {
+                                var values = new global::System.Guid[result.Tokens.Count];
+                                for (var i = 0; i < values.Length; i++)
+                                {
+                                    if (!global::System.Guid.TryParse(result.Tokens[i].Value, out values[i]))
+                                    {
+                                        result.ErrorMessage = $"Cannot parse argument '{result.Tokens[i].Value}' for option '{name}' as expected type 'System.Guid'.";
+                                        return default!;
+                                    }
+                                }
+                                return values;
+                            }, false, description);
                         }
                         option.ArgumentHelpName = "Guid";
                         option.AllowMultipleArgumentsPerToken = false;

@@ -210,8 +210,13 @@ public class EntraIdAuthorizationClient(DirectoryInfo cacheDirectory)
         var accounts = await client.GetAccountsAsync();
         foreach (var account in accounts)
         {
-            // ToUserMetadata throws when a cached account has no profile for this tenant, no
-            // object id or no username, so one such entry stops the whole search.
+            // A cached account with no profile for this tenant (one of another instance) is not the
+            // one sought, so the search goes on past it.
+            if (account.GetTenantProfiles()?.Any(p => p.TenantId == idp.TenantId) is not true)
+            {
+                continue;
+            }
+
             var accountInfo = ToUserMetadata(idp, account);
             if (accountInfo.SubjectId == accountMetadata.SubjectId)
             {

@@ -71,9 +71,13 @@ public class ConfigTransaction
 
         if (config == null)
         {
-            // The message says "default" but it is also logged when an explicit hint names an
-            // unknown instance.
-            _logger.LogError("Data for instance '{label}' marked as default not found.", instanceLabel);
+            // Logged only for the default; an explicit hint naming an unknown instance is the
+            // caller's to report.
+            if (instanceLabelHint is null)
+            {
+                _logger.LogError("Data for instance '{label}' marked as default not found.", instanceLabel);
+            }
+
             result = null;
             return false;
         }
@@ -124,11 +128,11 @@ public class ConfigTransaction
 
     /// <summary>
     /// Lists other labels pointing at the same URI, excluding the given label; that exclusion
-    /// compares case-sensitively, unlike label lookup elsewhere.
+    /// ignores case, as label lookup elsewhere does.
     /// </summary>
     public IReadOnlyCollection<string> ListInstanceLabelsWithSameUri(Uri instanceUri, string instanceLabel)
         => _instances.Items?
-            .Where(i => i.Metadata.InstanceUri.Equals(instanceUri) && !i.InstanceLabel.Equals(instanceLabel))
+            .Where(i => i.Metadata.InstanceUri.Equals(instanceUri) && !i.InstanceLabel.Equals(instanceLabel, StringComparison.OrdinalIgnoreCase))
             .Select(i => i.InstanceLabel)
             .ToArray()
             ?? [];

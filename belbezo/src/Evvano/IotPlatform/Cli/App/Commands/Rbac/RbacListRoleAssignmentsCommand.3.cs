@@ -122,11 +122,12 @@ public class RbacListRoleAssignmentsCommand(
             }
         }
 
-        // The enum name (User or Service) is compared with the subject type string, ignoring case.
+        // The enum name (User or Service) is compared with the subject type string, ignoring case;
+        // an assignment whose subject type is unknown (null) doesn't match.
         var subjectTypeSearch = parameters.SubjectType?.ToString();
         if (!string.IsNullOrWhiteSpace(subjectTypeSearch))
         {
-            if (!roleAssignment.SubjectType.Equals(subjectTypeSearch, StringComparison.OrdinalIgnoreCase))
+            if (!string.Equals(roleAssignment.SubjectType, subjectTypeSearch, StringComparison.OrdinalIgnoreCase))
             {
                 return false;
             }
@@ -241,10 +242,9 @@ public class RbacListRoleAssignmentsCommand(
 
     private static bool IsSubjectMatch(RoleAssignmentWithSubjectInfo roleAssigment, string subjectSearch)
     {
-        // The subject id must match exactly in "D" format (hyphenated, no braces),
-        // case-sensitively, while email and display name match as case-insensitive substrings; an
-        // uppercase id therefore falls through to the substring checks.
-        if (roleAssigment.SubjectId.ToString("D").Equals(subjectSearch, StringComparison.Ordinal))
+        // The subject id must match whole in "D" format (hyphenated, no braces), ignoring case,
+        // while email and display name match as case-insensitive substrings.
+        if (roleAssigment.SubjectId.ToString("D").Equals(subjectSearch, StringComparison.OrdinalIgnoreCase))
         {
             return true;
         }

@@ -86,10 +86,11 @@ public class EgressSinkCreateOrUpdateDeltaAzureBlobCommand : IAsyncHandlingComma
             _logger.LogInformation("Egress Sink '{Name}' created.", parameters.Name);
         }
 
-        // Version and the protocol version are hidden from the printed sink.
+        // Version, IngressVersion and the protocol version are hidden from the printed sink.
         var outputTransformer = OutputTransformer
             .For(result.Value)
             .HideProperty(v => v.Version)
+            .HideProperty(v => v.IngressVersion)
             .HideProperty(v => v.Properties.ProtocolVersion);
 
         return CommandResponse.Output(result.Value, transformer: outputTransformer);

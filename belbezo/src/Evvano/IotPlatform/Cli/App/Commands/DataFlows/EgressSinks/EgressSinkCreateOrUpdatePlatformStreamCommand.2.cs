@@ -59,11 +59,15 @@ public class EgressSinkCreateOrUpdatePlatformStreamCommand : IAsyncHandlingComma
             }
         };
         var response = await client.CreateOrUpdateEgressSinkAsync(parameters.Name, command, cancellationToken);
-        // Only OK is logged here; a Created response is still printed below but produces no log
-        // line, unlike the other create/update commands.
+        // A 200 response means an existing sink was updated, and a 201 means a new one was
+        // created.
         if (response.StatusCode == HttpStatusCode.OK)
         {
             _logger.LogInformation("Egress Sink '{Name}' updated.", parameters.Name);
+        }
+        else if (response.StatusCode == HttpStatusCode.Created)
+        {
+            _logger.LogInformation("Egress Sink '{Name}' created.", parameters.Name);
         }
 
         // Version, ingress version and protocol version are hidden because the command sets the

@@ -286,14 +286,13 @@ public class StreamCreateOrUpdateCommand : IAsyncHandlingCommand<StreamCreateOrU
             validator.ValueXorFlag(p => p.BatchCompletionTimeout, p => p.WithoutBatchCompletionTimeout);
             validator.ValueXorFlag(p => p.WithValidation, p => p.WithoutValidation);
 
-            // A schema is mandatory with a validation mode and forbidden when validation is
-            // disabled; with neither option a schema given alone is not rejected here and is
-            // ignored by ResolveValidationConfigAsync.
+            // A schema is mandatory with a validation mode and forbidden without one, whether
+            // validation is disabled or left as it is.
             if (WithValidation is not null)
             {
                 validator.OnlyOne("Validation JSON schema must be provided when validation is enabled.", p => p.ValidationJsonSchema, p => p.ValidationJsonSchemaPath);
             }
-            else if (WithoutValidation is true)
+            else
             {
                 validator.None("Validation can be configured only when it is enabled.", p => p.ValidationJsonSchema, p => p.ValidationJsonSchemaPath);
             }

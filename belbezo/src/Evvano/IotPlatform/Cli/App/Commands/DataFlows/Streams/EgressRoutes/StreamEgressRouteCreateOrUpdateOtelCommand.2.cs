@@ -180,7 +180,7 @@ public class StreamEgressRouteCreateOrUpdateOtelCommand : IAsyncHandlingCommand<
             var labelName = parts[0].Trim();
             var value = parts[1].Trim();
             // Label names are matched case-insensitively against the four known names. An unknown
-            // name is skipped without error, so a typo such as "devId:true" is silently ignored.
+            // name, such as the typo "devId:true", is an error.
             var isValueSpecified = mapping.TryGetValue(labelName, out var val);
             if(isValueSpecified)
             {
@@ -207,6 +207,12 @@ public class StreamEgressRouteCreateOrUpdateOtelCommand : IAsyncHandlingCommand<
                     result = null;
                     return false;
                 }
+            }
+            else
+            {
+                error = $"Label '{labelName}' is not known. Known labels are: {string.Join(", ", mapping.Keys)}.";
+                result = null;
+                return false;
             }
         }
 

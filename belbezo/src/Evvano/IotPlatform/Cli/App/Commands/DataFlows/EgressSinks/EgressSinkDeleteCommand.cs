@@ -7,7 +7,7 @@ namespace Evvano.IotPlatform.Cli.App.Commands.DataFlows.EgressSinks;
 /// <summary>
 /// Deletes one egress sink; nothing is printed apart from the log message.
 /// </summary>
-[Command("data-flows", "egress-sink", "delete", "Delete Egress Sink")]
+[Command("data-flows", "egress-sink", "delete", Description = "Delete Egress Sink")]
 public class EgressSinkDeleteCommand(
     IEgressSinkService egressSinkService,
     ILogger<EgressSinkDeleteCommand> logger)

@@ -37,6 +37,6 @@ public sealed partial class StreamEgressRouteCreateOrUpdateServiceBusCommand : C
 
         StreamEgressRouteService service = Context.CreateService<StreamEgressRouteService>();
         // Options the user left out reach the service as null rather than as defaults.
-        return service.CreateOrUpdateServiceBusEgressRouteAsync(parameters.StreamGroupName, parameters.StreamName, parameters.EgressRouteName, parameters.EgressSinkName, parameters.Input, parameters.IsEnabled, parameters.Filter, parameters.WithoutFilter, parameters.PartitionCount, parameters.Workspace, cancellationToken);
+        return service.CreateOrUpdateServiceBusEgressRouteAsync(parameters.StreamGroupName, parameters.StreamName, parameters.EgressRouteName, parameters.EgressSinkName, parameters.Input, parameters.IsEnabled, parameters.Filter, parameters.WithoutFilter, parameters.DisablePayloadEmbedding, parameters.PartitionCount, parameters.Workspace, cancellationToken);
     }
 }
